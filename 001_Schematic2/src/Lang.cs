@@ -17,7 +17,7 @@ using System.Xml;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using System.IO;
-using Schematic.Helpers.Language;
+using Schematic;
 
 /// <summary>
 /// Holds one loaded language document; a derived class can override CzyPominacBoWczytaSieSama to

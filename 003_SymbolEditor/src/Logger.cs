@@ -48,7 +48,7 @@ static class Logger
   {
     get
     {
-      return pathToErrorCatalog;
+      return pathToErrorLog;
     }
   }
 

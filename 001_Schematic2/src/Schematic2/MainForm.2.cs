@@ -16,7 +16,6 @@ using System.IO;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
-using Common;
 using Schematic2.Common.Classes;
 using Syncfusion.Windows.Forms.Diagram;
 using Cursors = System.Windows.Forms.Cursors;

@@ -28,7 +28,6 @@ using PrintPreviewDialog = System.Windows.Forms.PrintPreviewDialog;
 using Schematic2.Common.Classes;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Schematic2.Forms;
-using Schematic2.Packing;
 using Schematic2.Classes;
 
 using ComponentFactory.Krypton.Toolkit;

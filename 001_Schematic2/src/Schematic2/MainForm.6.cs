@@ -388,6 +388,14 @@ namespace Schematic2
             }
         }
 
+        private void ChangeNodeLineStyleColor(Color color, Node node)
+        {
+            if (node is PathNode)
+            {
+                ((PathNode)node).LineStyle.LineColor = color;
+            }
+        }
+
 
 
         #endregion

@@ -17,8 +17,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms; 
 using Schematic2.Classes; 
 using Schematic2.Common.Classes; 
-using Schematic2.Logging; 
-using Schematic2.XMLData; 
 using Syncfusion.Windows.Forms.Diagram; 
 using Syncfusion.Windows.Forms.Diagram.Controls; 
 using Syncfusion.Windows.Forms.Printing; 

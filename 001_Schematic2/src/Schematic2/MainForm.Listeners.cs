@@ -15,7 +15,6 @@ using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using Schematic2.Common;
 using Schematic2.Common.Classes;
-using Schematic2.Common.NodesShapes;
 using Schematic2.Forms;
 using Syncfusion.Windows.Forms.Diagram.Controls;
 using TextNode = Syncfusion.Windows.Forms.Diagram.TextNode;
