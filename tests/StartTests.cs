@@ -21,7 +21,7 @@ public class StartTests
             Assert.EndsWith("Demo", form.Text);
             Assert.Equal(3, Field<KryptonRibbon>(form, "kryptonRibbon").RibbonTabs.Count);
             KryptonNavigator navigator = Field<KryptonNavigator>(form, "DiagramNavigator");
-            Assert.Equal(1, navigator.Pages.Count);
+            Assert.Single(navigator.Pages);
             SchematicDiagram diagram = (SchematicDiagram)navigator.SelectedPage.Controls[0];
             Assert.Equal(new SizeF(210, 297), diagram.Model.LogicalSize);
             Assert.Equal(0, diagram.Model.Nodes.Count);

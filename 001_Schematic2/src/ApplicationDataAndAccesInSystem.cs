@@ -16,9 +16,9 @@ class ApplicationDataAndAccesInSystem
     {
         if (!System.IO.File.Exists(plik)) return;
         Version os = Environment.OSVersion.Version;
-        // A major version below 6 means a Windows release before Vista; there the file's rights
-        // are left unchanged.
-        if (os.Major < 6) return;
+        // A major version below 6 means a Windows release before Vista; there, and on systems
+        // without Windows access rules, the file's rights are left unchanged.
+        if (os.Major < 6 || Environment.OSVersion.Platform != PlatformID.Win32NT) return;
 
         System.Security.AccessControl.FileSecurity fSecurity = System.IO.File.GetAccessControl(plik);
         // With includeExplicit false and includeInherited true, only inherited rules are read,
@@ -39,7 +39,7 @@ class ApplicationDataAndAccesInSystem
     {
         if (!System.IO.Directory.Exists(directory)) return;
         Version os = Environment.OSVersion.Version;
-        if (os.Major < 6) return;
+        if (os.Major < 6 || Environment.OSVersion.Platform != PlatformID.Win32NT) return;
 
         System.Security.AccessControl.DirectorySecurity dSecurity = System.IO.Directory.GetAccessControl(directory);
         AuthorizationRuleCollection rules = dSecurity.GetAccessRules(false, true, Type.GetType("System.Security.Principal.NTAccount"));
