@@ -136,6 +136,14 @@ namespace ComponentFactory.Krypton.Toolkit
     public class KryptonForm : Form
     {
         public void ResumePaint() { Invalidate(true); }
+
+        /// <summary>Without a window manager (Xvfb) a maximised window keeps its designed size: make it fill the screen.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            if (WindowState == FormWindowState.Maximized)
+                Bounds = Screen.FromControl(this).WorkingArea;
+            base.OnLoad(e);
+        }
     }
 
     public class KryptonPanel : Panel, ISupportInitialize

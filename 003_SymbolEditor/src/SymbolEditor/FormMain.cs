@@ -676,7 +676,7 @@ namespace SymbolEditor
                     if (paletteGroupBar.SelectedNode != null)
                     {
                         ChangeModel(paletteGroupBar.SelectedNode);
-                        selectednodeNo = paletteGroupBar.SelectedItem;
+                        selectednodeNo = paletteGroupBar.CurrentSymbolPalette.Nodes.IndexOf(paletteGroupBar.SelectedNode);
                         EnableControls();
                         _activeDiagram.Enabled = true;
                     }
@@ -744,6 +744,7 @@ namespace SymbolEditor
             }
             else
             {
+                Filename = strFileName;
                 using (FileStream fs = new FileStream(strFileName, FileMode.Open, FileAccess.Read))
                 {
                     IFormatter formatter = new BinaryFormatter();
@@ -763,7 +764,6 @@ namespace SymbolEditor
                 }
                 
             }
-            Filename = strFileName;
             return palette;
         }
 

@@ -1,9 +1,8 @@
 /*
  * Lists the drawing's elements in a table, one row per element with the data of its NodeTag
  * (name, symbol and number, value, measurement point and number), and saves the table as a
- * tab-separated text file. An element is a node whose NodeTag holds any data; a group without such
- * data is only a container, so its children are walked instead (title block and border carry no
- * tag and are left out).
+ * tab-separated text file. An element is a node whose NodeTag holds any data; groups are walked
+ * through their children (title block and border carry no tag and are left out).
  */
 using System;
 using System.Collections.Generic;
@@ -75,26 +74,33 @@ namespace Schematic2
                     AddElement(node);
         }
 
-        private void AddElement(Node node)
+        /// <summary>
+        /// Adds a row for the node when its NodeTag holds data. A group's children come first: a
+        /// group holding elements is only their container, so its own row is kept only when it
+        /// holds more than the measurement point MainForm fills in with its name. Returns whether
+        /// any row was added.
+        /// </summary>
+        private bool AddElement(Node node)
         {
-            NodeTag tag = node.Tag as NodeTag;
-            if (tag != null && HasData(tag))
-            {
-                grid.Rows.Add(node.Name, tag.Symbol, Number(tag.SymbolNo), tag.Value,
-                    tag.MeasurementPoint, Number(tag.MeasurementPointNo));
-            }
-            else if (node is Group)
-            {
-                Group group = (Group)node;
+            int index = grid.Rows.Count;
+            bool childRows = false;
+            Group group = node as Group;
+            if (group != null)
                 for (int i = 0; i < group.ChildCount; i++)
-                    AddElement(group.GetChild(i));
-            }
+                    childRows |= AddElement(group.GetChild(i));
+
+            NodeTag tag = node.Tag as NodeTag;
+            if (tag == null || !HasData(tag, childRows ? node.Name : null)) return childRows;
+            grid.Rows.Insert(index, node.Name, tag.Symbol, Number(tag.SymbolNo), tag.Value,
+                tag.MeasurementPoint, Number(tag.MeasurementPointNo));
+            return true;
         }
 
-        private static bool HasData(NodeTag tag)
+        private static bool HasData(NodeTag tag, string defaultMeasurementPoint)
         {
             return !string.IsNullOrEmpty(tag.Symbol) || !string.IsNullOrEmpty(tag.Value)
-                || !string.IsNullOrEmpty(tag.MeasurementPoint) || tag.SymbolNo >= 0 || tag.MeasurementPointNo >= 0;
+                || (!string.IsNullOrEmpty(tag.MeasurementPoint) && tag.MeasurementPoint != defaultMeasurementPoint)
+                || tag.SymbolNo >= 0 || tag.MeasurementPointNo >= 0;
         }
 
         // A negative number means none, so the cell stays empty.
