@@ -26,7 +26,7 @@ namespace Schematic2
             Text = "Zestawienie elementów";
             ClientSize = new System.Drawing.Size(640, 400);
             MinimumSize = new System.Drawing.Size(400, 250);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             ShowInTaskbar = false;
 
             grid.Name = "grid";

@@ -31,7 +31,7 @@ namespace Schematic2
             Name = "HotkeysForm";
             Text = "Skróty klawiszowe";
             ClientSize = new System.Drawing.Size(460, 420);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             ShowInTaskbar = false;
             MinimizeBox = false;
 

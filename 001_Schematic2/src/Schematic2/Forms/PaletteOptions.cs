@@ -20,7 +20,7 @@ namespace Schematic2.Forms
             Name = "PaletteOptions";
             Text = "Palety symboli";
             ClientSize = new System.Drawing.Size(320, 360);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             ShowInTaskbar = false;
             MinimizeBox = MaximizeBox = false;
 
