@@ -47,7 +47,7 @@ namespace ComponentFactory.Krypton.Toolkit
         internal bool ShowAt(Point screen)
         {
             var e = new CancelEventArgs();
-            Opening?.Invoke(this, e);
+            Dbg.T(Opening)?.Invoke(this, e);
             if (e.Cancel)
                 return false;
             Popup(Items, screen);
@@ -125,7 +125,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 {
                     if (CheckOnClick)
                         Checked = !Checked;
-                    Click?.Invoke(this, EventArgs.Empty);
+                    Dbg.T(Click)?.Invoke(this, EventArgs.Empty);
                 });
             target.Add(mi);
         }
@@ -141,7 +141,7 @@ namespace ComponentFactory.Krypton.Toolkit
         internal override void AddTo(ToolStripItemCollection target)
         {
             var mi = new ToolStripMenuItem(Text) { Checked = Checked };
-            mi.Click += (s, e) => KryptonContextMenu.Later(() => Click?.Invoke(this, EventArgs.Empty));
+            mi.Click += (s, e) => KryptonContextMenu.Later(() => Dbg.T(Click)?.Invoke(this, EventArgs.Empty));
             target.Add(mi);
         }
     }

@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using PushButtonState = System.Windows.Forms.VisualStyles.PushButtonState;
 
 namespace ComponentFactory.Krypton.Toolkit
 {
@@ -30,6 +31,27 @@ namespace ComponentFactory.Krypton.Toolkit
     public enum ButtonOrientation { FixedTop }
     public enum PaletteButtonSpecStyle { Generic, Context }
     public enum PaletteButtonStyle { NavigatorMini }
+
+    internal static class TextLines
+    {
+        /// <summary>Splits a caption at the space that gives the narrowest two lines (the second is "" without a space).</summary>
+        internal static string[] Split(string text, Font font)
+        {
+            string[] best = { text, "" };
+            int bestWidth = TextRenderer.MeasureText(text, font).Width;
+            for (int i = text.IndexOf(' '); i > 0; i = text.IndexOf(' ', i + 1))
+            {
+                string a = text.Substring(0, i), b = text.Substring(i + 1);
+                int w = Math.Max(TextRenderer.MeasureText(a, font).Width, TextRenderer.MeasureText(b, font).Width);
+                if (w < bestWidth)
+                {
+                    best = new[] { a, b };
+                    bestWidth = w;
+                }
+            }
+            return best;
+        }
+    }
 
     /// <summary>Collection with AddRange that tells its owner about every change.</summary>
     public class ComponentList<T> : Collection<T>
@@ -203,6 +225,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonLabel()
         {
             AutoSize = true;
+            Padding = new Padding(0, 3, 0, 3); // Krypton's labels are as tall as a text box
             Values = new ContentValues(this, img => Image = img);
         }
 
@@ -303,7 +326,7 @@ namespace ComponentFactory.Krypton.Toolkit
         /// <summary>Raises Click, then opens the attached menu below the given screen rectangle.</summary>
         internal void PerformClick(Rectangle screen)
         {
-            Click?.Invoke(this, EventArgs.Empty);
+            Dbg.T(Click)?.Invoke(this, EventArgs.Empty);
             KryptonContextMenu?.ShowAt(new Point(screen.Left, screen.Bottom));
         }
     }
@@ -441,10 +464,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonColorButton()
         {
             Values = new ContentValues(this, img => Compose());
-            TextImageRelation = TextImageRelation.ImageBeforeText;
-            ImageAlign = ContentAlignment.MiddleLeft;
-            TextAlign = ContentAlignment.MiddleLeft;
-            Padding = new Padding(0, 0, ArrowWidth, 0);
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             Compose();
         }
 
@@ -466,7 +486,7 @@ namespace ComponentFactory.Krypton.Toolkit
                     return;
                 selectedColor = value;
                 Compose();
-                SelectedColorChanged?.Invoke(this, new ColorEventArgs());
+                Dbg.T(SelectedColorChanged)?.Invoke(this, new ColorEventArgs());
             }
         }
 
@@ -493,6 +513,16 @@ namespace ComponentFactory.Krypton.Toolkit
             old?.Dispose();
         }
 
+        /// <summary>Image, caption and arrow side by side; a button two text lines high wraps its caption to save room.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            bool tall = Height >= 2 * Font.Height + 12;
+            string[] lines = tall ? TextLines.Split(Text, Font) : new[] { Text, "" };
+            int text = Math.Max(TextRenderer.MeasureText(lines[0], Font).Width, TextRenderer.MeasureText(lines[1], Font).Width);
+            Size image = Image?.Size ?? new Size(16, 16);
+            return new Size(image.Width + text + ArrowWidth + 16, tall ? Height : Math.Max(image.Height, Font.Height) + 10);
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             arrowHit = !Splitter || e.X >= Width - ArrowWidth;
@@ -511,19 +541,32 @@ namespace ComponentFactory.Krypton.Toolkit
             ColorMenu.Show(p, selectedColor, Strings, c =>
             {
                 if (c == selectedColor)
-                    SelectedColorChanged?.Invoke(this, new ColorEventArgs());
+                    Dbg.T(SelectedColorChanged)?.Invoke(this, new ColorEventArgs());
                 else
                     SelectedColor = c;
             });
         }
 
+        /// <summary>Drawn here, as Windows Forms would not wrap the caption beside the image.</summary>
         protected override void OnPaint(PaintEventArgs e)
         {
-            base.OnPaint(e);
+            Graphics g = e.Graphics;
+            Point mouse = PointToClient(MousePosition);
+            bool hot = ClientRectangle.Contains(mouse);
+            ButtonRenderer.DrawButton(g, ClientRectangle, !Enabled ? PushButtonState.Disabled
+                : hot && MouseButtons == MouseButtons.Left ? PushButtonState.Pressed : hot ? PushButtonState.Hot : PushButtonState.Normal);
+            int left = 6;
+            if (Image != null)
+            {
+                g.DrawImage(Image, left, (Height - Image.Height) / 2, Image.Width, Image.Height);
+                left += Image.Width + 4;
+            }
+            TextRenderer.DrawText(g, Text, Font, new Rectangle(left, 2, Width - ArrowWidth - left - 2, Height - 4), ForeColor,
+                TextFormatFlags.WordBreak | TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
             int x = Width - ArrowWidth / 2 - 2, y = Height / 2;
-            e.Graphics.FillPolygon(Brushes.Black, new[] { new Point(x - 3, y - 1), new Point(x + 4, y - 1), new Point(x, y + 3) });
+            g.FillPolygon(Brushes.Black, new[] { new Point(x - 3, y - 1), new Point(x + 4, y - 1), new Point(x, y + 3) });
             if (Splitter)
-                e.Graphics.DrawLine(SystemPens.ControlDark, Width - ArrowWidth - 1, 4, Width - ArrowWidth - 1, Height - 5);
+                g.DrawLine(SystemPens.ControlDark, Width - ArrowWidth - 1, 4, Width - ArrowWidth - 1, Height - 5);
         }
     }
 }

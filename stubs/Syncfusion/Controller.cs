@@ -128,6 +128,38 @@ namespace Syncfusion.Windows.Forms.Diagram
             return null;
         }
 
+        /// <summary>The visible port nearest to <paramref name="p"/> within <paramref name="tolerance"/> (model units).</summary>
+        internal bool PortNear(PointF p, float tolerance, out PointF port)
+        {
+            port = p;
+            float best = tolerance * tolerance;
+            bool found = false;
+            Stack<Node> todo = new Stack<Node>(View.DrawOrder());
+            while (todo.Count > 0)
+            {
+                Node n = todo.Pop();
+                Group g = n as Group;
+                if (g != null)
+                    foreach (Node c in g.Nodes)
+                        todo.Push(c);
+                List<ConnectionPoint> ports = new List<ConnectionPoint>(n.Ports);
+                if (n.EnableCentralPort)
+                    ports.Add(n.CentralPort);
+                foreach (ConnectionPoint cp in ports)
+                {
+                    PointF w = n.ToWorld(cp.LocalPosition(n));
+                    float d = (w.X - p.X) * (w.X - p.X) + (w.Y - p.Y) * (w.Y - p.Y);
+                    if (d <= best)
+                    {
+                        best = d;
+                        port = w;
+                        found = true;
+                    }
+                }
+            }
+            return found;
+        }
+
         private static bool LayersEnabled(Node n)
         {
             foreach (Layer l in n.Layers)

@@ -120,7 +120,7 @@ namespace Syncfusion.Windows.Forms.Diagram
                     if (layers.Contains(l) && !l.Nodes.Contains(node))
                         l.Nodes.items.Add(node);
                 if (string.IsNullOrEmpty(node.Name))
-                    node.Name = node.GetType().Name + (++nameCounter);
+                    node.SetDefaultName(node.GetType().Name + (++nameCounter));
                 added.Add(node);
             }
             if (added.Count == 0)

@@ -34,7 +34,8 @@ namespace Syncfusion.Windows.Forms.Diagram
         private MeasureUnits measurementUnit = MeasureUnits.Pixel;
         internal Group parent;
         [NonSerialized] internal Model model;
-        [ThreadStatic] internal static bool printing;
+        /// <summary>Set while printing (ports then follow PrintPorts) and while drawing icons (no ports).</summary>
+        [ThreadStatic] internal static bool printing, hidePorts;
 
         protected Node()
         {
@@ -51,6 +52,9 @@ namespace Syncfusion.Windows.Forms.Diagram
             set { if (name != value) { name = value; OnPropertyChanged("Name"); } }
         }
         public object Tag { get { return tag; } set { tag = value; OnPropertyChanged("Tag"); } }
+
+        /// <summary>Names a node without raising a change (automatic names on insertion).</summary>
+        internal void SetDefaultName(string value) { name = value; }
         public LineStyle LineStyle { get { return lineStyle; } }
         public EditStyle EditStyle { get { return editStyle; } }
         public LayerCollection Layers { get { return layers; } }
@@ -272,7 +276,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             using (Matrix m = LocalToWorld())
                 g.MultiplyTransform(m);
             DrawLocal(g);
-            if (!printing || printPorts)
+            if ((!printing || printPorts) && !hidePorts)
                 DrawPorts(g);
             g.Restore(st);
             foreach (Label l in labels)
@@ -463,7 +467,23 @@ namespace Syncfusion.Windows.Forms.Diagram
         internal override void FillPath(Graphics g, GraphicsPath p)
         {
             using (Brush b = fillStyle.CreateBrush())
-                g.FillPath(b, p);
+            {
+                if (fillStyle.Type != FillStyleType.HatchBrush)
+                {
+                    g.FillPath(b, p);
+                    return;
+                }
+                // Hatch patterns keep their pixel size: fill in device coordinates.
+                using (GraphicsPath dp = (GraphicsPath)p.Clone())
+                using (Matrix m = g.Transform)
+                {
+                    dp.Transform(m);
+                    GraphicsState st = g.Save();
+                    g.ResetTransform();
+                    g.FillPath(b, dp);
+                    g.Restore(st);
+                }
+            }
         }
 
         public override object Clone()

@@ -39,9 +39,18 @@ namespace Syncfusion.Windows.Forms.Diagram
         private MeasureUnits measureUnit = MeasureUnits.Pixel;
 
         /// <summary>Width in pixels at 100% zoom; 0 draws a hairline.</summary>
-        public float LineWidth { get { return lineWidth; } set { Set(ref lineWidth, value, "LineWidth"); } }
-        public Color LineColor { get { return lineColor; } set { Set(ref lineColor, value, "LineColor"); } }
-        public DashStyle DashStyle { get { return dashStyle; } set { Set(ref dashStyle, value, "DashStyle"); } }
+        public float LineWidth { get { return lineWidth; } set { Set(ref lineWidth, value, "LineWidth"); Children(s => s.LineWidth = value); } }
+        public Color LineColor { get { return lineColor; } set { Set(ref lineColor, value, "LineColor"); Children(s => s.LineColor = value); } }
+        public DashStyle DashStyle { get { return dashStyle; } set { Set(ref dashStyle, value, "DashStyle"); Children(s => s.DashStyle = value); } }
+
+        /// <summary>A group's line style is passed on to its members.</summary>
+        private void Children(Action<LineStyle> apply)
+        {
+            Group g = owner as Group;
+            if (g != null)
+                foreach (Node n in g.Nodes)
+                    apply(n.LineStyle);
+        }
         public float[] DashPattern { get { return dashPattern; } set { Set(ref dashPattern, value, "DashPattern"); } }
         public MeasureUnits MeasureUnit { get { return measureUnit; } set { measureUnit = value; } }
         public float MiterLimit { get { return miterLimit; } set { miterLimit = value; } }

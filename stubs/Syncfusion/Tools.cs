@@ -42,6 +42,9 @@ namespace Syncfusion.Windows.Forms.Diagram
         internal virtual void PaintFeedback(Graphics g) { }
         internal virtual Cursor CursorAt(Point p) { return null; }
 
+        /// <summary>Connector tools start and end on a port close to the mouse.</summary>
+        internal virtual bool ConnectsPorts { get { return false; } }
+
         internal bool IsClick(Point p) { return Math.Abs(p.X - downAt.X) < 3 && Math.Abs(p.Y - downAt.Y) < 3; }
 
         internal Model Model { get { return controller.Model; } }
@@ -50,7 +53,9 @@ namespace Syncfusion.Windows.Forms.Diagram
         /// <summary>Model point under a screen point, snapped to the grid when snapping is on.</summary>
         internal PointF ToModel(Point p, bool snap = true)
         {
-            PointF m = View.ScreenToModel(p);
+            PointF m = View.ScreenToModel(p), port;
+            if (ConnectsPorts && Controller.PortNear(m, 8 / View.Scale, out port))
+                return port;
             return snap ? View.Grid.Snap(m, Model.MeasurementUnits) : m;
         }
 
@@ -405,6 +410,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     public class LineConnectorTool : TwoPointTool
     {
         public LineConnectorTool(DiagramController controller) : base(controller) { }
+        internal override bool ConnectsPorts { get { return true; } }
         protected override Node CreateNode(PointF ptStart, PointF ptEnd) { return new LineConnector(ptStart, ptEnd); }
     }
 
@@ -412,6 +418,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     public class DirectedLineConnectorTool : TwoPointTool
     {
         public DirectedLineConnectorTool(DiagramController controller) : base(controller) { }
+        internal override bool ConnectsPorts { get { return true; } }
 
         protected override Node CreateNode(PointF ptStart, PointF ptEnd)
         {
@@ -432,6 +439,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     public class OrthogonalConnectorTool : TwoPointTool
     {
         public OrthogonalConnectorTool(DiagramController controller) : base(controller) { }
+        internal override bool ConnectsPorts { get { return true; } }
         protected override Node CreateNode(PointF ptStart, PointF ptEnd) { return new OrthogonalConnector(ptStart, ptEnd); }
     }
 

@@ -447,21 +447,18 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         // ---- export ----
 
-        /// <summary>Draws the page's content at 100% (pixels), page top-left at the graphics origin.</summary>
+        /// <summary>Draws the content in model units, the top-left of Model.GetBoundingRect() at the graphics origin.</summary>
         public void ExportDiagramToGraphics(Graphics g)
         {
             Model m = owner.Model;
-            if (m == null)
-                return;
-            GraphicsState st = g.Save();
-            float px = MeasureUnitsConverter.Convert(1, Units, MeasureUnits.Pixel);
-            g.SmoothingMode = m.RenderingStyle.SmoothingMode;
-            g.ScaleTransform(px, px);
-            DrawNodes(g, DrawOrder());
-            g.Restore(st);
+            if (m != null)
+            {
+                RectangleF b = m.GetBoundingRect();
+                Render(g, 1, new PointF(-b.X, -b.Y));
+            }
         }
 
-        /// <summary>The page as a picture at 100% on white.</summary>
+        /// <summary>The page as a picture at 100%, on white unless <paramref name="transparent"/>.</summary>
         public Image ExportDiagramAsImage(bool transparent)
         {
             Model m = owner.Model;
@@ -471,9 +468,22 @@ namespace Syncfusion.Windows.Forms.Diagram
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 g.Clear(transparent ? Color.Transparent : Color.White);
-                ExportDiagramToGraphics(g);
+                Render(g, px, PointF.Empty);
             }
             return bmp;
+        }
+
+        private void Render(Graphics g, float scale, PointF offset)
+        {
+            Model m = owner.Model;
+            if (m == null)
+                return;
+            GraphicsState st = g.Save();
+            g.SmoothingMode = m.RenderingStyle.SmoothingMode;
+            g.ScaleTransform(scale, scale);
+            g.TranslateTransform(offset.X, offset.Y);
+            DrawNodes(g, DrawOrder());
+            g.Restore(st);
         }
 
         /// <summary>Prints the page scaled to the margins, on one sheet.</summary>
