@@ -6,6 +6,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -21,10 +22,19 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonContextMenuCollection : ComponentList<KryptonContextMenuItemBase>
     {
+        /// <summary>Appends the items; a separator never starts or ends the list.</summary>
         internal void AddTo(ToolStripItemCollection target)
         {
             foreach (KryptonContextMenuItemBase item in this)
+            {
+                if (item is KryptonContextMenuRadioButton radio)
+                    radio.Group = this;
                 item.AddTo(target);
+            }
+            while (target.Count > 0 && target[0] is ToolStripSeparator)
+                target.RemoveAt(0);
+            while (target.Count > 0 && target[target.Count - 1] is ToolStripSeparator)
+                target.RemoveAt(target.Count - 1);
         }
     }
 
@@ -47,7 +57,7 @@ namespace ComponentFactory.Krypton.Toolkit
         internal bool ShowAt(Point screen)
         {
             var e = new CancelEventArgs();
-            Dbg.T(Opening)?.Invoke(this, e);
+            Opening?.Invoke(this, e);
             if (e.Cancel)
                 return false;
             Popup(Items, screen);
@@ -79,8 +89,6 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             var strip = new ContextMenuStrip();
             items.AddTo(strip.Items);
-            if (strip.Items.Count > 0 && strip.Items[0] is ToolStripSeparator)
-                strip.Items.RemoveAt(0);
             ShowOnce(strip, screen);
         }
     }
@@ -117,15 +125,14 @@ namespace ComponentFactory.Krypton.Toolkit
             if (Items.Count > 0)
             {
                 Items.AddTo(mi.DropDownItems);
-                if (mi.DropDownItems[0] is ToolStripSeparator)
-                    mi.DropDownItems.RemoveAt(0);
+                ((ToolStripDropDownMenu)mi.DropDown).ShowImageMargin = Items.OfType<KryptonContextMenuItems>().All(g => g.ImageColumn);
             }
             else
                 mi.Click += (s, e) => KryptonContextMenu.Later(() =>
                 {
                     if (CheckOnClick)
                         Checked = !Checked;
-                    Dbg.T(Click)?.Invoke(this, EventArgs.Empty);
+                    Click?.Invoke(this, EventArgs.Empty);
                 });
             target.Add(mi);
         }
@@ -133,15 +140,23 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonContextMenuRadioButton : KryptonContextMenuItemBase
     {
+        internal KryptonContextMenuCollection Group;
+
         public string Text { get; set; } = "RadioButton";
         public string ExtraText { get; set; }
         public bool Checked { get; set; }
         public event EventHandler Click;
 
+        /// <summary>A click checks this radio button and unchecks the others of its list, then raises Click.</summary>
         internal override void AddTo(ToolStripItemCollection target)
         {
             var mi = new ToolStripMenuItem(Text) { Checked = Checked };
-            mi.Click += (s, e) => KryptonContextMenu.Later(() => Dbg.T(Click)?.Invoke(this, EventArgs.Empty));
+            mi.Click += (s, e) => KryptonContextMenu.Later(() =>
+            {
+                foreach (KryptonContextMenuRadioButton other in Group.OfType<KryptonContextMenuRadioButton>())
+                    other.Checked = other == this;
+                Click?.Invoke(this, EventArgs.Empty);
+            });
             target.Add(mi);
         }
     }

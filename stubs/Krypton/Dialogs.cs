@@ -56,6 +56,8 @@ namespace ComponentFactory.Krypton.Toolkit
                         form.CancelButton = b;
                 }
                 form.ClientSize = new Size(width, y + 37);
+                // A raised edge keeps the box visible where no window manager draws a frame (Xvfb).
+                form.Paint += (o, e) => ControlPaint.DrawBorder3D(e.Graphics, form.ClientRectangle, Border3DStyle.Raised);
                 form.Shown += (o, e) => (input ?? (Control)form.AcceptButton)?.Focus();
                 DialogResult result = form.ShowDialog(owner);
                 if (input != null)

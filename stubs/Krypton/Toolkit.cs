@@ -163,7 +163,11 @@ namespace ComponentFactory.Krypton.Toolkit
         protected override void OnLoad(EventArgs e)
         {
             if (WindowState == FormWindowState.Maximized)
+            {
                 Bounds = Screen.FromControl(this).WorkingArea;
+                if (PointToScreen(Point.Empty) == Location) // no frame around the client area either
+                    Size += Size - ClientSize;
+            }
             base.OnLoad(e);
         }
     }
@@ -326,7 +330,7 @@ namespace ComponentFactory.Krypton.Toolkit
         /// <summary>Raises Click, then opens the attached menu below the given screen rectangle.</summary>
         internal void PerformClick(Rectangle screen)
         {
-            Dbg.T(Click)?.Invoke(this, EventArgs.Empty);
+            Click?.Invoke(this, EventArgs.Empty);
             KryptonContextMenu?.ShowAt(new Point(screen.Left, screen.Bottom));
         }
     }
@@ -486,7 +490,7 @@ namespace ComponentFactory.Krypton.Toolkit
                     return;
                 selectedColor = value;
                 Compose();
-                Dbg.T(SelectedColorChanged)?.Invoke(this, new ColorEventArgs());
+                SelectedColorChanged?.Invoke(this, new ColorEventArgs());
             }
         }
 
@@ -541,7 +545,7 @@ namespace ComponentFactory.Krypton.Toolkit
             ColorMenu.Show(p, selectedColor, Strings, c =>
             {
                 if (c == selectedColor)
-                    Dbg.T(SelectedColorChanged)?.Invoke(this, new ColorEventArgs());
+                    SelectedColorChanged?.Invoke(this, new ColorEventArgs());
                 else
                     SelectedColor = c;
             });
