@@ -66,6 +66,7 @@ namespace Schematic2
 
             SplashForm.ShowSplash();
             MainForm mainForm = new MainForm();
+            Lang.LoadGlobalString(mainForm.kryptonManager, "GlobalStrings");
             SplashForm.CloseSplash();
             return mainForm;
         }
