@@ -1,0 +1,194 @@
+extern alias S2;
+using System;
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Schematic2.Common.Classes;
+using Syncfusion.Windows.Forms.Diagram;
+using Xunit;
+using static TestSupport;
+using Diagram = Syncfusion.Windows.Forms.Diagram.Controls.Diagram;
+
+/// <summary>Answers the modal boxes a command opens: each new form in turn goes to the next handler, later ones are closed.</summary>
+static class Modal
+{
+    public static List<string> Run(Action command, params Action<Form>[] handlers)
+    {
+        var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+        var titles = new List<string>();
+        int next = 0;
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (seen.Contains(f) || !f.Visible) continue;
+                seen.Add(f);
+                titles.Add(f.Text);
+                if (next < handlers.Length) handlers[next++](f);
+                else f.Close();
+            }
+        };
+        timer.Start();
+        try { command(); }
+        finally { timer.Dispose(); }
+        return titles;
+    }
+
+    /// <summary>Types into the box's text field (when it has one) and closes it with the result.</summary>
+    public static Action<Form> Answer(DialogResult result, string text = null)
+    {
+        return f =>
+        {
+            TextBox input = f.Controls.OfType<TextBox>().FirstOrDefault();
+            if (text != null && input != null) input.Text = text;
+            f.DialogResult = result;
+        };
+    }
+}
+
+public class DialogTests : IDisposable
+{
+    private readonly S2::Schematic2.MainForm form = S2::Schematic2.Program.Start(new string[0]);
+    private Diagram diagram { get { return (Diagram)form.GetType().GetProperty("activeDiagram", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form); } }
+
+    public DialogTests()
+    {
+        form.Show();
+        Pump();
+    }
+
+    public void Dispose()
+    {
+        diagram.Model.Modified = false;
+        Modal.Run(() => form.Close());
+        form.Dispose();
+    }
+
+    private static Node Symbol(string symbol)
+    {
+        var node = new Syncfusion.Windows.Forms.Diagram.Rectangle(10, 10, 20, 20);
+        node.Tag = new NodeTag { Symbol = symbol, SymbolIsVisible = true };
+        return node;
+    }
+
+    private static IEnumerable<Node> Walk(IEnumerable<Node> nodes)
+    {
+        foreach (Node n in nodes)
+        {
+            yield return n;
+            if (n is Group)
+                foreach (Node c in Walk(((Group)n).Nodes.Cast<Node>())) yield return c;
+        }
+    }
+
+    private List<Node> RunWizard(Action<Form> fill)
+    {
+        int before = diagram.Model.Nodes.Count;
+        var titles = Modal.Run(() => Call(form, "onMainMenuDrawWizard_Click", null, EventArgs.Empty), f =>
+        {
+            fill(f);
+            Call(f, "ButtonOK_Click", null, EventArgs.Empty);
+            f.DialogResult = DialogResult.OK;
+        });
+        Assert.Single(titles);   // no error box
+        return Walk(diagram.Model.Nodes.Cast<Node>().Skip(before)).ToList();
+    }
+
+    [Fact]
+    public void DrawWizardDrawsARoomAndASwitchboardFromTheDialogsDrawing()
+    {
+        List<Node> room = RunWizard(f =>
+        {
+            Field<NumericUpDown>(f, "numLightOutletCount").Value = 6;
+            Field<NumericUpDown>(f, "numOnePhaseSocketCount").Value = 4;
+            Field<List<string>>(f, "custom").Add("Obwody.edp;Obwod 1f;1;");
+        });
+        Assert.Equal(4, room.Count(n => n.Name == "Wypust oswietleniowy"));
+        Assert.True(room.Count(n => n.Name == "Gniazdo wtykowe instalacyjne") >= 6);
+        Assert.Single(room, n => n.Name == "Obwod 1f");
+
+        List<Node> board = RunWizard(f =>
+        {
+            Field<RadioButton>(f, "RadioSwitch").Checked = true;
+            Field<NumericUpDown>(f, "numOnePhaseSwitches").Value = 3;
+            Field<NumericUpDown>(f, "numThreePhaseSwitches").Value = 2;
+            Field<ComboBox>(f, "comboThreePhaseType").SelectedIndex = 1;
+        });
+        Assert.Equal(3, board.Count(n => n.Name == "Obwod 1f"));
+        Assert.Equal(2, board.Count(n => n.Name == "S xx3"));
+
+        // Nothing asked for still gives a room's walls.
+        Assert.NotEmpty(RunWizard(f => { }));
+    }
+
+    private DataGridView ExportTable()
+    {
+        DataGridView grid = null;
+        Modal.Run(() => Call(form, "onMainMenuExport_Click", null, EventArgs.Empty), f =>
+        {
+            grid = Field<DataGridView>(f, "grid");
+            f.Close();
+        });
+        return grid;
+    }
+
+    [Fact]
+    public void ExportListsOneRowPerTaggedElement()
+    {
+        Assert.Equal(0, ExportTable().Rows.Count);
+        diagram.Model.AppendChild(Symbol("A"));
+        diagram.Model.AppendChild(new Syncfusion.Windows.Forms.Diagram.Rectangle(0, 0, 5, 5));
+        var group = new Group(new NodeCollection());
+        group.AppendChild(Symbol("B"));
+        group.AppendChild(Symbol("C"));
+        diagram.Model.AppendChild(group);
+
+        DataGridView grid = ExportTable();
+        Assert.Equal(new[] { "A", "B", "C" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+    }
+
+    [Fact]
+    public void AutoNameNumbersTheSelectedSymbolsFromTheStart()
+    {
+        Node[] nodes = { Symbol("W"), Symbol("W"), Symbol("W") };
+        foreach (Node n in nodes)
+        {
+            diagram.Model.AppendChild(n);
+            diagram.View.SelectionList.Add(n);
+        }
+        Call(form, "ShowAutoNameForm");
+        Form auto = Application.OpenForms.OfType<S2::Schematic2.AutoNameForm>().Single();
+        Call(auto, "ButtonOK_Click", null, EventArgs.Empty);
+        Assert.Equal(new[] { "W 1", "W 2", "W 3" }, nodes.Select(n => ((PathNode)n).Labels[0].Text.Trim()));
+        Assert.False(auto.Visible);
+    }
+
+    [Fact]
+    public void PageMarginsHandsTheEditedMarginsToThePage()
+    {
+        Margins before = diagram.View.PageSettings.Margins;
+        Modal.Run(() => Call(form, "onButtonPageMargines_Click", null, EventArgs.Empty), f =>
+        {
+            Field<NumericUpDown>(f, "numLeft").Value = 20;
+            Call(f, "ButtonOK_Click", null, EventArgs.Empty);
+            f.DialogResult = DialogResult.OK;
+        });
+        Margins after = diagram.View.PageSettings.Margins;
+        Assert.Equal(79, after.Left);   // 20 mm in hundredths of an inch
+        Assert.Equal(before.Top, after.Top);
+    }
+
+    [Fact]
+    public void TheLicenceStandInKeepsTheProgramInDemoMode()
+    {
+        var titles = Modal.Run(() => Call(form, "onMainMenuRegistration_Click", null, EventArgs.Empty));
+        Assert.Single(titles);
+        Assert.True(S2::Registration.IsDemo);
+        Assert.True(S2::Schematic2.Program.Dmk);
+        Assert.EndsWith("Demo", form.Text);
+        Assert.Contains("DEMO", S2::Registration.GetFullInfo());
+    }
+}
