@@ -607,7 +607,7 @@ namespace SymbolEditor
                     groupCopy.Name = _activeDiagram.Model.Name;
                 
                     var palette = paletteGroupBar.GroupBarItems[paletteGroupBar.SelectedItem].Client as PaletteGroupView;
-                    palette.GroupViewItems[palette.SelectedItem].Text = groupCopy.Name;
+                    palette.GroupViewItems[SelectednodeNo].Text = groupCopy.Name;
 
                     currentPalette.UpdateNode(groupCopy, SelectednodeNo);
 
