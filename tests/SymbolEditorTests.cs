@@ -60,7 +60,9 @@ public class SymbolEditorTests : IDisposable
         string file = Path.Combine(SE::SymbolEditor.Program.UserPalettesCatalog, "h8test.edp");
         File.Delete(file);
         Run("onButtonNewPalette_Click", Modal.Answer(DialogResult.OK, "h8test"), Modal.Answer(DialogResult.OK, "first"));
-        diagram.Model.AppendChild(Box(20));
+        Node first = Box(20);
+        first.Ports.Add(new ConnectionPoint { OffsetX = 5, OffsetY = 5 });
+        diagram.Model.AppendChild(first);
         Run("onButtonAddSymbol_Click", Modal.Answer(DialogResult.OK, "second"));
         diagram.Model.AppendChild(Box(30));
         Run("onButtonSave_Click", f => f.Close());
@@ -79,6 +81,7 @@ public class SymbolEditorTests : IDisposable
         Assert.Equal(2, symbols.Count);
         Assert.Equal("first", symbols[0].Name);
         Assert.Equal(20, symbols[0].Size.Width, 1);
+        Assert.Single(symbols[0].Ports);
         Assert.Equal("second", symbols[1].Name);
         Assert.Equal(2, ((Group)symbols[1]).ChildCount);
     }

@@ -25,7 +25,9 @@ namespace About
 
         public static void RunFrmAbout(string language, Programs program, string version, string registrationInfo)
         {
-            MessageBox.Show(Application.ProductName + " " + version + "\n\n" + registrationInfo, "O programie",
+            // Named after the program that runs (Application.ProductName would name this library).
+            System.Reflection.Assembly entry = System.Reflection.Assembly.GetEntryAssembly();
+            MessageBox.Show((entry != null ? entry.GetName().Name : program.ToString()) + " " + version + "\n\n" + registrationInfo, "O programie",
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
     }
