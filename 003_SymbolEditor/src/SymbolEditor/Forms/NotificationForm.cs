@@ -94,7 +94,6 @@ namespace SymbolEditor.Forms
             this.linkFilePath.TabIndex = 1;
             this.linkFilePath.TabStop = true;
             this.linkFilePath.Text = "filePath";
-            this.linkFilePath.TextAlign = ContentAlignment.MiddleCenter;
             this.linkFilePath.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkFilePath_LinkClicked);
             // 
             // NotificationForm
