@@ -1,0 +1,121 @@
+extern alias S2;
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Navigator;
+using Schematic2.Common.Classes;
+using Syncfusion.Windows.Forms.Diagram;
+using Syncfusion.Windows.Forms.Diagram.Controls;
+using Xunit;
+using static TestSupport;
+
+public class FileTests : IDisposable
+{
+    readonly S2::Schematic2.MainForm form = S2::Schematic2.Program.Start(new string[0]);
+    readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "s2-" + Guid.NewGuid())).FullName;
+
+    public FileTests() { form.Show(); Pump(); }
+    public void Dispose() { form.Dispose(); Directory.Delete(dir, true); }
+
+    SchematicDiagram Diagram { get { return Field<SchematicDiagram>(form, "_activeDiagram"); } }
+    KryptonNavigator Navigator { get { return Field<KryptonNavigator>(form, "DiagramNavigator"); } }
+
+    /// <summary>Answers the next modal box: clicks its button with <paramref name="text"/>, after typing <paramref name="fileName"/> in a file dialog.</summary>
+    static void Answer(string text, string fileName = null)
+    {
+        Timer t = new Timer { Interval = 300 };
+        t.Tick += delegate
+        {
+            Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+            if (box == null)
+                return;
+            t.Stop();
+            t.Dispose();
+            if (fileName != null)
+                All(box).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+            All(box).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+        };
+        t.Start();
+    }
+
+    static System.Collections.Generic.IEnumerable<Control> All(Control c)
+    {
+        foreach (Control k in c.Controls)
+        {
+            yield return k;
+            foreach (Control g in All(k))
+                yield return g;
+        }
+    }
+
+    [Fact]
+    public void ASavedDrawingOpensAgainWithLabelsGroupsAndTheTitleBlock()
+    {
+        SchematicDiagram d = Diagram;
+        Node r = new Syncfusion.Windows.Forms.Diagram.Rectangle(10, 10, 30, 20) { Name = "R1" };
+        r.Labels.Add(new Syncfusion.Windows.Forms.Diagram.Label(r, "L1"));
+        d.Model.AppendChild(r);
+        d.Model.AppendChild(new Group(new NodeCollection { new Ellipse(60, 60, 10, 10), new Ellipse(80, 60, 10, 10) }) { Name = "G" });
+        Call(form, "ShowPageTitle", d);
+        int count = d.Model.Nodes.Count, inTitle = d.Model.Layers[0].Nodes.Count;
+        Assert.True(d.Model.Modified);
+        string file = Path.Combine(dir, "a.edd");
+        form.GetType().GetMethod("SaveFile", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(string) }, null).Invoke(form, new object[] { file });
+        Assert.False(d.Model.Modified);
+
+        Call(form, "OpenDiagramFromFile", file);
+        SchematicDiagram o = Diagram;
+        Assert.NotSame(d, o);
+        Assert.False(o.Model.Modified);
+        Assert.Equal(count, o.Model.Nodes.Count);
+        Assert.Equal(inTitle, o.Model.Layers[0].Nodes.Count);
+        Assert.All(o.Model.Layers[0].Nodes.Cast<Node>(), n => Assert.Contains(n, o.Model.Nodes.Cast<Node>()));
+        Assert.Equal("L1", o.Model.Nodes["R1"].Labels[0].Text);
+        Assert.Equal(2, ((Group)o.Model.Nodes["G"]).ChildCount);
+        Assert.Equal(d.Model.LogicalSize, o.Model.LogicalSize);
+        o.Model.AppendChild(new Ellipse(0, 0, 5, 5));
+        Assert.True(o.Model.Modified);
+    }
+
+    [Fact]
+    public void ClosingAModifiedTabAsksToSave()
+    {
+        Diagram.Model.AppendChild(new Ellipse(0, 0, 5, 5));
+        KryptonPage page = Navigator.SelectedPage;
+        Answer("Cancel");
+        Assert.Equal(DialogResult.Cancel, Call(form, "CloseNavigatorPage", page));
+        Assert.Contains(page, Navigator.Pages);
+        Answer("No");
+        Assert.Equal(DialogResult.No, Call(form, "CloseNavigatorPage", page));
+        Assert.DoesNotContain(page, Navigator.Pages);
+    }
+
+    [Fact]
+    public void ExportToPngShowsTheDrawingAndTheDemoNotice()
+    {
+        Diagram.Model.AppendChild(new Syncfusion.Windows.Forms.Diagram.Rectangle(0, 0, 50, 50) { Name = "R" });
+        string file = Path.Combine(dir, "a.png");
+        Answer("Save", file);
+        Call(form, "SaveFileAs");
+        Assert.Contains(Diagram.Model.Nodes.Cast<Node>(), n => n is TextNode && ((TextNode)n).Text.StartsWith("Demo"));
+        Assert.False(Diagram.Model.Modified);
+        using (Bitmap b = new Bitmap(file))
+            Assert.True(b.Width > 50 && b.Height > 50);
+    }
+
+    [Fact]
+    public void ShippedPalettesHoldTheWizardsSymbolsWithTagsAndPorts()
+    {
+        object w = Activator.CreateInstance(typeof(S2::Schematic2.MainForm).Assembly.GetType("Schematic2.Wizard.DrawWizard"), true);
+        foreach (var p in new[] { "Gniazda:Gniazdo wtykowe instalacyjne", "Swiatlo:Wypust oswietleniowy", "Obwody:Obwod 1f", "Obwody:Obwod 3f", "Bezpieczniki:S xx1", "Bezpieczniki:S xx3" })
+        {
+            string[] s = p.Split(':');
+            SymbolPalette palette = (SymbolPalette)Call(w, "LoadPalette", Path.Combine(S2::Schematic2.Program.DefaultPalettesCatalog, s[0] + ".edp"));
+            Assert.Equal(s[0], palette.Name);
+            Group g = (Group)Call(w, "GetSymbolNode", palette, s[1]);
+            Assert.Contains(Enumerable.Range(0, g.ChildCount).Select(g.GetChild), n => n.Tag is NodeTag && n.Ports.Count > 0);
+        }
+    }
+}
