@@ -99,10 +99,11 @@ public class FileTests : IDisposable
         string file = Path.Combine(dir, "a.png");
         Answer("Save", file);
         Call(form, "SaveFileAs");
-        Assert.Contains(Diagram.Model.Nodes.Cast<Node>(), n => n is TextNode && ((TextNode)n).Text.StartsWith("Demo"));
+        Node notice = Diagram.Model.Nodes.Cast<Node>().Single(n => n is TextNode && ((TextNode)n).Text.StartsWith("Demo"));
         Assert.False(Diagram.Model.Modified);
+        float px = MeasureUnitsConverter.Convert(1, Diagram.Model.MeasurementUnits, MeasureUnits.Pixel);
         using (Bitmap b = new Bitmap(file))
-            Assert.True(b.Width > 50 && b.Height > 50);
+            Assert.True(b.Width >= (int)(notice.BoundingRectangle.Right * px) && b.Height >= (int)(notice.BoundingRectangle.Bottom * px));
     }
 
     [Fact]
