@@ -80,12 +80,14 @@ public class FileTests : IDisposable
     }
 
     [Fact]
-    public void ClosingAModifiedTabAsksToSave()
+    public void ClosingTheProgramOrAModifiedTabAsksToSave()
     {
         Diagram.Model.AppendChild(new Ellipse(0, 0, 5, 5));
         KryptonPage page = Navigator.SelectedPage;
         Answer("Cancel");
-        Assert.Equal(DialogResult.Cancel, Call(form, "CloseNavigatorPage", page));
+        FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+        Call(form, "CloseProgram", form, closing);
+        Assert.True(closing.Cancel);
         Assert.Contains(page, Navigator.Pages);
         Answer("No");
         Assert.Equal(DialogResult.No, Call(form, "CloseNavigatorPage", page));
