@@ -84,12 +84,12 @@ public class FileTests : IDisposable
     {
         Diagram.Model.AppendChild(new Ellipse(0, 0, 5, 5));
         KryptonPage page = Navigator.SelectedPage;
-        Answer("Cancel");
+        Answer("Anuluj");
         FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
         Call(form, "CloseProgram", form, closing);
         Assert.True(closing.Cancel);
         Assert.Contains(page, Navigator.Pages);
-        Answer("No");
+        Answer("Nie");
         Assert.Equal(DialogResult.No, Call(form, "CloseNavigatorPage", page));
         Assert.DoesNotContain(page, Navigator.Pages);
     }

@@ -57,9 +57,9 @@ public class SymbolEditorTests : IDisposable
     [Fact]
     public void APaletteSavedAndOpenedAgainKeepsEachSymbolsEdits()
     {
-        string file = Path.Combine(SE::SymbolEditor.Program.UserPalettesCatalog, "h8test.edp");
+        string file = Path.Combine(SE::SymbolEditor.Program.UserPalettesCatalog, "roundtrip.edp");
         File.Delete(file);
-        Run("onButtonNewPalette_Click", Modal.Answer(DialogResult.OK, "h8test"), Modal.Answer(DialogResult.OK, "first"));
+        Run("onButtonNewPalette_Click", Modal.Answer(DialogResult.OK, "roundtrip"), Modal.Answer(DialogResult.OK, "first"));
         Node first = Box(20);
         first.Ports.Add(new ConnectionPoint { OffsetX = 5, OffsetY = 5 });
         diagram.Model.AppendChild(first);
@@ -84,12 +84,13 @@ public class SymbolEditorTests : IDisposable
         Assert.Single(symbols[0].Ports);
         Assert.Equal("second", symbols[1].Name);
         Assert.Equal(2, ((Group)symbols[1]).ChildCount);
+        File.Delete(file);
     }
 
     [Fact]
     public void TheConnectionPortButtonAddsAPortWhereTheSymbolIsClicked()
     {
-        Run("onButtonNewPalette_Click", Modal.Answer(DialogResult.OK, "h8ports"), Modal.Answer(DialogResult.OK, "s"));
+        Run("onButtonNewPalette_Click", Modal.Answer(DialogResult.OK, "ports"), Modal.Answer(DialogResult.OK, "s"));
         Node box = Box(50);
         diagram.Model.AppendChild(box);
         Field<ToolStripButton>(form, "ButtonConnectionPort").Checked = true;
