@@ -242,6 +242,7 @@ namespace Schematic2
                     if (printDialog.ShowDialog() == DialogResult.OK)
                     {
                         PageSettings pageSettings = new PageSettings(printDialog.PrinterSettings);
+                        pageSettings.Margins = currentMargins;
                         // Portrait only when the document is taller than wide; otherwise
                         // landscape, so a square document or one 297 wide by 210 high prints
                         // landscape.
