@@ -162,6 +162,7 @@ public class ToolTests
             Assert.False(ui.D.Controller.TextEditor.IsEditing);
             Assert.Equal("Rozdzielnia", text.Text);
             Assert.True(text.FontStyle.Bold);
+            Assert.Equal(Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupComboBox>(ui.Form, "ComboBoxFontFamilies").Text, text.FontStyle.Family);
             Assert.Equal(20f, text.FontStyle.PointSize);
             ui.Select(text);
             Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton>(ui.Form, "ButtonTextItalic").Checked = true;

@@ -379,7 +379,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     public class TextEditor
     {
         private readonly DiagramController controller;
-        private string family = FontFamily.GenericSansSerif.Name;
+        internal string family = FontFamily.GenericSansSerif.Name;
         private float pointSize = 10;
         private bool bold, italic, underline;
         private Color color = Color.Black;

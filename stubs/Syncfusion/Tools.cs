@@ -64,6 +64,9 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             if (node != null && (node.Size.Width > 1e-4f || node.Size.Height > 1e-4f || node is Group))
             {
+                // New text takes the editor's font family (the project's text tool sets the rest).
+                if (node is TextNode && this is TextTool)
+                    ((TextNode)node).FontStyle.Family = controller.TextEditor.family;
                 Model.AppendChild(node);
                 if (node is TextNode && this is TextTool)
                     controller.TextEditor.BeginEdit((TextNode)node);
