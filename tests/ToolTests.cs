@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using Schematic2.Common.Classes;
 using Syncfusion.Windows.Forms.Diagram;
@@ -76,7 +77,7 @@ public class ToolTests
     {
         using (var ui = new Ui())
         {
-            Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupNumericUpDown>(ui.Form, "NumLineWidth").Value = 3;
+            Field<KryptonRibbonGroupNumericUpDown>(ui.Form, "NumLineWidth").Value = 3;
             ui.Click("onButtonCustomLineTool_Click");
             ui.Drag(P(100, 100), P(150, 100), P(200, 100));
             var line = Assert.IsType<Line>(ui.Last);
@@ -102,40 +103,25 @@ public class ToolTests
     }
 
     [Fact]
-    public void RectangleToolsDrawTheDraggedBox()
+    public void ShapeToolsDrawInADraggedBoxOrThroughClickedPointsEndedByADoubleClick()
     {
         using (var ui = new Ui())
         {
-            foreach (var t in new[] { Tuple.Create("onButtonCustomRectangleTool_Click", typeof(Syncfusion.Windows.Forms.Diagram.Rectangle)),
-                Tuple.Create("onButtonCustomRoundRectTool_Click", typeof(RoundRect)), Tuple.Create("onButtonCustomEllipseTool_Click", typeof(Ellipse)),
-                Tuple.Create("onButtonCustomSemiCircle_Click", typeof(SemiCircle)) })
-            {
-                ui.Click(t.Item1);
-                ui.Drag(P(100, 100), P(220, 140), P(250, 160));
-                Assert.IsType(t.Item2, ui.Last);
-                RectangleF r = ui.Last.BoundingRectangle;
-                Assert.InRange(r.Width / r.Height, 2.2f, 3.8f);
-            }
-            Assert.Equal(4, ui.D.Model.Nodes.Count);
-        }
-    }
-
-    [Fact]
-    public void ClickedPointToolsEndOnADoubleClickAndThePencilFollowsTheDrag()
-    {
-        using (var ui = new Ui())
-        {
-            foreach (var t in new[] { Tuple.Create("onButtonCustomPolyLineTool_Click", typeof(PolylineNode)),
-                Tuple.Create("onButtonCustomPolygonTool_Click", typeof(Polygon)), Tuple.Create("onButtonCustomCurveTool_Click", typeof(CurveNode)),
-                Tuple.Create("onButtonClosedCurveTool_Click", typeof(ClosedCurveNode)), Tuple.Create("onButtonCustomArcTool_Click", typeof(SplineNode)) })
+            Action box = () => ui.Drag(P(100, 100), P(220, 140), P(250, 160)), points = () => ui.ClickPoints(P(100, 100), P(200, 100), P(200, 200));
+            foreach (var t in new[] { Tuple.Create("CustomRectangleTool", typeof(Syncfusion.Windows.Forms.Diagram.Rectangle), box),
+                Tuple.Create("CustomRoundRectTool", typeof(RoundRect), box), Tuple.Create("CustomEllipseTool", typeof(Ellipse), box),
+                Tuple.Create("CustomSemiCircle", typeof(SemiCircle), box), Tuple.Create("CustomPolyLineTool", typeof(PolylineNode), points),
+                Tuple.Create("CustomPolygonTool", typeof(Polygon), points), Tuple.Create("CustomCurveTool", typeof(CurveNode), points),
+                Tuple.Create("ClosedCurveTool", typeof(ClosedCurveNode), points), Tuple.Create("CustomArcTool", typeof(SplineNode), points) })
             {
                 int count = ui.D.Model.Nodes.Count;
-                ui.Click(t.Item1);
-                ui.ClickPoints(P(100, 100), P(200, 100), P(200, 200));
+                ui.Click("onButton" + t.Item1 + "_Click");
+                t.Item3();
                 Assert.Equal(count + 1, ui.D.Model.Nodes.Count);
                 Assert.IsType(t.Item2, ui.Last);
                 RectangleF r = ui.Last.BoundingRectangle;
-                Assert.InRange(r.Width / r.Height, 0.7f, 1.3f);
+                float ratio = t.Item3 == box ? 2.5f : 1f;
+                Assert.InRange(r.Width / r.Height, ratio * 0.75f, ratio * 1.3f);
             }
             ui.Click("onButtonCustomPencilTool_Click");
             ui.Drag(P(300, 300), P(310, 320), P(330, 330), P(360, 335));
@@ -148,8 +134,8 @@ public class ToolTests
     {
         using (var ui = new Ui())
         {
-            Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton>(ui.Form, "ButtonTextBold").Checked = true;
-            Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupNumericUpDown>(ui.Form, "NumericUpDownFontSize").Value = 20;
+            Field<KryptonRibbonGroupButton>(ui.Form, "ButtonTextBold").Checked = true;
+            Field<KryptonRibbonGroupNumericUpDown>(ui.Form, "NumericUpDownFontSize").Value = 20;
             ui.Click("onButtonTextTool_Click");
             ui.Drag(P(100, 100), P(300, 140));
             var text = Assert.IsType<TextNode>(ui.Last);
@@ -162,14 +148,14 @@ public class ToolTests
             Assert.False(ui.D.Controller.TextEditor.IsEditing);
             Assert.Equal("Rozdzielnia", text.Text);
             Assert.True(text.FontStyle.Bold);
-            Assert.Equal(Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupComboBox>(ui.Form, "ComboBoxFontFamilies").Text, text.FontStyle.Family);
+            Assert.Equal(Field<KryptonRibbonGroupComboBox>(ui.Form, "ComboBoxFontFamilies").Text, text.FontStyle.Family);
             Assert.Equal(20f, text.FontStyle.PointSize);
             ui.Select(text);
-            Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton>(ui.Form, "ButtonTextItalic").Checked = true;
+            Field<KryptonRibbonGroupButton>(ui.Form, "ButtonTextItalic").Checked = true;
             ui.Click("onButtonTextItalic_Click");
             ui.Click("onButtonTextJustifyCenter_Click");
-            Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupNumericUpDown>(ui.Form, "NumericUpDownFontSize").Value = 12;
-            Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupColorButton>(ui.Form, "ButtonTextColor").SelectedColor = Color.Red;
+            Field<KryptonRibbonGroupNumericUpDown>(ui.Form, "NumericUpDownFontSize").Value = 12;
+            Field<KryptonRibbonGroupColorButton>(ui.Form, "ButtonTextColor").SelectedColor = Color.Red;
             Assert.True(text.FontStyle.Italic);
             Assert.Equal(StringAlignment.Center, text.HorizontalAlignment);
             Assert.Equal(12f, text.FontStyle.PointSize);
@@ -249,7 +235,7 @@ public class ToolTests
             ui.Select(r);
             ui.Click("onButtonRotateRight_Click");
             Pump();
-            Field<ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupNumericUpDown>(ui.Form, "NumLineWidth").Value = 4;
+            Field<KryptonRibbonGroupNumericUpDown>(ui.Form, "NumLineWidth").Value = 4;
             Assert.Equal(4f, ((PathNode)r).LineStyle.LineWidth);
             Pump();
             ui.Key(Keys.Control | Keys.Z);
