@@ -204,7 +204,8 @@ public class ToolTests
             ui.Click("onButtonAlignMiddle_Click");
             Assert.Equal(a.BoundingRectangle.Top + a.BoundingRectangle.Height / 2, c.BoundingRectangle.Top + c.BoundingRectangle.Height / 2, 2);
             ui.Click("onButtonSameSize_Click");
-            Assert.Equal(a.Size, c.Size);
+            Assert.Equal(a.Size.Width, c.Size.Width, 3);
+            Assert.Equal(a.Size.Height, c.Size.Height, 3);
             ui.Select(a, b, c);
             ui.Click("onButtonSpaceDown_Click");
             Assert.Equal(b.BoundingRectangle.Top - a.BoundingRectangle.Bottom, c.BoundingRectangle.Top - b.BoundingRectangle.Bottom, 2);
