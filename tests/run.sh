@@ -1,5 +1,7 @@
 #!/usr/bin/env bash
 # Builds everything and runs all tests under Mono; prints "N passed, N failed" at the end.
+# Each test class runs in a Mono process of its own (Mono's Windows Forms on X11 now and then
+# crashes natively after many windows); a class whose process crashed is run once more.
 set -uo pipefail
 cd "$(dirname "$0")/.."
 if [ -z "${DISPLAY:-}" ]; then exec xvfb-run -a -s "-screen 0 1280x1024x24" bash "$0" "$@"; fi
@@ -8,11 +10,27 @@ dotnet build tests/Tests.csproj -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48*/xunit.console.exe 2>/dev/null | head -1)
 [ -n "$runner" ] || runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net4*/xunit.console.exe | tail -1)
 export HOME="${TEST_HOME:-$(mktemp -d)}"
-mono "$runner" bin/Tests.dll -noshadow -parallel none -xml bin/TestResults.xml "$@"
-rc=$?
+rm -f bin/TestResults-*.xml
+missing=0
+if [ $# -gt 0 ]; then
+  mono "$runner" bin/Tests.dll -noshadow -parallel none -xml bin/TestResults-args.xml "$@"
+else
+  for class in $(grep -ho "^public class [A-Za-z]*Tests" tests/*.cs | cut -d' ' -f3); do
+    for try in 1 2; do
+      mono "$runner" bin/Tests.dll -noshadow -parallel none -class "$class" -xml "bin/TestResults-$class.xml" && break
+      [ -f "bin/TestResults-$class.xml" ] && break
+      echo "$class: Mono crashed, running the class once more"
+    done
+    [ -f "bin/TestResults-$class.xml" ] || { echo "$class: no results"; missing=1; }
+  done
+fi
 python3 - <<'PY'
-import xml.etree.ElementTree as ET
-a = ET.parse('bin/TestResults.xml').getroot().find('assembly')
-print(f"{a.get('passed')} passed, {a.get('failed')} failed, {a.get('skipped')} skipped")
+import glob, sys, xml.etree.ElementTree as ET
+n = {'passed': 0, 'failed': 0, 'skipped': 0}
+for f in glob.glob('bin/TestResults-*.xml'):
+    for a in ET.parse(f).getroot().iter('assembly'):
+        for k in n: n[k] += int(a.get(k))
+print(f"{n['passed']} passed, {n['failed']} failed, {n['skipped']} skipped")
+sys.exit(1 if n['failed'] or n['passed'] == 0 else 0)
 PY
-exit $rc
+[ $? = 0 ] && [ $missing = 0 ]
