@@ -172,7 +172,7 @@ public class DiagramTests
     {
         using (var ui = new Ui())
         {
-            var text = new TextNode("Opis", new RectangleF(50, 50, 60, 15));
+            var text = new TextNode("Opis", new RectangleF(50, 50, 60, 15), MeasureUnits.Millimeter);
             text.FontStyle.PointSize = 22;
             text.FontStyle.Italic = true;
             ui.D.Model.AppendChild(text);

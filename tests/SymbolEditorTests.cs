@@ -51,7 +51,7 @@ public class SymbolEditorTests : IDisposable
 
     private static Node Box(float size)
     {
-        return new Syncfusion.Windows.Forms.Diagram.Rectangle(10, 10, size, size);
+        return new Syncfusion.Windows.Forms.Diagram.Rectangle(10, 10, size, size, MeasureUnits.MillimetersRendering);
     }
 
     [Fact]

@@ -56,7 +56,18 @@ namespace Syncfusion.Windows.Forms.Diagram
         }
 
         public bool Modified { get { return modified; } set { modified = value; } }
-        public MeasureUnits MeasurementUnits { get { return units; } set { units = value; OnChanged(); } }
+        /// <summary>Unit of the model; its nodes' numbers are kept and read in the new unit.</summary>
+        public MeasureUnits MeasurementUnits
+        {
+            get { return units; }
+            set
+            {
+                units = value;
+                foreach (Node n in nodes)
+                    n.TakeUnits(value, 1);
+                OnChanged();
+            }
+        }
         /// <summary>Page size in the model's units.</summary>
         public SizeF LogicalSize { get { return logicalSize; } set { logicalSize = value; modified = true; OnChanged(); } }
         /// <summary>The page size again, as an object whose sides can be set one at a time.</summary>

@@ -11,8 +11,8 @@ using System.Runtime.Serialization.Formatters.Binary;
 namespace Syncfusion.Windows.Forms.Diagram
 {
     /// <summary>
-    /// Base of every diagram element. Geometry is kept as a frame: PinPoint (centre, in model
-    /// units), Size (unrotated), RotationAngle and two flips. Shapes are described in the node's
+    /// Base of every diagram element. Geometry is kept as a frame: PinPoint (centre, in the node's
+    /// MeasurementUnit, which is the model's once the node joins one), Size (unrotated), RotationAngle and two flips. Shapes are described in the node's
     /// own coordinates, whose origin is the unrotated top-left corner of the frame.
     /// </summary>
     [Serializable]
@@ -64,11 +64,29 @@ namespace Syncfusion.Windows.Forms.Diagram
         public bool EnableCentralPort { get { return enableCentralPort; } set { enableCentralPort = value; OnPropertyChanged("EnableCentralPort"); } }
         public bool PrintPorts { get { return printPorts; } set { printPorts = value; } }
         public bool Visible { get { return visible; } set { visible = value; OnPropertyChanged("Visible"); } }
-        public MeasureUnits MeasurementUnit { get { return measurementUnit; } set { measurementUnit = value; } }
+        /// <summary>Unit of the node's geometry (Pixel for new nodes); setting it converts the geometry, keeping the physical size.</summary>
+        public MeasureUnits MeasurementUnit { get { return measurementUnit; } set { SetUnits(value); } }
         public Node Parent { get { return parent; } }
 
-        /// <summary>Records the units of the model the node joins (used when it is drawn outside a model).</summary>
-        internal virtual void SetUnits(MeasureUnits units) { measurementUnit = units; }
+        /// <summary>Converts the geometry (and label offsets) into <paramref name="units"/> around the origin.</summary>
+        internal void SetUnits(MeasureUnits units)
+        {
+            float k = MeasureUnitsConverter.Convert(1, measurementUnit, units);
+            if (k != 1)
+                ScaleAbout(PointF.Empty, 0, k, k);
+            TakeUnits(units, k);
+        }
+
+        /// <summary>Records the unit of geometry already in it (also the children's); label offsets scale by <paramref name="k"/>.</summary>
+        internal virtual void TakeUnits(MeasureUnits units, float k)
+        {
+            measurementUnit = units;
+            foreach (Label l in labels)
+            {
+                l.OffsetX *= k;
+                l.OffsetY *= k;
+            }
+        }
 
         /// <summary>Model the node (or its top group) belongs to, or null.</summary>
         internal Model Root { get { return parent != null ? parent.Root : model; } }
@@ -499,7 +517,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         public Rectangle(RectangleF bounds) : base(bounds) { }
         public Rectangle(float x, float y, float width, float height) : base(new RectangleF(x, y, width, height)) { }
-        public Rectangle(float x, float y, float width, float height, MeasureUnits units) : this(x, y, width, height) { MeasurementUnit = units; }
+        public Rectangle(float x, float y, float width, float height, MeasureUnits units) : this(x, y, width, height) { TakeUnits(units, 1); }
 
         protected override GraphicsPath CreatePath()
         {
@@ -681,7 +699,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             fontColorStyle = new ColorStyle { owner = this };
             FillStyle.Color = Color.Transparent;
         }
-        public TextNode(string text, RectangleF bounds, MeasureUnits units) : this(text, bounds) { MeasurementUnit = units; }
+        public TextNode(string text, RectangleF bounds, MeasureUnits units) : this(text, bounds) { TakeUnits(units, 1); }
 
         public string Text { get { return text; } set { text = value ?? ""; OnPropertyChanged("Text"); } }
         public TextFontStyle FontStyle { get { return fontStyle; } }
@@ -794,8 +812,13 @@ namespace Syncfusion.Windows.Forms.Diagram
             return children.Count - 1;
         }
 
+        /// <summary>A child joins in the group's unit; an empty free group takes the first child's.</summary>
         private void Add(Node child)
         {
+            if (children.Count == 0 && parent == null && model == null)
+                TakeUnits(child.MeasurementUnit, 1);
+            else
+                child.SetUnits(MeasurementUnit);
             child.parent = this;
             child.model = null;
             children.Add(child);
@@ -823,11 +846,11 @@ namespace Syncfusion.Windows.Forms.Diagram
             }
         }
 
-        internal override void SetUnits(MeasureUnits units)
+        internal override void TakeUnits(MeasureUnits units, float k)
         {
-            base.SetUnits(units);
+            base.TakeUnits(units, k);
             foreach (Node n in children)
-                n.SetUnits(units);
+                n.TakeUnits(units, k);
         }
 
         internal override void Translate(float dx, float dy)

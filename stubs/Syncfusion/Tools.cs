@@ -67,6 +67,7 @@ namespace Syncfusion.Windows.Forms.Diagram
                 // New text takes the editor's font family (the project's text tool sets the rest).
                 if (node is TextNode && this is TextTool)
                     ((TextNode)node).FontStyle.Family = controller.TextEditor.family;
+                node.TakeUnits(Model.MeasurementUnits, 1); // made from model points
                 Model.AppendChild(node);
                 if (node is TextNode && this is TextTool)
                     controller.TextEditor.BeginEdit((TextNode)node);

@@ -458,19 +458,17 @@ namespace Syncfusion.Windows.Forms.Diagram
             }
         }
 
-        /// <summary>The page, and any nodes beyond it, as a picture at 100%, on white unless <paramref name="transparent"/>.</summary>
+        /// <summary>The page as a picture at 100%, on white unless <paramref name="transparent"/>.</summary>
         public Image ExportDiagramAsImage(bool transparent)
         {
             Model m = owner.Model;
             float px = MeasureUnitsConverter.Convert(1, Units, MeasureUnits.Pixel);
-            RectangleF s = m == null ? new RectangleF(0, 0, 1, 1) : new RectangleF(PointF.Empty, m.LogicalSize);
-            if (m != null && m.Nodes.Count > 0)
-                s = RectangleF.Union(s, m.GetBoundingRect());
+            SizeF s = m == null ? new SizeF(1, 1) : m.LogicalSize;
             Bitmap bmp = new Bitmap(Math.Max(1, (int)Math.Ceiling(s.Width * px)), Math.Max(1, (int)Math.Ceiling(s.Height * px)));
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 g.Clear(transparent ? Color.Transparent : Color.White);
-                Render(g, px, new PointF(-s.X, -s.Y));
+                Render(g, px, PointF.Empty);
             }
             return bmp;
         }

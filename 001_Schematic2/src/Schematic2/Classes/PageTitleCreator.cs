@@ -206,7 +206,7 @@ namespace Schematic2.Classes
             width = (int)diagram.Model.LogicalSize.Width - _margins.Left / 10 - _margins.Right / 10;
             height = (int)diagram.Model.LogicalSize.Height - _margins.Top / 10 - _margins.Bottom / 10;
 
-            Rectangle pageBorder = new Rectangle(margin, top, width, height, Syncfusion.Windows.Forms.Diagram.MeasureUnits.Point);
+            Rectangle pageBorder = new Rectangle(margin, top, width, height, Program.DefaultMeasurementUnit);
             pageBorder.FillStyle.Color = System.Drawing.Color.Transparent;
             pageBorder.EnableCentralPort = false;
             SetStyle(pageBorder);
@@ -222,7 +222,7 @@ namespace Schematic2.Classes
             float x = pageBorder.BoundingRectangle.X + pageBorder.BoundingRectangle.Width - tableBorderWidth;
             float y = pageBorder.BoundingRectangle.Y + pageBorder.BoundingRectangle.Height - tableBorderHeight;
 
-            Rectangle tableBorder = new Rectangle(x, y, tableBorderWidth, tableBorderHeight, Syncfusion.Windows.Forms.Diagram.MeasureUnits.Point);
+            Rectangle tableBorder = new Rectangle(x, y, tableBorderWidth, tableBorderHeight, Program.DefaultMeasurementUnit);
             tableBorder.FillStyle.Color = System.Drawing.Color.Transparent;
             tableBorder.EnableCentralPort = false;
 
@@ -243,8 +243,8 @@ namespace Schematic2.Classes
 
             // The Rectangle only supplies the bounds for the TextNode; only the TextNode is
             // returned and placed.
-            Rectangle row = new Rectangle(x, y, width, height, Syncfusion.Windows.Forms.Diagram.MeasureUnits.Point);
-            TextNode textNode = new TextNode(text, row.BoundingRectangle, Syncfusion.Windows.Forms.Diagram.MeasureUnits.Point);
+            Rectangle row = new Rectangle(x, y, width, height, Program.DefaultMeasurementUnit);
+            TextNode textNode = new TextNode(text, row.BoundingRectangle, Program.DefaultMeasurementUnit);
             row.FillStyle.Color = System.Drawing.Color.Transparent;
             row.EnableCentralPort = false;
 
