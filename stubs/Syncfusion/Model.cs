@@ -256,7 +256,10 @@ namespace Syncfusion.Windows.Forms.Diagram
                 nodes.items.Clear();
                 nodes.items.AddRange(s.Nodes);
                 foreach (Node n in nodes)
+                {
                     n.model = this;
+                    n.TakeUnits(s.Units, 1);
+                }
                 layers.items.Clear();
                 layers.items.AddRange(s.Layers);
                 activeLayers.items.Clear();

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Syncfusion.Windows.Forms.Diagram
@@ -32,6 +33,8 @@ namespace Syncfusion.Windows.Forms.Diagram
         private ConnectionPoint centralPort;
         private bool enableCentralPort = true, printPorts = true, visible = true;
         private MeasureUnits measurementUnit = MeasureUnits.Pixel;
+        /// <summary>False in files saved before nodes kept their own unit.</summary>
+        [OptionalField] private bool unitSaved = true;
         internal Group parent;
         [NonSerialized] internal Model model;
         /// <summary>Set while printing (ports then follow PrintPorts) and while drawing icons (no ports).</summary>
@@ -44,6 +47,15 @@ namespace Syncfusion.Windows.Forms.Diagram
             ports = new PortCollection { owner = this };
             labels = new LabelCollection { owner = this };
             centralPort = new ConnectionPoint { Position = Position.Center };
+        }
+
+        /// <summary>Older files held every node in its model's unit, always millimetre-sized (SchematicDiagram, Symbol Editor).</summary>
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            if (!unitSaved)
+                measurementUnit = MeasureUnits.MillimetersRendering;
+            unitSaved = true;
         }
 
         public string Name

@@ -366,7 +366,11 @@ namespace Schematic2.Wizard
             }
 
             if (serviceSymbol != null)
+            {
                 serviceSymbol = ((Node)serviceSymbol.Clone());
+                // Sizes and places below are in pixels (ToPixel).
+                serviceSymbol.MeasurementUnit = MeasureUnits.Pixel;
+            }
 
             return serviceSymbol;
         }
