@@ -1,6 +1,7 @@
 extern alias S2;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
@@ -109,6 +110,9 @@ public class DialogTests : IDisposable
         Assert.Equal(4, room.Count(n => n.Name == "Wypust oswietleniowy"));
         Assert.True(room.Count(n => n.Name == "Gniazdo wtykowe instalacyjne") >= 6);
         Assert.Single(room, n => n.Name == "Obwod 1f");
+        RectangleF page = new RectangleF(PointF.Empty, diagram.Model.LogicalSize);   // walls drawn in pixels fit the page
+        Assert.InRange(room[0].BoundingRectangle.Width / page.Width, 0.5, 0.7);
+        Assert.All(room, n => Assert.True(page.Contains(n.BoundingRectangle)));
 
         List<Node> board = RunWizard(f =>
         {

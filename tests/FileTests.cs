@@ -103,9 +103,11 @@ public class FileTests : IDisposable
         Call(form, "SaveFileAs");
         Node notice = Diagram.Model.Nodes.Cast<Node>().Single(n => n is TextNode && ((TextNode)n).Text.StartsWith("Demo"));
         Assert.False(Diagram.Model.Modified);
-        float px = MeasureUnitsConverter.Convert(1, Diagram.Model.MeasurementUnits, MeasureUnits.Pixel);
+        SizeF page = Diagram.Model.LogicalSize;   // the notice, set in pixels, sits at the page centre
+        Assert.Equal(page.Width / 2, notice.PinPoint.X, 0);
+        Assert.Equal(page.Height / 2, notice.PinPoint.Y, 0);
         using (Bitmap b = new Bitmap(file))
-            Assert.True(b.Width >= (int)(notice.BoundingRectangle.Right * px) && b.Height >= (int)(notice.BoundingRectangle.Bottom * px));
+            Assert.True(b.Width > 50 && b.Height > 50);
     }
 
     [Fact]

@@ -730,7 +730,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public override bool HitTest(PointF pt, float tolerance) { return InBox(pt, tolerance); }
 
-        /// <summary>Resizes the box to the text, wrapping at <paramref name="maxSize"/>.Width; returns the new size.</summary>
+        /// <summary>Resizes the box to the text around its pin point, wrapping at <paramref name="maxSize"/>.Width; returns the new size.</summary>
         public SizeF SizeToText(SizeF maxSize)
         {
             using (Bitmap bmp = new Bitmap(1, 1))
@@ -738,10 +738,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             using (Font f = fontStyle.CreateFont(UnitsPerPoint))
             {
                 SizeF s = g.MeasureString(text.Length > 0 ? text : " ", f, (int)Math.Ceiling(maxSize.Width > 0 ? maxSize.Width : 100000f));
-                PointF tl = ToWorld(PointF.Empty);
                 Size = s;
-                if (angle == 0 && !flipX && !flipY)
-                    PinPoint = new PointF(tl.X + s.Width / 2, tl.Y + s.Height / 2);
                 return s;
             }
         }
