@@ -6,13 +6,14 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Syncfusion.Windows.Forms.Diagram
 {
     /// <summary>
-    /// Base of every diagram element. Geometry is kept as a frame: PinPoint (centre, in model
-    /// units), Size (unrotated), RotationAngle and two flips. Shapes are described in the node's
+    /// Base of every diagram element. Geometry is kept as a frame: PinPoint (centre, in the node's
+    /// MeasurementUnit, which is the model's once the node joins one), Size (unrotated), RotationAngle and two flips. Shapes are described in the node's
     /// own coordinates, whose origin is the unrotated top-left corner of the frame.
     /// </summary>
     [Serializable]
@@ -32,6 +33,8 @@ namespace Syncfusion.Windows.Forms.Diagram
         private ConnectionPoint centralPort;
         private bool enableCentralPort = true, printPorts = true, visible = true;
         private MeasureUnits measurementUnit = MeasureUnits.Pixel;
+        /// <summary>False in files saved before nodes kept their own unit.</summary>
+        [OptionalField] private bool unitSaved = true;
         internal Group parent;
         [NonSerialized] internal Model model;
         /// <summary>Set while printing (ports then follow PrintPorts) and while drawing icons (no ports).</summary>
@@ -44,6 +47,15 @@ namespace Syncfusion.Windows.Forms.Diagram
             ports = new PortCollection { owner = this };
             labels = new LabelCollection { owner = this };
             centralPort = new ConnectionPoint { Position = Position.Center };
+        }
+
+        /// <summary>Older files held every node in its model's unit, always millimetre-sized (SchematicDiagram, Symbol Editor).</summary>
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            if (!unitSaved)
+                measurementUnit = MeasureUnits.MillimetersRendering;
+            unitSaved = true;
         }
 
         public string Name
@@ -64,11 +76,29 @@ namespace Syncfusion.Windows.Forms.Diagram
         public bool EnableCentralPort { get { return enableCentralPort; } set { enableCentralPort = value; OnPropertyChanged("EnableCentralPort"); } }
         public bool PrintPorts { get { return printPorts; } set { printPorts = value; } }
         public bool Visible { get { return visible; } set { visible = value; OnPropertyChanged("Visible"); } }
-        public MeasureUnits MeasurementUnit { get { return measurementUnit; } set { measurementUnit = value; } }
+        /// <summary>Unit of the node's geometry (Pixel for new nodes); setting it converts the geometry, keeping the physical size.</summary>
+        public MeasureUnits MeasurementUnit { get { return measurementUnit; } set { SetUnits(value); } }
         public Node Parent { get { return parent; } }
 
-        /// <summary>Records the units of the model the node joins (used when it is drawn outside a model).</summary>
-        internal virtual void SetUnits(MeasureUnits units) { measurementUnit = units; }
+        /// <summary>Converts the geometry (and label offsets) into <paramref name="units"/> around the origin.</summary>
+        internal void SetUnits(MeasureUnits units)
+        {
+            float k = MeasureUnitsConverter.Convert(1, measurementUnit, units);
+            if (k != 1)
+                ScaleAbout(PointF.Empty, 0, k, k);
+            TakeUnits(units, k);
+        }
+
+        /// <summary>Records the unit of geometry already in it (also the children's); label offsets scale by <paramref name="k"/>.</summary>
+        internal virtual void TakeUnits(MeasureUnits units, float k)
+        {
+            measurementUnit = units;
+            foreach (Label l in labels)
+            {
+                l.OffsetX *= k;
+                l.OffsetY *= k;
+            }
+        }
 
         /// <summary>Model the node (or its top group) belongs to, or null.</summary>
         internal Model Root { get { return parent != null ? parent.Root : model; } }
@@ -499,7 +529,7 @@ namespace Syncfusion.Windows.Forms.Diagram
     {
         public Rectangle(RectangleF bounds) : base(bounds) { }
         public Rectangle(float x, float y, float width, float height) : base(new RectangleF(x, y, width, height)) { }
-        public Rectangle(float x, float y, float width, float height, MeasureUnits units) : this(x, y, width, height) { MeasurementUnit = units; }
+        public Rectangle(float x, float y, float width, float height, MeasureUnits units) : this(x, y, width, height) { TakeUnits(units, 1); }
 
         protected override GraphicsPath CreatePath()
         {
@@ -681,7 +711,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             fontColorStyle = new ColorStyle { owner = this };
             FillStyle.Color = Color.Transparent;
         }
-        public TextNode(string text, RectangleF bounds, MeasureUnits units) : this(text, bounds) { MeasurementUnit = units; }
+        public TextNode(string text, RectangleF bounds, MeasureUnits units) : this(text, bounds) { TakeUnits(units, 1); }
 
         public string Text { get { return text; } set { text = value ?? ""; OnPropertyChanged("Text"); } }
         public TextFontStyle FontStyle { get { return fontStyle; } }
@@ -700,7 +730,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public override bool HitTest(PointF pt, float tolerance) { return InBox(pt, tolerance); }
 
-        /// <summary>Resizes the box to the text, wrapping at <paramref name="maxSize"/>.Width; returns the new size.</summary>
+        /// <summary>Resizes the box to the text around its pin point, wrapping at <paramref name="maxSize"/>.Width; returns the new size.</summary>
         public SizeF SizeToText(SizeF maxSize)
         {
             using (Bitmap bmp = new Bitmap(1, 1))
@@ -708,10 +738,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             using (Font f = fontStyle.CreateFont(UnitsPerPoint))
             {
                 SizeF s = g.MeasureString(text.Length > 0 ? text : " ", f, (int)Math.Ceiling(maxSize.Width > 0 ? maxSize.Width : 100000f));
-                PointF tl = ToWorld(PointF.Empty);
                 Size = s;
-                if (angle == 0 && !flipX && !flipY)
-                    PinPoint = new PointF(tl.X + s.Width / 2, tl.Y + s.Height / 2);
                 return s;
             }
         }
@@ -794,8 +821,13 @@ namespace Syncfusion.Windows.Forms.Diagram
             return children.Count - 1;
         }
 
+        /// <summary>A child joins in the group's unit; an empty free group takes the first child's.</summary>
         private void Add(Node child)
         {
+            if (children.Count == 0 && parent == null && model == null)
+                TakeUnits(child.MeasurementUnit, 1);
+            else
+                child.SetUnits(MeasurementUnit);
             child.parent = this;
             child.model = null;
             children.Add(child);
@@ -823,11 +855,11 @@ namespace Syncfusion.Windows.Forms.Diagram
             }
         }
 
-        internal override void SetUnits(MeasureUnits units)
+        internal override void TakeUnits(MeasureUnits units, float k)
         {
-            base.SetUnits(units);
+            base.TakeUnits(units, k);
             foreach (Node n in children)
-                n.SetUnits(units);
+                n.TakeUnits(units, k);
         }
 
         internal override void Translate(float dx, float dy)
