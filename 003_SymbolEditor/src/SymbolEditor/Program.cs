@@ -33,6 +33,8 @@ namespace SymbolEditor
             Lang = new Lang(Path.Combine(programCatalog, "Data", "SymbolEditor.pl.xml"));
             Logger.StartLogSession(Application.ProductName, Application.ProductVersion);
             Directory.CreateDirectory(UserPalettesCatalog);
+            // The message boxes' button captions are global to the toolkit.
+            Lang.LoadGlobalString(new ComponentFactory.Krypton.Toolkit.KryptonManager(null), "GlobalStrings");
             return new FormMain();
         }
     }
