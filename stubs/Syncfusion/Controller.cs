@@ -386,6 +386,7 @@ namespace Syncfusion.Windows.Forms.Diagram
         private StringAlignment alignment = StringAlignment.Near;
         private TextBox box;
         private TextNode editing;
+        private bool editingNew;
 
         internal TextEditor(DiagramController controller) { this.controller = controller; }
 
@@ -447,11 +448,12 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public bool IsEditing { get { return box != null; } }
 
-        /// <summary>Opens a text box over the node; Escape cancels, Ctrl+Enter or leaving it keeps the text.</summary>
-        internal void BeginEdit(TextNode node)
+        /// <summary>Opens a text box over the node; Escape cancels (a new node goes), Ctrl+Enter or leaving it keeps the text.</summary>
+        internal void BeginEdit(TextNode node, bool isNew = false)
         {
             EndEdit(true);
             editing = node;
+            editingNew = isNew;
             Controls.Diagram d = controller.Diagram;
             RectangleF r = controller.View.ModelToScreen(node.BoundingRectangle);
             box = new TextBox { Multiline = true, Text = node.Text, BorderStyle = BorderStyle.FixedSingle };
@@ -485,6 +487,8 @@ namespace Syncfusion.Windows.Forms.Diagram
             editing = null;
             if (keep && n.Text != b.Text)
                 n.Text = b.Text;
+            else if (!keep && editingNew && n.Root != null)
+                n.Root.RemoveChild(n);
             b.Parent.Controls.Remove(b);
             b.Dispose();
             controller.Diagram.Focus();

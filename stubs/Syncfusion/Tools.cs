@@ -59,6 +59,16 @@ namespace Syncfusion.Windows.Forms.Diagram
             return snap ? View.Grid.Snap(m, Model.MeasurementUnits) : m;
         }
 
+        /// <summary>Model points in pixels: a tool's CreateNode gets pixels, and the model converts the node it builds.</summary>
+        internal PointF[] ToPixels(params PointF[] pts)
+        {
+            float k = MeasureUnitsConverter.Convert(1, Model.MeasurementUnits, MeasureUnits.Pixel);
+            PointF[] r = new PointF[pts.Length];
+            for (int i = 0; i < pts.Length; i++)
+                r[i] = new PointF(pts[i].X * k, pts[i].Y * k);
+            return r;
+        }
+
         /// <summary>Appends a created node (null or empty ones are skipped) and ends a single-action tool.</summary>
         internal void AddNode(Node node)
         {
@@ -67,10 +77,9 @@ namespace Syncfusion.Windows.Forms.Diagram
                 // New text takes the editor's font family (the project's text tool sets the rest).
                 if (node is TextNode && this is TextTool)
                     ((TextNode)node).FontStyle.Family = controller.TextEditor.family;
-                node.TakeUnits(Model.MeasurementUnits, 1); // made from model points
                 Model.AppendChild(node);
                 if (node is TextNode && this is TextTool)
-                    controller.TextEditor.BeginEdit((TextNode)node);
+                    controller.TextEditor.BeginEdit((TextNode)node, true);
             }
             if (SingleActionTool)
                 controller.ActivateTool("SelectTool");
@@ -385,7 +394,10 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             b = ToModel(e.Location);
             if (a != b)
-                AddNode(CreateNode(a, b));
+            {
+                PointF[] px = ToPixels(a, b);
+                AddNode(CreateNode(px[0], px[1]));
+            }
             return this;
         }
 
@@ -492,7 +504,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         internal override void Finish()
         {
-            PointF[] pts = points.ToArray();
+            PointF[] pts = ToPixels(points.ToArray());
             points.Clear();
             if (pts.Length >= MinPoints)
                 AddNode(CreateNode(pts));
@@ -587,11 +599,10 @@ namespace Syncfusion.Windows.Forms.Diagram
         {
             b = ToModel(e.Location);
             RectangleF r = RectangleF.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
-            if (r.Width * View.Scale < 3 && r.Height * View.Scale < 3 && !ClickSize.IsEmpty)
-            {
-                float k = MeasureUnitsConverter.Convert(1, MeasureUnits.Pixel, Model.MeasurementUnits);
-                r = new RectangleF(a, new SizeF(ClickSize.Width * k, ClickSize.Height * k));
-            }
+            PointF[] px = ToPixels(r.Location, new PointF(r.Right, r.Bottom));
+            r = RectangleF.FromLTRB(px[0].X, px[0].Y, px[1].X, px[1].Y);
+            if (r.Width * View.Magnification / 100 < 3 && r.Height * View.Magnification / 100 < 3 && !ClickSize.IsEmpty)
+                r.Size = ClickSize;
             AddNode(CreateNode(r));
             return this;
         }
@@ -662,10 +673,7 @@ namespace Syncfusion.Windows.Forms.Diagram
             if (imgToInsert == null)
                 return null;
             if (rectNodeBounds.Width <= 0 || rectNodeBounds.Height <= 0)
-            {
-                float k = MeasureUnitsConverter.Convert(1, MeasureUnits.Pixel, Model.MeasurementUnits);
-                rectNodeBounds.Size = new SizeF(imgToInsert.Width * k, imgToInsert.Height * k);
-            }
+                rectNodeBounds.Size = imgToInsert.Size;
             return new BitmapNode(imgToInsert, rectNodeBounds);
         }
 

@@ -109,10 +109,10 @@ namespace Schematic2
                 newDiagram.Filename = filename;
                 // The tab title and model name come from the file name with its folder and
                 // extension removed.
-                newDiagram.Model.Name = Path.GetFileNameWithoutExtension(filename);
                 KryptonPage newPage = OpenNewPage(newDiagram);
                 DiagramNavigator.Pages.Add(newPage);
                 DiagramNavigator.SelectedPage = newPage;
+                newDiagram.Model.Name = Path.GetFileNameWithoutExtension(filename);
                 return newDiagram;
             }
             Logger.LogAndDisplayError(ex);

@@ -511,12 +511,12 @@ namespace Schematic2
         } 
  
         /// <summary>
-        /// In demo mode the version and " Demo" are added to the current title text. Otherwise the
-        /// title is rebuilt from the product name, version and registered user name.
+        /// In demo mode the title is the product name, version and " Demo". Otherwise it is rebuilt
+        /// from the product name, version and registered user name.
         /// </summary>
         private void SetMainWindowTitle() 
         { 
-            if (Program.Dmk) this.Text = this.Text + " " + Application.ProductVersion + " Demo"; 
+            if (Program.Dmk) this.Text = Application.ProductName + " " + Application.ProductVersion + " Demo"; 
             else 
             this.Text = Application.ProductName + " " + Application.ProductVersion + " " + Registration.UserName; 
         }

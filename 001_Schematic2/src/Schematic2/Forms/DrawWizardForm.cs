@@ -176,15 +176,24 @@ namespace Schematic2
             ListCustom.Items.RemoveAt(index);
         }
 
+        /// <summary>The number the field shows: Mono commits typed text to Value only on Enter.</summary>
+        private static int Count(NumericUpDown num)
+        {
+            decimal typed;
+            if (decimal.TryParse(num.Text, out typed))
+                num.Value = Math.Max(num.Minimum, Math.Min(num.Maximum, typed));
+            return (int)num.Value;
+        }
+
         private void ButtonOK_Click(object sender, EventArgs e)
         {
             drawing = new Drawing();
             drawing.DrawType = RadioRoom.Checked ? DrawingTypes.Room : DrawingTypes.Switch;
-            drawing.LightOutletCount = (int)numLightOutletCount.Value;
-            drawing.OnePhaseSocketCount = (int)numOnePhaseSocketCount.Value;
-            drawing.OnePhaseSwitchesCount = (int)numOnePhaseSwitches.Value;
+            drawing.LightOutletCount = Count(numLightOutletCount);
+            drawing.OnePhaseSocketCount = Count(numOnePhaseSocketCount);
+            drawing.OnePhaseSwitchesCount = Count(numOnePhaseSwitches);
             drawing.OnePhaseSwitchesType = (ElementTypes)comboOnePhaseType.SelectedIndex;
-            drawing.ThreePhaseSwitchesCount = (int)numThreePhaseSwitches.Value;
+            drawing.ThreePhaseSwitchesCount = Count(numThreePhaseSwitches);
             drawing.ThreePhaseSwitchesType = (ElementTypes)comboThreePhaseType.SelectedIndex;
             drawing.CustomRoomElements.AddRange(custom);
         }
