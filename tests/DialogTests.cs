@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Schematic2.Common.Classes;
 using Syncfusion.Windows.Forms.Diagram;
@@ -103,7 +104,7 @@ public class DialogTests : IDisposable
     {
         List<Node> room = RunWizard(f =>
         {
-            Field<NumericUpDown>(f, "numLightOutletCount").Value = 6;
+            Field<NumericUpDown>(f, "numLightOutletCount").Text = "6";   // typed, not committed with Enter
             Field<NumericUpDown>(f, "numOnePhaseSocketCount").Value = 4;
             Field<List<string>>(f, "custom").Add("Obwody.edp;Obwod 1f;1;");
         });
@@ -194,5 +195,36 @@ public class DialogTests : IDisposable
         Assert.True(S2::Schematic2.Program.Dmk);
         Assert.EndsWith("Demo", form.Text);
         Assert.Contains("DEMO", S2::Registration.GetFullInfo());
+    }
+
+    [Fact]
+    public void PrintingDrawsThePageInsideItsMarginsWithTheDemoNotice()
+    {
+        diagram.View.PageSettings.Margins = new Margins(157, 39, 39, 39);   // 40 and 10 mm
+        diagram.Model.AppendChild(new Syncfusion.Windows.Forms.Diagram.Rectangle(0, 0, 20, 20, MeasureUnits.Millimeter));
+        var page = new Bitmap(827, 1169);   // A4 at a hundredth of an inch a pixel
+        Modal.Run(() => Call(form, "onContextMenuPrint_Click", null, EventArgs.Empty), Modal.Answer(DialogResult.OK), f =>
+        {
+            PrintDocument doc = ((PrintPreviewDialog)f).Document;
+            var print = (PrintEventArgs)Activator.CreateInstance(typeof(PrintEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { PrintAction.PrintToPrinter }, null);
+            Call(form, "printDoc_BeginPrint", doc, print);
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                g.Clear(Color.White);
+                var sheet = new System.Drawing.Rectangle(0, 0, page.Width, page.Height);
+                Call(doc, "OnPrintPage", new PrintPageEventArgs(g, sheet, sheet, doc.DefaultPageSettings));
+            }
+            f.Close();
+        });
+        var dark = new List<Point>();
+        for (int y = 0; y < page.Height; y += 2)
+            for (int x = 0; x < page.Width; x += 2)
+                if (page.GetPixel(x, y).GetBrightness() < 0.5f) dark.Add(new Point(x, y));
+        var upper = dark.Where(p => p.Y < page.Height / 2).ToList();
+        Assert.InRange(upper.Min(p => p.X), 153, 159);   // the page starts at the margins
+        Assert.InRange(upper.Min(p => p.Y), 36, 41);
+        Assert.InRange(upper.Max(p => p.X) - upper.Min(p => p.X), 60, 80);   // 20 mm, the page fitted into the margins
+        Assert.Contains(dark, p => p.Y > page.Height / 2);   // the demo notice
+        Assert.Equal(new Margins(157, 39, 39, 39), diagram.View.PageSettings.Margins);
     }
 }

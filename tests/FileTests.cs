@@ -64,10 +64,13 @@ public class FileTests : IDisposable
         string file = Path.Combine(dir, "a.edd");
         form.GetType().GetMethod("SaveFile", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(string) }, null).Invoke(form, new object[] { file });
         Assert.False(d.Model.Modified);
+        Call(form, "CloseNavigatorPage", Navigator.SelectedPage);
+        Assert.Empty(Navigator.Pages);
 
         Call(form, "OpenDiagramFromFile", file);
         SchematicDiagram o = Diagram;
         Assert.NotSame(d, o);
+        Assert.Equal("a", Assert.Single(Navigator.Pages).Text);
         Assert.False(o.Model.Modified);
         Assert.Equal(count, o.Model.Nodes.Count);
         Assert.Equal(inTitle, o.Model.Layers[0].Nodes.Count);
@@ -95,9 +98,11 @@ public class FileTests : IDisposable
     }
 
     [Fact]
-    public void ExportToPngShowsTheDrawingAndTheDemoNotice()
+    public void ExportToPngAndSvgShowsTheDrawingAndTheDemoNotice()
     {
-        Diagram.Model.AppendChild(new Syncfusion.Windows.Forms.Diagram.Rectangle(0, 0, 50, 50) { Name = "R" });
+        var r = new Syncfusion.Windows.Forms.Diagram.Rectangle(0, 0, 50, 50) { Name = "R" };
+        r.LineStyle.LineWidth = 8;
+        Diagram.Model.AppendChild(r);
         string file = Path.Combine(dir, "a.png");
         Answer("Save", file);
         Call(form, "SaveFileAs");
@@ -108,6 +113,18 @@ public class FileTests : IDisposable
         Assert.Equal(page.Height / 2, notice.PinPoint.Y, 0);
         using (Bitmap b = new Bitmap(file))
             Assert.True(b.Width > 50 && b.Height > 50);
+
+        file = Path.Combine(dir, "a.svg");
+        Answer("Save", file);
+        Call(form, "SaveFileAs");
+        string png = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(file), "base64,([^\"]+)").Groups[1].Value;
+        using (Bitmap b = new Bitmap(new MemoryStream(Convert.FromBase64String(png))))
+        {
+            Func<int, int, bool> dark = (x, y) => b.GetPixel(x, y).GetBrightness() < 0.5f;
+            Assert.Contains(Enumerable.Range(0, b.Height), y => dark(8, y));
+            Assert.DoesNotContain(Enumerable.Range(0, b.Height), y => dark(b.Width - 1, y) || dark(0, y));   // nothing cut off
+            Assert.DoesNotContain(Enumerable.Range(0, b.Width), x => dark(x, b.Height - 1) || dark(x, 0));
+        }
     }
 
     [Fact]

@@ -88,4 +88,23 @@ public class PaletteTests : IDisposable
         Assert.Equal(7, Diagram.Model.Nodes.Count);
         Assert.Equal(history.Nodes[4].Name, Diagram.Model.Nodes[6].Name);
     }
+
+    [Fact]
+    public void ADraggedSymbolIsDroppedAsManyCopiesAsCountedAndScaledAndAClickArmsPlacing()
+    {
+        Field<NumericUpDown>(form, "symbolsCount").Value = 2;
+        Field<CheckBox>(form, "CheckBoxScaleElements").Checked = true;
+        Field<NumericUpDown>(form, "numScale").Value = 3;
+        var view = (PaletteGroupView)Bar.GroupBarItems[Bar.SelectedItem].Client;
+        Node symbol = view.Palette.Nodes[0];
+        var first = new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0);
+        Call(view, "OnMouseDown", first);   // pressed to drag
+        Assert.IsNotType<PaletteSymbolTool>(Diagram.Controller.ActiveTool);
+        Call(Diagram, "OnDragDrop", new DragEventArgs(new DataObject(new DragDropData(symbol)), 0, 300, 300, DragDropEffects.Copy, DragDropEffects.Copy));
+        Assert.Equal(2, Diagram.Model.Nodes.Count);
+        Assert.All(Diagram.Model.Nodes.Cast<Node>(), n => Assert.Equal(3 * symbol.Size.Width, n.Size.Width, 1));
+        Call(view, "OnMouseDown", first);
+        Call(view, "OnMouseUp", first);
+        Assert.IsType<PaletteSymbolTool>(Diagram.Controller.ActiveTool);
+    }
 }

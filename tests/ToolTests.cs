@@ -99,6 +99,9 @@ public class ToolTests
             ui.Click("onButtonLines_Click");
             Assert.IsType<CustomOrthogonalLineTool>(ui.D.Controller.ActiveTool);
             Assert.Equal(4, ui.D.Model.Nodes.Count);
+            ui.Click("onButtonRuler_Click");
+            ui.Drag(Point.Round(ui.Screen(new PointF(20, 150))), Point.Round(ui.Screen(new PointF(95, 150))));
+            Assert.Equal(75, double.Parse(((NodeTag)ui.Last.Tag).Value.Replace(" mm", "")), 0);   // a 75 mm ruler
         }
     }
 
@@ -160,6 +163,11 @@ public class ToolTests
             Assert.Equal(StringAlignment.Center, text.HorizontalAlignment);
             Assert.Equal(12f, text.FontStyle.PointSize);
             Assert.Equal(Color.Red.ToArgb(), text.FontColorStyle.Color.ToArgb());
+            int count = ui.D.Model.Nodes.Count;
+            ui.Click("onButtonTextTool_Click");
+            ui.Drag(P(100, 300), P(300, 340));
+            Call(Assert.Single(ui.D.Controls.OfType<TextBox>()), "OnKeyDown", new KeyEventArgs(Keys.Escape));
+            Assert.Equal(count, ui.D.Model.Nodes.Count);   // a new text cancelled leaves nothing
         }
     }
 

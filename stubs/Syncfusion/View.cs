@@ -486,26 +486,27 @@ namespace Syncfusion.Windows.Forms.Diagram
             g.Restore(st);
         }
 
-        /// <summary>Prints the page scaled to the margins, on one sheet.</summary>
-        internal void PrintPage(PrintPageEventArgs e, bool originAtMargins)
+        /// <summary>Prints the page on one sheet, scaled into the view's margins counted from the sheet's corner.</summary>
+        internal void PrintPage(PrintPageEventArgs e)
         {
             Model m = owner.Model;
             if (m == null)
                 return;
-            RectangleF mb = e.MarginBounds;
+            Margins mg = PageSettings.Margins;
+            RectangleF mb = RectangleF.FromLTRB(e.PageBounds.Left + mg.Left, e.PageBounds.Top + mg.Top, e.PageBounds.Right - mg.Right, e.PageBounds.Bottom - mg.Bottom);
             // Printer graphics work in hundredths of an inch.
             float px = MeasureUnitsConverter.Convert(1, Units, MeasureUnits.Inch) * 100;
             float k = Math.Min(mb.Width / (m.LogicalSize.Width * px), mb.Height / (m.LogicalSize.Height * px));
             if (!PrintZoom.UsePrintingZoom && k > 1)
                 k = 1;
-            GraphicsState st = e.Graphics.Save();
-            if (!originAtMargins)
-                e.Graphics.TranslateTransform(mb.X, mb.Y);
+            // The transform is put back by hand: after Restore, libgdiplus keeps the clip in the scaled units.
+            Matrix old = e.Graphics.Transform;
+            e.Graphics.TranslateTransform(mb.X, mb.Y);
             e.Graphics.ScaleTransform(k * px, k * px);
             Node.printing = true;
             try { DrawNodes(e.Graphics, DrawOrder()); }
             finally { Node.printing = false; }
-            e.Graphics.Restore(st);
+            e.Graphics.Transform = old;
         }
     }
 }
