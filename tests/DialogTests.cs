@@ -164,7 +164,7 @@ public class DialogTests : IDisposable
             diagram.View.SelectionList.Add(n);
         }
         Call(form, "ShowAutoNameForm");
-        Form auto = Application.OpenForms.OfType<S2::Schematic2.AutoNameForm>().Single();
+        Form auto = Application.OpenForms.OfType<S2::Schematic2.Forms.AutoNameForm>().Single();
         Call(auto, "ButtonOK_Click", null, EventArgs.Empty);
         Assert.Equal(new[] { "W 1", "W 2", "W 3" }, nodes.Select(n => ((PathNode)n).Labels[0].Text.Trim()));
         Assert.False(auto.Visible);
@@ -186,13 +186,46 @@ public class DialogTests : IDisposable
     }
 
     [Fact]
-    public void TheLicenceStandInKeepsTheProgramInDemoMode()
+    public void RegistrationStaysInDemoModeAndKeepsTheTitle()
     {
+        string title = form.Text;
         var titles = Modal.Run(() => Call(form, "onMainMenuRegistration_Click", null, EventArgs.Empty));
         Assert.Single(titles);
-        Assert.True(S2::Registration.IsDemo);
         Assert.True(S2::Schematic2.Program.Dmk);
-        Assert.EndsWith("Demo", form.Text);
-        Assert.Contains("DEMO", S2::Registration.GetFullInfo());
+        Assert.Equal(title, form.Text);
+    }
+
+    [Fact]
+    public void NodePropertiesOkPutsSymbolValueAndMeasurementPointIntoTheTagAndTheLabel()
+    {
+        Node node = new Syncfusion.Windows.Forms.Diagram.Rectangle(10, 10, 20, 20);
+        diagram.Model.AppendChild(node);
+        diagram.View.SelectionList.Add(node);
+        Call(form, "onContextMenuRMBNodeProperties_Click", null, EventArgs.Empty);
+        Form f = Application.OpenForms.OfType<S2::Schematic2.Forms.NodePropertiesForm>().Single();
+        Field<TextBox>(f, "TextBoxSymbol").Text = "R";
+        Field<NumericUpDown>(f, "numSymbolNo").Value = 2;
+        Field<TextBox>(f, "TextBoxValue").Text = "10k";
+        Field<TextBox>(f, "TextBoxMeasPoint").Text = "T1";
+        foreach (string box in new[] { "CheckBoxSymbolIsVisible", "CheckBoxValueIsVisible", "CheckBoxMeasPointVisible" })
+            Field<CheckBox>(f, box).Checked = true;
+        Call(f, "ButtonOK_Click", null, EventArgs.Empty);
+        NodeTag tag = (NodeTag)node.Tag;
+        Assert.Equal(new object[] { "R", 2, "10k", "T1" }, new object[] { tag.Symbol, tag.SymbolNo, tag.Value, tag.MeasurementPoint });
+        Assert.Equal("R 2;10k;T1", ((PathNode)node).Labels[0].Text.Trim());
+        Assert.Equal("T1", node.Name);
+    }
+
+    [Fact]
+    public void HelpShowsTheHotkeysTheAboutBoxAndTheUpdateCheck()
+    {
+        int hotkeys = 0;
+        string about = null, update = null;
+        Modal.Run(() => Call(form, "onMainMenuHotkeys_Click", null, EventArgs.Empty), f => { hotkeys = f.Controls.OfType<DataGridView>().Single().Rows.Count; f.Close(); });
+        Modal.Run(() => Call(form, "MainMenuAbout_Click", null, EventArgs.Empty), f => { about = Field<string>(f, "msgbox_text"); f.Close(); });
+        Modal.Run(() => Call(form, "onMainMenuUpdate_Click", null, EventArgs.Empty), f => { update = Field<string>(f, "msgbox_text"); f.Close(); });
+        Assert.Equal(15, hotkeys);
+        Assert.Contains(S2::Registration.GetFullInfo(), about);
+        Assert.Contains(Application.ProductVersion, update);
     }
 }

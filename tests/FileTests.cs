@@ -111,16 +111,17 @@ public class FileTests : IDisposable
     }
 
     [Fact]
-    public void ShippedPalettesHoldTheWizardsSymbolsWithTagsAndPorts()
+    public void TheBitmapToolPlacesThePictureChosenInTheFileDialog()
     {
-        object w = Activator.CreateInstance(typeof(S2::Schematic2.MainForm).Assembly.GetType("Schematic2.Wizard.DrawWizard"), true);
-        foreach (var p in new[] { "Gniazda:Gniazdo wtykowe instalacyjne", "Swiatlo:Wypust oswietleniowy", "Obwody:Obwod 1f", "Obwody:Obwod 3f", "Bezpieczniki:S xx1", "Bezpieczniki:S xx3" })
-        {
-            string[] s = p.Split(':');
-            SymbolPalette palette = (SymbolPalette)Call(w, "LoadPalette", Path.Combine(S2::Schematic2.Program.DefaultPalettesCatalog, s[0] + ".edp"));
-            Assert.Equal(s[0], palette.Name);
-            Group g = (Group)Call(w, "GetSymbolNode", palette, s[1]);
-            Assert.Contains(Enumerable.Range(0, g.ChildCount).Select(g.GetChild), n => n.Tag is NodeTag && n.Ports.Count > 0);
-        }
+        string png = Path.Combine(dir, "a.png");
+        using (Bitmap b = new Bitmap(20, 10))
+            b.Save(png);
+        Call(form, "onButtonBitmapTool_Click", null, EventArgs.Empty);
+        MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 300, 300, 0);
+        Call(Diagram, "OnMouseDown", click);
+        Answer("Open", png);
+        Call(Diagram, "OnMouseUp", click);
+        BitmapNode node = Assert.IsType<BitmapNode>(Diagram.Model.Nodes.Cast<Node>().Single());
+        Assert.Equal(new Size(20, 10), node.Image.Size);
     }
 }

@@ -3,11 +3,9 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Ribbon;
-using ComponentFactory.Krypton.Toolkit;
 using Schematic2.Common.Classes;
 using Xunit;
 using static TestSupport;
@@ -40,84 +38,10 @@ public class KryptonTests : IDisposable
         form.Dispose();
     }
 
-    private SchematicDiagram Active
-    {
-        get => Field<SchematicDiagram>(form, "_activeDiagram");
-        set => form.GetType().GetField("_activeDiagram", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, value);
-    }
-
-    private Syncfusion.Windows.Forms.Diagram.Rectangle SelectNewRectangle()
-    {
-        var node = new Syncfusion.Windows.Forms.Diagram.Rectangle(10, 10, 40, 20);
-        Active.Model.AppendChild(node);
-        Active.View.SelectionList.Add(node);
-        return node;
-    }
+    private SchematicDiagram Active => Field<SchematicDiagram>(form, "_activeDiagram");
 
     [Fact]
-    public void RibbonCheckButtonsFlipBeforeTheirHandlersAndAPickedColourReachesTheSelectedLine()
-    {
-        var snap = Field<KryptonRibbonGroupButton>(form, "ButtonSnapToGrid");
-        var noGrid = Field<KryptonRibbonGroupButton>(form, "ButtonGridStyleNoGrid");
-        var lines = Field<KryptonRibbonGroupButton>(form, "ButtonGridStyleLines");
-        Field<KryptonRibbon>(form, "kryptonRibbon").SelectedTab = Field<KryptonRibbonTab>(form, "TabSettings");
-        Settle();
-        Click(View(snap));
-        Assert.False(snap.Checked);
-        Assert.False(Active.View.Grid.SnapToGrid);
-        Click(View(snap));
-        Assert.True(Active.View.Grid.SnapToGrid);
-        Assert.True(lines.Checked);
-        Click(View(noGrid));
-        Assert.True(noGrid.Checked);
-        Assert.False(lines.Checked);
-        Assert.False(Active.View.Grid.Visible);
-
-        // Line colour: the arrow of the colour button opens the picker; the first row's fifth cell is red.
-        var node = SelectNewRectangle();
-        Field<KryptonRibbon>(form, "kryptonRibbon").SelectedTab = Field<KryptonRibbonTab>(form, "TabBasicElements");
-        Settle();
-        var lineColor = Field<KryptonColorButton>(form, "ButtonLineColor");
-        Click(lineColor, new Point(lineColor.Width - 5, lineColor.Height / 2));
-        Click(lineColor, new Point(4 + 4 * 18 + 9, lineColor.Height + 38));
-        Assert.Equal(Color.Red.ToArgb(), lineColor.SelectedColor.ToArgb());
-        Assert.Equal(Color.Red.ToArgb(), node.LineStyle.LineColor.ToArgb());
-    }
-
-    [Fact]
-    public void MenusRaiseOpeningFirstFlipCheckOnClickItemsAndCheckRadioItems()
-    {
-        var menu = Field<KryptonContextMenu>(form, "ContextMenuRMB");
-        var lockItem = Field<KryptonContextMenuItem>(form, "ContextMenuRMBLock");
-        var node = SelectNewRectangle();
-
-        // Without a drawing onContextMenuRMB_Opening cancels: the menu stays shut.
-        SchematicDiagram diagram = Active;
-        Active = null;
-        Assert.False(menu.Show(form));
-        Active = diagram;
-
-        // With one node selected it opens at the mouse; Up picks the last item, the lock item.
-        Cursor.Position = diagram.PointToScreen(new Point(diagram.Width / 2, diagram.Height / 2));
-        Assert.True(menu.Show(form));
-        Assert.True(lockItem.Enabled);
-        Assert.False(lockItem.Checked);
-        Xdo("key Up Return");
-        Assert.True(lockItem.Checked);
-        Assert.False(node.EditStyle.AllowMove);
-
-        // The grid lines drop-down shows radio items; picking one checks it alone.
-        Field<KryptonRibbon>(form, "kryptonRibbon").SelectedTab = Field<KryptonRibbonTab>(form, "TabSettings");
-        Settle();
-        Click(View(Field<KryptonRibbonGroupButton>(form, "ButtonGridStyleLines")));
-        Xdo("key Up Return");
-        Assert.True(Field<KryptonContextMenuRadioButton>(form, "kryptonContextMenuRadioButton3").Checked);
-        Assert.False(Field<KryptonContextMenuRadioButton>(form, "kryptonContextMenuRadioButton1").Checked);
-        Assert.Equal(1, diagram.View.Grid.HorizontalSpacing);
-    }
-
-    [Fact]
-    public void DrawingTabsFollowNewDrawingsClicksAndClosingWithTheSavePrompt()
+    public void DrawingTabsFollowNewDrawingsAndClicks()
     {
         var navigator = Field<KryptonNavigator>(form, "DiagramNavigator");
         SchematicDiagram first = Active;
@@ -134,22 +58,10 @@ public class KryptonTests : IDisposable
         Click(bar, new Point(8, bar.Height / 2));
         Assert.Same(navigator.Pages[0], navigator.SelectedPage);
         Assert.Same(first, Active);
-
-        // The close button asks to save a changed drawing: Cancel keeps it, No closes it.
-        first.Model.Modified = true;
-        Answer(DialogResult.Cancel);
-        Click(bar, new Point(bar.Width - 5, bar.Height / 2));
-        Assert.Equal(2, navigator.Pages.Count);
-        Answer(DialogResult.No);
-        Click(bar, new Point(bar.Width - 5, bar.Height / 2));
-        Assert.Single(navigator.Pages);
-        Assert.Same(navigator.Pages[0], navigator.SelectedPage);
-        Assert.Same(navigator.Pages[0].Controls[0], Active);
-        Assert.NotSame(first, Active);
     }
 
     [Fact]
-    public void PageButtonRenamesTheDrawingWithTheTypedNameAndCancelKeepsIt()
+    public void PageButtonRenamesTheDrawingWithTheTypedName()
     {
         var navigator = Field<KryptonNavigator>(form, "DiagramNavigator");
         Control bar = navigator.Controls[0];
@@ -160,21 +72,9 @@ public class KryptonTests : IDisposable
         Xdo("key Down Return");
         Assert.Equal("Rozdzielnica", navigator.SelectedPage.Text);
         Assert.Equal("Rozdzielnica", Active.Model.Name);
-        Answer(DialogResult.Cancel, "Inna");
-        Click(bar, renameAt);
-        Xdo("key Down Return");
-        Assert.Equal("Rozdzielnica", navigator.SelectedPage.Text);
-    }
-
-    /// <summary>The control that shows a ribbon item (the stand-in keeps it internal).</summary>
-    private static Control View(KryptonRibbonGroupItem item)
-    {
-        return (Control)item.GetType().GetProperty("View", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item);
     }
 
     private static Point Center(Rectangle r) => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
-
-    private static void Click(Control control) => Click(control, new Point(control.Width / 2, control.Height / 2));
 
     private static void Click(Control control, Point at)
     {

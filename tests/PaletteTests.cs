@@ -88,4 +88,42 @@ public class PaletteTests : IDisposable
         Assert.Equal(7, Diagram.Model.Nodes.Count);
         Assert.Equal(history.Nodes[4].Name, Diagram.Model.Nodes[6].Name);
     }
+
+    Dictionary<SymbolPalette, string> Loaded { get { return Field<Dictionary<SymbolPalette, string>>(form, "loadedPalettes"); } }
+
+    [Fact]
+    public void ReloadReadsTheShownPaletteAgainFromItsFile()
+    {
+        SymbolPalette old = Bar.CurrentSymbolPalette;
+        string file = Loaded[old];
+        int count = Bar.GroupBarItems.Count;
+        Call(form, "onContextMenuPaletteReload_Click", null, EventArgs.Empty);
+        Assert.NotSame(old, Bar.CurrentSymbolPalette);
+        Assert.Equal(old.Name, Bar.CurrentSymbolPalette.Name);
+        Assert.Equal(file, Loaded[Bar.CurrentSymbolPalette]);
+        Assert.Equal(count, Bar.GroupBarItems.Count);
+        Assert.False(Loaded.ContainsKey(old));
+    }
+
+    [Fact]
+    public void APaletteUntickedInOptionsLeavesTheBar()
+    {
+        int count = Bar.GroupBarItems.Count;
+        try
+        {
+            Modal.Run(() => Call(form, "onMainMenuOptionsPalettes_Click", null, EventArgs.Empty), f =>
+            {
+                CheckedListBox list = Field<CheckedListBox>(f, "ListPalettes");
+                list.SetItemChecked(list.Items.IndexOf("Obwody.edp"), false);
+                f.AcceptButton.PerformClick();
+            });
+            Assert.Equal(count - 1, Bar.GroupBarItems.Count);
+            Assert.DoesNotContain("Obwody.edp", Loaded.Values.Select(Path.GetFileName));
+        }
+        finally
+        {
+            S2::Schematic2.Properties.Settings.Default.IgnoredPalettes = new StringCollection();
+            S2::Schematic2.Properties.Settings.Default.Save();
+        }
+    }
 }

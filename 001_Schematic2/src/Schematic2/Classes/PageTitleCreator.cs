@@ -198,9 +198,9 @@ namespace Schematic2.Classes
 
             Margins _margins = diagram.View.PageSettings.Margins;
 
-            // PageSettings.Margins are in hundredths of an inch; each is divided by 10 and used as
-            // points. Example: a logical width of 842 with left and right margins of 100 gives a
-            // border at x 10 with width 822.
+            // PageSettings.Margins are in hundredths of an inch; each is divided by 10 and used in
+            // the program's measurement unit (Program.DefaultMeasurementUnit). Example: a logical
+            // width of 210 with left and right margins of 100 gives a border at x 10 with width 190.
             margin = _margins.Left / 10;
             int top = _margins.Top / 10;
             width = (int)diagram.Model.LogicalSize.Width - _margins.Left / 10 - _margins.Right / 10;

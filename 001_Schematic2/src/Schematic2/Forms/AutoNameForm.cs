@@ -11,7 +11,7 @@ using Schematic2.Common.Classes;
 using Syncfusion.Windows.Forms.Diagram;
 using Label = System.Windows.Forms.Label;
 
-namespace Schematic2
+namespace Schematic2.Forms
 {
     public class AutoNameForm : ComponentFactory.Krypton.Toolkit.KryptonForm
     {

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Schematic2.Wizard;
 
-namespace Schematic2
+namespace Schematic2.Forms
 {
     public class DrawWizardForm : ComponentFactory.Krypton.Toolkit.KryptonForm
     {

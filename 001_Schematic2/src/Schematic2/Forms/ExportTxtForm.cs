@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using Schematic2.Common.Classes;
 using Syncfusion.Windows.Forms.Diagram;
 
-namespace Schematic2
+namespace Schematic2.Forms
 {
     public class ExportTxtForm : ComponentFactory.Krypton.Toolkit.KryptonForm
     {

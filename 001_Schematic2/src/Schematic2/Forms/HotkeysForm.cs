@@ -5,7 +5,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace Schematic2
+namespace Schematic2.Forms
 {
     public class HotkeysForm : ComponentFactory.Krypton.Toolkit.KryptonForm
     {

@@ -7,7 +7,7 @@ using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-namespace Schematic2
+namespace Schematic2.Forms
 {
     public class PageMargins : ComponentFactory.Krypton.Toolkit.KryptonForm
     {
