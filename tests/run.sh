@@ -10,6 +10,7 @@ dotnet build tests/Tests.csproj -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48*/xunit.console.exe 2>/dev/null | head -1)
 [ -n "$runner" ] || runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net4*/xunit.console.exe | tail -1)
 export HOME="${TEST_HOME:-$(mktemp -d)}"
+mkdir -p "$HOME/Desktop"   # where Mono's file dialogs open
 rm -f bin/TestResults-*.xml
 missing=0
 if [ $# -gt 0 ]; then
