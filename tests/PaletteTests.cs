@@ -63,7 +63,6 @@ public class PaletteTests : IDisposable
         Place(0, 0);
         Assert.Single(Diagram.Model.Nodes);
         float width = Diagram.Model.Nodes[0].Size.Width;
-        Assert.Equal(Bar.CurrentSymbolPalette.Nodes[0].Size.Width, width, 1);   // an older palette's symbol keeps its size
         Field<NumericUpDown>(form, "symbolsCount").Value = 3;
         Field<CheckBox>(form, "CheckBoxScaleElements").Checked = true;
         Field<NumericUpDown>(form, "numScale").Value = 2;

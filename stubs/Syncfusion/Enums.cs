@@ -11,11 +11,11 @@ namespace Syncfusion.Windows.Forms.Diagram
     public enum GridStyle { Line, Lines, Point, None }
     public enum Position { Center, Custom, MiddleLeft, MiddleRight, TopCenter, BottomCenter }
     public enum DecoratorShape { None, Dart, Filled45Arrow, Circle }
-    public enum PortVisualType { Custom, Eye, InvertedTriangle, Circle, XPort }
+    public enum PortVisualType { Eye = 1, InvertedTriangle, Circle, XPort }   // numbered as saved in files
     public enum ConnectionPointSize { Small, Medium, Large }
-    public enum SemiCircleType { Top, Bottom, Left, Right }
-    public enum FillStyleType { Solid, HatchBrush, LinearGradient }
-    public enum PathGradientBrushStyle { Solid, Rectangle, Ellipse }
+    public enum SemiCircleType { Top, Bottom, Left }
+    public enum FillStyleType { Solid, HatchBrush }
+    public enum PathGradientBrushStyle { Solid }
     // Insert and Added mean the same thing; the model sink reports one, the diagram sink the other.
     public enum CollectionExChangeType { Insert = 0, Added = 0, Remove = 1, Clear = 2 }
 
@@ -94,8 +94,8 @@ namespace Syncfusion.Windows.Forms
         public int Delta { get; private set; }
     }
 
-    public enum Office2007Theme { Blue, Silver, Black, Managed }
-    public enum AccelerateScrollingBehavior { None, IntelliMouseOnly, Immediate }
+    public enum Office2007Theme { Silver }
+    public enum AccelerateScrollingBehavior { IntelliMouseOnly }
 
     /// <summary>Supplies the group bar's drop-down menu; the application edits it by reflection.</summary>
     public class StandardMenusProvider
@@ -108,7 +108,7 @@ namespace Syncfusion.Windows.Forms
 
 namespace Syncfusion.Windows.Forms.Tools
 {
-    public enum TextAlignment { Left, Center, Right }
+    public enum TextAlignment { Center }
     public delegate void GroupBarItemEventHandler(object sender, GroupBarItemEventArgs args);
     public delegate void NavigationPaneDropDownClickEventHandler(object sender, NavigationPaneDropDownClickEventArgs e);
 

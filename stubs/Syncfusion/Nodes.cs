@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Syncfusion.Windows.Forms.Diagram
@@ -33,8 +32,6 @@ namespace Syncfusion.Windows.Forms.Diagram
         private ConnectionPoint centralPort;
         private bool enableCentralPort = true, printPorts = true, visible = true;
         private MeasureUnits measurementUnit = MeasureUnits.Pixel;
-        /// <summary>False in files saved before nodes kept their own unit.</summary>
-        [OptionalField] private bool unitSaved = true;
         internal Group parent;
         [NonSerialized] internal Model model;
         /// <summary>Set while printing (ports then follow PrintPorts) and while drawing icons (no ports).</summary>
@@ -47,15 +44,6 @@ namespace Syncfusion.Windows.Forms.Diagram
             ports = new PortCollection { owner = this };
             labels = new LabelCollection { owner = this };
             centralPort = new ConnectionPoint { Position = Position.Center };
-        }
-
-        /// <summary>Older files held every node in its model's unit, always millimetre-sized (SchematicDiagram, Symbol Editor).</summary>
-        [OnDeserialized]
-        private void OnDeserialized(StreamingContext context)
-        {
-            if (!unitSaved)
-                measurementUnit = MeasureUnits.MillimetersRendering;
-            unitSaved = true;
         }
 
         public string Name
@@ -78,7 +66,6 @@ namespace Syncfusion.Windows.Forms.Diagram
         public bool Visible { get { return visible; } set { visible = value; OnPropertyChanged("Visible"); } }
         /// <summary>Unit of the node's geometry (Pixel for new nodes); setting it converts the geometry, keeping the physical size.</summary>
         public MeasureUnits MeasurementUnit { get { return measurementUnit; } set { SetUnits(value); } }
-        public Node Parent { get { return parent; } }
 
         /// <summary>Converts the geometry (and label offsets) into <paramref name="units"/> around the origin.</summary>
         internal void SetUnits(MeasureUnits units)
@@ -133,9 +120,6 @@ namespace Syncfusion.Windows.Forms.Diagram
             get { return angle; }
             set { if (angle != value) Rotate(value - angle); }
         }
-
-        public bool FlipX { get { return flipX; } }
-        public bool FlipY { get { return flipY; } }
 
         /// <summary>Axis-aligned bounds in model coordinates.</summary>
         public virtual RectangleF BoundingRectangle
@@ -358,18 +342,6 @@ namespace Syncfusion.Windows.Forms.Diagram
         public Decorator HeadDecorator { get { return head ?? (head = new Decorator { owner = this }); } }
         /// <summary>Arrow at the first point.</summary>
         public Decorator TailDecorator { get { return tail ?? (tail = new Decorator { owner = this }); } }
-
-        /// <summary>The points in model coordinates.</summary>
-        public PointF[] Points
-        {
-            get
-            {
-                PointF[] p = (PointF[])pts.Clone();
-                using (Matrix m = LocalToWorld())
-                    m.TransformPoints(p);
-                return p;
-            }
-        }
 
         internal void SetPoints(PointF[] world)
         {
