@@ -54,6 +54,15 @@ public class SymbolEditorTests : IDisposable
         return new Syncfusion.Windows.Forms.Diagram.Rectangle(10, 10, size, size, MeasureUnits.MillimetersRendering);
     }
 
+    private void Drag(int x, int y, int x2, int y2)
+    {
+        Call(diagram, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        Call(diagram, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+        Call(diagram, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+    }
+
+    private string[] Items { get { return ((PaletteGroupView)bar.GroupBarItems[0].Client).GroupViewItems.Select(i => i.Text).ToArray(); } }
+
     [Fact]
     public void APaletteSavedAndOpenedAgainKeepsEachSymbolsEdits()
     {
@@ -104,5 +113,74 @@ public class SymbolEditorTests : IDisposable
         Assert.InRange(box.Ports[0].OffsetX, 20, 30);
         Call(form, "onButtonClearConnections_Click", null, EventArgs.Empty);
         Assert.Empty(box.Ports);
+    }
+
+    [Fact]
+    public void ASymbolLeftWithYesKeepsItsEditsAndIsRenamedAndDeleted()
+    {
+        Run("onButtonNewPalette_Click", Modal.Answer(DialogResult.OK, "names"), Modal.Answer(DialogResult.OK, "a"));
+        diagram.Model.AppendChild(Box(20));
+        Run("onButtonAddSymbol_Click", Modal.Answer(DialogResult.OK, "b"));
+        diagram.Model.AppendChild(Box(30));
+        Assert.Single(Modal.Run(() => bar.SelectNode(bar.CurrentSymbolPalette.Nodes[0]), Modal.Answer(DialogResult.Yes)));
+        Pump();
+        Assert.Equal(30, bar.CurrentSymbolPalette.Nodes[1].Size.Width, 1);
+        Assert.Equal(new[] { "a", "b" }, Items);
+        Run("onContextMenuEditorRename_Click", Modal.Answer(DialogResult.OK, "c"));
+        Assert.Equal(new[] { "c", "b" }, bar.CurrentSymbolPalette.Nodes.Cast<Node>().Select(n => n.Name));
+        Assert.Equal(new[] { "c", "b" }, Items);
+        Run("onButtonDeleteSymbol_Click", Modal.Answer(DialogResult.Yes));
+        Assert.Equal("b", Assert.Single(bar.CurrentSymbolPalette.Nodes.Cast<Node>()).Name);
+        Assert.Empty(diagram.Model.Nodes);
+    }
+
+    [Fact]
+    public void ToolsDrawInTheSymbolAndUndoRedoStepThroughIt()
+    {
+        Run("onButtonNewPalette_Click", Modal.Answer(DialogResult.OK, "tools"), Modal.Answer(DialogResult.OK, "s"));
+        Run("onButtonLineTool_Click");
+        Drag(100, 100, 200, 100);
+        Run("onButtonRectangle_Click");
+        Drag(100, 150, 200, 200);
+        Assert.IsType<Line>(diagram.Model.Nodes[0]);
+        Assert.False(diagram.Model.Nodes[0].EnableCentralPort);
+        Assert.IsType<Syncfusion.Windows.Forms.Diagram.Rectangle>(diagram.Model.Nodes[1]);
+        Run("onButtonUndo_Click");
+        Call(form, "FormMain_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.Z));
+        Assert.Empty(diagram.Model.Nodes);
+        Run("onButtonRedo_Click");
+        Assert.IsType<Line>(Assert.Single(diagram.Model.Nodes));
+    }
+
+    [Fact]
+    public void ThePropertiesWindowFollowsTheSelection()
+    {
+        Run("onButtonNewPalette_Click", Modal.Answer(DialogResult.OK, "props"), Modal.Answer(DialogResult.OK, "s"));
+        Node a = Box(20), b = Box(30);
+        diagram.Model.AppendChild(a);
+        diagram.Model.AppendChild(b);
+        diagram.View.SelectionList.Add(a);
+        Run("onOpenPropertiesButton_Click");
+        var window = Field<SE::SymbolEditor.Forms.FormProperties>(form, "formProperties");
+        Assert.Same(a, window.Symbol);
+        diagram.View.SelectionList.Clear();
+        Assert.Null(window.Symbol);
+        diagram.View.SelectionList.Add(b);
+        Assert.Same(b, window.Symbol);
+        Run("onOpenPropertiesButton_Click");
+        Assert.Null(Field<object>(form, "formProperties"));
+    }
+
+    [Fact]
+    public void GridSpacingAndZoomSetTheView()
+    {
+        Run("onGridSpacing5_Click");
+        Assert.Equal(new SizeF(5, 5), new SizeF(diagram.View.Grid.HorizontalSpacing, diagram.View.Grid.VerticalSpacing));
+        var zoom = Field<ToolStripComboBox>(form, "comboBoxZoom");
+        zoom.SelectedItem = "200%";
+        Assert.Equal(200, diagram.View.Magnification);
+        Call(diagram, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 10, 10, 120));
+        Assert.Equal(300, diagram.View.Magnification);
+        Assert.Equal("300%", zoom.Text);
     }
 }
