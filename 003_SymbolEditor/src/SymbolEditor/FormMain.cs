@@ -676,7 +676,7 @@ namespace SymbolEditor
                     if (paletteGroupBar.SelectedNode != null)
                     {
                         ChangeModel(paletteGroupBar.SelectedNode);
-                        selectednodeNo = paletteGroupBar.CurrentSymbolPalette.Nodes.IndexOf(paletteGroupBar.SelectedNode);
+                        selectednodeNo = paletteGroupBar.SelectedItem;
                         EnableControls();
                         _activeDiagram.Enabled = true;
                     }
