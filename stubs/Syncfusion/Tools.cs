@@ -598,9 +598,8 @@ namespace Syncfusion.Windows.Forms.Diagram
         public override Tool ProcessMouseUp(MouseEventArgs e)
         {
             b = ToModel(e.Location);
-            RectangleF r = RectangleF.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
-            PointF[] px = ToPixels(r.Location, new PointF(r.Right, r.Bottom));
-            r = RectangleF.FromLTRB(px[0].X, px[0].Y, px[1].X, px[1].Y);
+            PointF[] px = ToPixels(a, b);
+            RectangleF r = RectangleF.FromLTRB(Math.Min(px[0].X, px[1].X), Math.Min(px[0].Y, px[1].Y), Math.Max(px[0].X, px[1].X), Math.Max(px[0].Y, px[1].Y));
             if (r.Width * View.Magnification / 100 < 3 && r.Height * View.Magnification / 100 < 3 && !ClickSize.IsEmpty)
                 r.Size = ClickSize;
             AddNode(CreateNode(r));
