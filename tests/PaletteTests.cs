@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Schematic2.Common.Classes;
 using Syncfusion.Windows.Forms.Diagram;
@@ -95,16 +96,29 @@ public class PaletteTests : IDisposable
         Field<CheckBox>(form, "CheckBoxScaleElements").Checked = true;
         Field<NumericUpDown>(form, "numScale").Value = 3;
         var view = (PaletteGroupView)Bar.GroupBarItems[Bar.SelectedItem].Client;
-        Node symbol = view.Palette.Nodes[0];
-        var first = new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0);
-        Call(view, "OnMouseDown", first);   // pressed to drag
+        Node symbol = view.Palette.Nodes[1];
+        var cell = (System.Drawing.Rectangle)Call(view, "CellRect", 1);
+        var first = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0);
+        Call(view, "OnMouseDown", first);
+        form.BeginInvoke((Action)CancelDrag);   // runs inside the drag's message loop
+        Call(view, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 25, cell.Y + 25, 0));
+        Assert.Same(symbol, Bar.SelectedNode);   // the dragged symbol is the bar's selected one, not armed
         Assert.IsNotType<PaletteSymbolTool>(Diagram.Controller.ActiveTool);
         Call(Diagram, "OnDragDrop", new DragEventArgs(new DataObject(new DragDropData(symbol)), 0, 300, 300, DragDropEffects.Copy, DragDropEffects.Copy));
         Assert.Equal(2, Diagram.Model.Nodes.Count);
         Assert.All(Diagram.Model.Nodes.Cast<Node>(), n => Assert.Equal(3 * symbol.Size.Width, n.Size.Width, 1));
+        Assert.Same(symbol, Field<PaletteGroupView>(form, "GroupPaletteHistory").Palette.Nodes[0]);
         Call(view, "OnMouseDown", first);
         Call(view, "OnMouseUp", first);
         Assert.IsType<PaletteSymbolTool>(Diagram.Controller.ActiveTool);
+    }
+
+    /// <summary>Ends Mono's drag-and-drop loop as Escape does.</summary>
+    static void CancelDrag()
+    {
+        var dnd = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+            .GetFields(BindingFlags.Static | BindingFlags.NonPublic).First(f => f.FieldType.Name == "X11Dnd").GetValue(null);
+        Call(dnd, "QueryContinue", true, DragAction.Cancel);
     }
 
     Dictionary<SymbolPalette, string> Loaded { get { return Field<Dictionary<SymbolPalette, string>>(form, "loadedPalettes"); } }

@@ -22,7 +22,7 @@ public class StartTests
         {
             form.Show();
             Pump();
-            Assert.EndsWith("Demo", form.Text);
+            Assert.Matches(@"^Schematic2 [0-9.]+ Demo$", form.Text);
             Assert.Equal(3, Field<KryptonRibbon>(form, "kryptonRibbon").RibbonTabs.Count);
             KryptonNavigator navigator = Field<KryptonNavigator>(form, "DiagramNavigator");
             Assert.Single(navigator.Pages);

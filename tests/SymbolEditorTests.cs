@@ -132,6 +132,8 @@ public class SymbolEditorTests : IDisposable
         Run("onButtonDeleteSymbol_Click", Modal.Answer(DialogResult.Yes));
         Assert.Equal("b", Assert.Single(bar.CurrentSymbolPalette.Nodes.Cast<Node>()).Name);
         Assert.Empty(diagram.Model.Nodes);
+        Assert.Empty(Modal.Run(() => bar.SelectNode(bar.CurrentSymbolPalette.Nodes[0])));   // nothing left to save: no question
+        Assert.Equal(30, diagram.Model.Nodes[0].BoundingRectangle.Width, 1);
     }
 
     [Fact]
@@ -176,6 +178,11 @@ public class SymbolEditorTests : IDisposable
     {
         Run("onGridSpacing5_Click");
         Assert.Equal(new SizeF(5, 5), new SizeF(diagram.View.Grid.HorizontalSpacing, diagram.View.Grid.VerticalSpacing));
+        Run("onButtonNewPalette_Click", Modal.Answer(DialogResult.OK, "grid"), Modal.Answer(DialogResult.OK, "s"));
+        Run("onButtonRectangle_Click");
+        Drag(100, 100, 150, 150);   // the snap button is on from the start: the box lies on the 5 mm grid
+        RectangleF box = diagram.Model.Nodes[0].BoundingRectangle;
+        Assert.All(new[] { box.X, box.Y, box.Right, box.Bottom }, v => Assert.Equal(Math.Round(v / 5) * 5, v, 3));
         var zoom = Field<ToolStripComboBox>(form, "comboBoxZoom");
         zoom.SelectedItem = "200%";
         Assert.Equal(200, diagram.View.Magnification);

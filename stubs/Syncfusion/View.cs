@@ -24,7 +24,8 @@ namespace Syncfusion.Windows.Forms.Diagram
 
         public GridStyle GridStyle { get { return style; } set { style = value; owner.Invalidate(); } }
         public bool Visible { get { return visible; } set { visible = value; owner.Invalidate(); } }
-        public bool SnapToGrid { get; set; }
+        /// <summary>The grid snaps by default (designers leave a default value out).</summary>
+        public bool SnapToGrid { get; set; } = true;
         public float HorizontalSpacing { get { return hSpacing; } set { hSpacing = value; owner.Invalidate(); } }
         public float VerticalSpacing { get { return vSpacing; } set { vSpacing = value; owner.Invalidate(); } }
         public MeasureUnits MeasureUnit { get { return unit; } set { unit = value; owner.Invalidate(); } }

@@ -786,6 +786,7 @@ namespace SymbolEditor
                     currentPalette.RemoveChild(selectedNode);
 
                     _activeDiagram.Model.Clear();
+                    _activeDiagram.Model.Modified = false;
                     SelectednodeNo = -1;
 
                     if (currentPalette.Nodes.Count == 0)
