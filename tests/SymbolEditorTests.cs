@@ -54,12 +54,7 @@ public class SymbolEditorTests : IDisposable
         return new Syncfusion.Windows.Forms.Diagram.Rectangle(10, 10, size, size, MeasureUnits.MillimetersRendering);
     }
 
-    private void Drag(int x, int y, int x2, int y2)
-    {
-        Call(diagram, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
-        Call(diagram, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
-        Call(diagram, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
-    }
+    private void Drag(int x, int y, int x2, int y2) { TestSupport.Drag(diagram, new Point(x, y), new Point(x2, y2)); }
 
     private string[] Items { get { return ((PaletteGroupView)bar.GroupBarItems[0].Client).GroupViewItems.Select(i => i.Text).ToArray(); } }
 

@@ -18,6 +18,16 @@ static class TestSupport
         return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
     }
 
+    /// <summary>Presses the left button at the first point, moves through each point and releases at the last.</summary>
+    public static void Drag(Control target, params System.Drawing.Point[] pts)
+    {
+        Call(target, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, pts[0].X, pts[0].Y, 0));
+        foreach (System.Drawing.Point p in pts)
+            Call(target, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+        System.Drawing.Point last = pts[pts.Length - 1];
+        Call(target, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, last.X, last.Y, 0));
+    }
+
     public static void Pump()
     {
         for (int i = 0; i < 5; i++) Application.DoEvents();

@@ -30,12 +30,7 @@ public class Ui : IDisposable
             .Invoke(D, new object[] { new MouseEventArgs(b, clicks, x, y, 0) });
     }
 
-    public void Drag(params Point[] pts)
-    {
-        Mouse("Down", pts[0].X, pts[0].Y);
-        foreach (Point p in pts) Mouse("Move", p.X, p.Y);
-        Mouse("Up", pts[pts.Length - 1].X, pts[pts.Length - 1].Y);
-    }
+    public void Drag(params Point[] pts) { TestSupport.Drag(D, pts); }
 
     /// <summary>Clicks each point, then double-clicks the last one.</summary>
     public void ClickPoints(params Point[] pts)
