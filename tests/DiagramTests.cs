@@ -107,11 +107,18 @@ public class DiagramTests
             Field<KryptonRibbonGroupNumericUpDown>(ui.Form, "NumLineWidth").Value = 5;
             Assert.True(Count(ui.D.View.ExportDiagramAsImage(false), green) > 100);
             var hatch = Field<KryptonRibbonGroupComboBox>(ui.Form, "FillingStyleComboBox");
+            Pump();
             Call(ui.Form, "onFillingStyleComboBox_DropDown", hatch, EventArgs.Empty);
             hatch.SelectedValue = "LargeGrid";
             Assert.Equal(FillStyleType.HatchBrush, r.FillStyle.Type);
             int hatched = Count(ui.D.View.ExportDiagramAsImage(false), red);
             Assert.InRange(hatched, 20, solid * 3 / 4);
+            Pump();
+            ui.Key(Keys.Control | Keys.Z);   // undo takes back the hatch alone
+            r = (FilledPath)ui.D.Model.Nodes[0];
+            Assert.Equal(FillStyleType.Solid, r.FillStyle.Type);
+            Assert.Equal(5f, r.LineStyle.LineWidth);
+            ui.Select(r);
             ui.Click("onContextMenuItemsLineStyleDot_Click");
             Assert.NotEqual(System.Drawing.Drawing2D.DashStyle.Solid, r.LineStyle.DashStyle);
             ui.Click("onButtonNoForeFilling_Click");

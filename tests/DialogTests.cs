@@ -129,21 +129,22 @@ public class DialogTests : IDisposable
         Assert.NotEmpty(RunWizard(f => { }));
     }
 
-    private DataGridView ExportTable()
+    /// <summary>The second column of the export table's rows, read while the dialog is open.</summary>
+    private List<string> ExportTable()
     {
-        DataGridView grid = null;
+        List<string> names = null;
         Modal.Run(() => Call(form, "onMainMenuExport_Click", null, EventArgs.Empty), f =>
         {
-            grid = Field<DataGridView>(f, "grid");
+            names = Field<DataGridView>(f, "grid").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToList();
             f.Close();
         });
-        return grid;
+        return names;
     }
 
     [Fact]
     public void ExportListsOneRowPerTaggedElement()
     {
-        Assert.Equal(0, ExportTable().Rows.Count);
+        Assert.Empty(ExportTable());
         diagram.Model.AppendChild(Symbol("A"));
         diagram.Model.AppendChild(new Syncfusion.Windows.Forms.Diagram.Rectangle(0, 0, 5, 5));
         var group = new Group(new NodeCollection());
@@ -151,8 +152,7 @@ public class DialogTests : IDisposable
         group.AppendChild(Symbol("C"));
         diagram.Model.AppendChild(group);
 
-        DataGridView grid = ExportTable();
-        Assert.Equal(new[] { "A", "B", "C" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+        Assert.Equal(new[] { "A", "B", "C" }, ExportTable());
     }
 
     [Fact]

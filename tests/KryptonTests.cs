@@ -74,6 +74,19 @@ public class KryptonTests : IDisposable
         Assert.Equal("Rozdzielnica", Active.Model.Name);
     }
 
+    [Fact]
+    public void WithTheLastDrawingClosedKeysAndCommandsDoNothing()
+    {
+        var navigator = Field<KryptonNavigator>(form, "DiagramNavigator");
+        Control bar = navigator.Controls[0];
+        Click(bar, new Point(bar.Width - (bar.Font.Height + 8) / 2, bar.Height / 2));
+        Assert.Equal(0, navigator.Pages.Count);
+        Xdo("key r v g u 1 2 l k ctrl+c");
+        foreach (string handler in new[] { "onZoomSlider_Scroll", "onButtonLineStyles_Click", "onMainMenuExport_Click" })
+            Call(form, handler, null, EventArgs.Empty);
+        Assert.Empty(Application.OpenForms.Cast<Form>().Where(f => f.Modal));
+    }
+
     private static Point Center(Rectangle r) => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
 
     private static void Click(Control control, Point at)

@@ -71,6 +71,8 @@ public class PaletteTests : IDisposable
         Assert.Equal(4, Diagram.Model.Nodes.Count);
         Assert.All(Diagram.Model.Nodes.Cast<Node>().Skip(1), n => Assert.Equal(2 * width, n.Size.Width, 1));
         Assert.All(Diagram.Model.Nodes.Cast<Node>(), n => Assert.Equal("Obwod 1f", n.Name));
+        Field<NumericUpDown>(form, "numScale").Value = 4;
+        Assert.Equal(4m, Field<NumericUpDown>(form, "numScale").Value);
     }
 
     [Fact]

@@ -163,6 +163,16 @@ public class ToolTests
             ui.Drag(P(100, 300), P(300, 340));
             Call(Assert.Single(ui.D.Controls.OfType<TextBox>()), "OnKeyDown", new KeyEventArgs(Keys.Escape));
             Assert.Equal(count, ui.D.Model.Nodes.Count);   // a new text cancelled leaves nothing
+            SNode symbol = ui.Rect(400, 100);
+            ui.Click("onButtonSelectTool_Click");
+            ui.Select(text, symbol);
+            Point inText = Point.Round(ui.Screen(new PointF(text.BoundingRectangle.X + 2, text.BoundingRectangle.Y + 2)));
+            ui.Drag(inText);
+            ui.Mouse("DoubleClick", inText.X, inText.Y, MouseButtons.Left, 2);
+            Assert.Equal(2, ui.Sel.Count);
+            Assert.True(ui.D.Controller.TextEditor.IsEditing);
+            ui.Key(Keys.ShiftKey);   // typing a capital letter into the symbol's text
+            Assert.Equal(0f, symbol.RotationAngle);
         }
     }
 
@@ -182,6 +192,9 @@ public class ToolTests
             Assert.NotEqual(before, ui.Screen(r.PinPoint));
             ui.Select(r);
             var list = Field<KryptonListBox>(ui.Form, "ListBoxTools");
+            string tool = ui.D.Controller.ActiveTool.Name;
+            ui.Click("onListBoxTools_Click");   // a click on the list's empty space
+            Assert.Equal(tool, ui.D.Controller.ActiveTool.Name);
             list.SelectedItem = list.Items.Cast<object>().First(o => o.ToString() == "RotateTool");
             ui.Click("onListBoxTools_Click");
             Assert.Equal("RotateTool", ui.D.Controller.ActiveTool.Name);

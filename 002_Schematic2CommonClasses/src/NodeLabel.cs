@@ -37,7 +37,7 @@ namespace Schematic2.Common.Classes
             NodeTag tag = (NodeTag)(node.Tag);
             if (tag.SymbolIsVisible)
                 label = label + tag.Symbol;
-            if (tag.SymbolNo >= 0)
+            if (tag.SymbolIsVisible && tag.SymbolNo >= 0)
                 label = label + " " + tag.SymbolNo;
             // A semicolon goes in only when something already precedes it, so the label never
             // starts with one.

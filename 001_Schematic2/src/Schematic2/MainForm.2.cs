@@ -151,7 +151,7 @@ namespace Schematic2
         /// </summary>
         private void onListBoxTools_Click(object sender, EventArgs e)
         {
-            if (activeDiagram != null)
+            if (activeDiagram != null && ListBoxTools.SelectedItem != null)
             {
                 activeDiagram.Controller.ActivateTool(ListBoxTools.SelectedItem.ToString());
             }            
@@ -606,7 +606,7 @@ namespace Schematic2
         {
             // The stored style is applied only when exactly one item is selected. With none or
             // several selected, nothing changes.
-            if (activeDiagram.Model != null && activeDiagram.Enabled && activeDiagram.View.SelectionList.Count == 1)
+            if (activeDiagram != null && activeDiagram.Model != null && activeDiagram.Enabled && activeDiagram.View.SelectionList.Count == 1)
             {
                 activeDiagram.View.SelectionList[0].LineStyle.DashStyle = SelectedLineStyle;
             }

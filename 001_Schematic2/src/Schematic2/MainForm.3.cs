@@ -289,11 +289,13 @@ namespace Schematic2
                             // Modal; the using block disposes the PrintDocument only after the
                             // preview window closes.
                             printPreviewDialog.ShowDialog(this);
+                            printPreviewDialog.Dispose();
                         }
                     }
                     // Puts the margins captured before the dialog onto the PageSettings the view
                     // holds now, which after OK is the printer-based object set above.
                     activeDiagram.View.PageSettings.Margins = currentMargins;
+                    printDialog.Dispose();
                 }
             }
             catch (Exception ex)
@@ -377,7 +379,8 @@ namespace Schematic2
         private void SetZoomValueFromSlider()
         {
             // The slider value is used directly as the magnification; a value of 150 sets 150.
-            activeDiagram.View.Magnification = ZoomSlider.Value;
+            if (activeDiagram != null)
+                activeDiagram.View.Magnification = ZoomSlider.Value;
         }
 
         private PointF GetInitialDiagramOrigin()
@@ -450,10 +453,12 @@ namespace Schematic2
 
         private void onMainMenuExport_Click(object sender, EventArgs e)
         {
+            if (activeDiagram == null) return;
             ExportTxtForm form = new ExportTxtForm();
             // The dialog shows a table built from the model's nodes and stays modal until closed.
             form.ShowElementsTable(activeDiagram.Model.Nodes);
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void onMainMenuDrawWizard_Click(object sender, EventArgs e)
@@ -473,6 +478,7 @@ namespace Schematic2
                     }
                     activeDiagram.View.SelectionList.Clear();
                 }
+                wizard.Dispose();
             }
             catch (Exception ex)
             {
@@ -651,7 +657,8 @@ namespace Schematic2
             else
             {
                 // Checked only when every node forbids moving; the first movable node ends the
-                // scan. In this branch Enabled keeps whatever value it had.
+                // scan.
+                ContextMenuRMBLock.Enabled = true;
                 bool isLocked = true;
                 foreach (Node node in nodeCollection)
                 {
@@ -710,6 +717,7 @@ namespace Schematic2
             {
                 HotkeysForm hotkeysForm = new HotkeysForm();
                 hotkeysForm.ShowDialog();
+                hotkeysForm.Dispose();
             }
             catch (Exception ex)
             {

@@ -50,8 +50,8 @@ namespace Schematic2
                     else
                     {
                         // When the value is rising, it moves up to the next whole number: from 2,
-                        // a value of 2.5 gives 3.
-                        scaletemp = (int)numScale.Value + 1;
+                        // a value of 2.5 gives 3, and a whole 3 stays 3.
+                        scaletemp = (int)Math.Ceiling(numScale.Value);
                         numScale.Value = (Decimal)scaletemp;
                     }
                 }

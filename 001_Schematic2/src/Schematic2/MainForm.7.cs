@@ -541,6 +541,7 @@ namespace Schematic2
                 paletteGroupBar.Enabled = true; 
                 this.Cursor = cursor; 
             } 
+            paletteOptionsDialog.Dispose();
         } 
  
         /// <summary>

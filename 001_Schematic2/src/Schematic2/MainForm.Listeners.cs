@@ -70,8 +70,8 @@ namespace Schematic2
 
         /// <summary>
         /// Passes the chosen style value to ChangeSelectionForeFilling. If anything in the try
-        /// block throws, the remaining calls in it are skipped and the error is only logged, so the
-        /// user sees no message.
+        /// block throws, the error is only logged, so the user sees no message, and the update is
+        /// ended.
         /// </summary>
         private void onFillingStyleComboBox_SelectedValueChanged(object sender, EventArgs e)
         {
@@ -87,6 +87,7 @@ namespace Schematic2
                 catch (Exception ex)
                 {
                     Logger.LogError(ex);
+                    activeDiagram.Model.EndUpdate();
                 }
             }
         }
@@ -335,12 +336,13 @@ namespace Schematic2
         }
 
         /// <summary>
-        /// Spacing preset of 5 in both directions with a line grid shown. It clears the Lines and
-        /// No Grid checks and leaves ButtonGridStyleDots untouched.
+        /// Spacing preset of 5 in both directions with a line grid shown. It checks Lines and clears
+        /// the Dots and No Grid checks.
         /// </summary>
         private void kryptonContextMenuRadioButton1_Click(object sender, EventArgs e)
         {
-            ButtonGridStyleLines.Checked = false;
+            ButtonGridStyleLines.Checked = true;
+            ButtonGridStyleDots.Checked = false;
             ButtonGridStyleNoGrid.Checked = false;
             if (activeDiagram != null)
             {
@@ -356,7 +358,8 @@ namespace Schematic2
         /// </summary>
         private void kryptonContextMenuRadioButton2_Click(object sender, EventArgs e)
         {
-            ButtonGridStyleLines.Checked = false;
+            ButtonGridStyleLines.Checked = true;
+            ButtonGridStyleDots.Checked = false;
             ButtonGridStyleNoGrid.Checked = false;
             if (activeDiagram != null)
             {
@@ -373,7 +376,8 @@ namespace Schematic2
         private void kryptonContextMenuRadioButton3_Click(object sender, EventArgs e)
         
         {
-            ButtonGridStyleLines.Checked = false;
+            ButtonGridStyleLines.Checked = true;
+            ButtonGridStyleDots.Checked = false;
             ButtonGridStyleNoGrid.Checked = false;
 
             if (activeDiagram != null)
@@ -410,6 +414,7 @@ namespace Schematic2
                 {
                     activeDiagram.View.PageSettings.Margins = margins.margins;
                 }
+                margins.Dispose();
             }
         }
 
@@ -431,6 +436,7 @@ namespace Schematic2
                 {
                     activeDiagram.View.PageSettings.Margins = margins.margins;
                 }
+                margins.Dispose();
             }
         }
 
@@ -445,12 +451,14 @@ namespace Schematic2
         private void onMainForm_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Alt) return;
+            // With no drawing open only Escape and F1 have something to act on.
+            if (activeDiagram == null && e.KeyCode != Keys.Escape && e.KeyCode != Keys.F1) return;
             switch (e.KeyCode)
             {
                 // Pressing Shift on its own snaps the selected shapes' rotation to the next
-                // 45-degree step (see RoteteNodeAbout).
+                // 45-degree step (see RoteteNodeAbout), except while a label is being edited.
                 case Keys.ShiftKey:
-                    if (activeDiagram != null)
+                    if (activeDiagram != null && !activeDiagram.Controller.TextEditor.IsEditing && CanChangeElementProperties(activeDiagram))
                     {
                         RoteteNodeAbout();
                     }
@@ -536,6 +544,7 @@ namespace Schematic2
                 case Keys.F1:
                     var hotkeysForm = new HotkeysForm();
                     hotkeysForm.ShowDialog();
+                    hotkeysForm.Dispose();
                     break;
                 
                 default:

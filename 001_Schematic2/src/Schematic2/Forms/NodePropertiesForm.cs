@@ -148,8 +148,9 @@ namespace Schematic2.Forms {
 
         private void ButtonReset_Click(object sender, EventArgs e) {
             if (_node != null) {
-                // Only the node is reset; numRotate keeps showing its old value.
+                // The spinner shows the reset angle too, so its next step starts from 0.
                 _node.RotationAngle = 0;
+                numRotate.Value = 0;
             }
         }
 

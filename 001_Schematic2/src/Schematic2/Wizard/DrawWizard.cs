@@ -467,7 +467,7 @@ namespace Schematic2.Wizard
                 SymbolPalette customPalette = this.LoadPalette(GetCustomPalettePath(latestPalette));
                 Node customNode = this.GetSymbolNode(customPalette, latestElement);
                 this.ScaleNode(customNode, 10);
-                for (int i = 0; i < count; i++)
+                for (int i = 0; customNode != null && i < count; i++)
                 {
                     CustomNodes.Add((Node)customNode.Clone());
                 }
