@@ -35,13 +35,13 @@ public class SymbolEditorTests : IDisposable
         Pump();
     }
 
-    private void Open(string file)
+    private void Open(string file, params Action<Form>[] more)
     {
-        Run("onButtonOpenFile_Click", f =>
+        Run("onButtonOpenFile_Click", new Action<Form>[] { f =>
         {
             All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
             ((Button)f.AcceptButton).PerformClick();
-        });
+        } }.Concat(more).ToArray());
     }
 
     private static IEnumerable<Control> All(Control c)
@@ -88,6 +88,16 @@ public class SymbolEditorTests : IDisposable
         Assert.Single(symbols[0].Ports);
         Assert.Equal("second", symbols[1].Name);
         Assert.Equal(2, ((Group)symbols[1]).ChildCount);
+        Assert.Empty(Modal.Run(() => new SE::SymbolEditor.Forms.NotificationForm("").ShowDialog()));   // no path: nothing shows
+
+        var other = new SymbolPalette("other");   // a symbol tagged with a type no palette holds: the file is refused
+        Node tagged = Box(10);
+        tagged.Tag = new Version(1, 0);
+        other.AppendChild(tagged);
+        using (FileStream fs = File.Create(file))
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(fs, other);
+        Open(file, f => f.Close());
+        Assert.Null(bar.CurrentSymbolPalette);
         File.Delete(file);
     }
 

@@ -129,21 +129,51 @@ namespace Syncfusion.Runtime.Serialization
 {
     public static class AppStateSerializer
     {
-        /// <summary>Resolves saved type names against the loaded assemblies, whatever their version.</summary>
+        /// <summary>Resolves saved type names against the loaded assemblies, whatever their version; binds only the
+        /// types a palette or drawing holds (see <see cref="LooseBinder.Allowed"/>) and refuses any other.</summary>
         public static SerializationBinder CustomBinder { get { return new LooseBinder(); } }
 
         private class LooseBinder : SerializationBinder
         {
+            /// <summary>The framework types the diagram's nodes and styles keep.</summary>
+            private static readonly Type[] FrameworkTypes =
+            {
+                typeof(System.Drawing.Color), typeof(System.Drawing.Point), typeof(System.Drawing.PointF),
+                typeof(System.Drawing.Size), typeof(System.Drawing.SizeF), typeof(System.Drawing.Rectangle),
+                typeof(System.Drawing.RectangleF), typeof(System.Drawing.StringAlignment), typeof(System.Drawing.Bitmap),
+                typeof(System.Drawing.Drawing2D.DashStyle), typeof(System.Drawing.Drawing2D.HatchStyle),
+                typeof(System.Drawing.Drawing2D.InterpolationMode), typeof(System.Drawing.Drawing2D.SmoothingMode),
+            };
+
             public override Type BindToType(string assemblyName, string typeName)
             {
                 Type t = Type.GetType(typeName + ", " + assemblyName, false);
-                if (t != null)
-                    return t;
-                string shortName = new AssemblyName(assemblyName).Name;
-                foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-                    if (a.GetName().Name == shortName && (t = a.GetType(typeName, false)) != null)
-                        return t;
-                return Type.GetType(typeName, false);
+                if (t == null)
+                {
+                    string shortName = new AssemblyName(assemblyName).Name;
+                    foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+                        if (a.GetName().Name == shortName && (t = a.GetType(typeName, false)) != null)
+                            break;
+                }
+                if (t == null)
+                    t = Type.GetType(typeName, false);
+                if (t == null || !Allowed(t))
+                    throw new SerializationException("Type not allowed in a palette or drawing: " + typeName + ", " + assemblyName);
+                return t;
+            }
+
+            /// <summary>The diagram's own types and those of the programs built on it, the framework types above,
+            /// and lists and arrays of these.</summary>
+            private static bool Allowed(Type t)
+            {
+                if (t.IsArray)
+                    return Allowed(t.GetElementType());
+                if (t.IsGenericType)
+                    return t.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>) && Allowed(t.GetGenericArguments()[0]);
+                if (t.IsPrimitive || t == typeof(string) || Array.IndexOf(FrameworkTypes, t) >= 0)
+                    return true;
+                Assembly diagram = typeof(AppStateSerializer).Assembly;
+                return t.Assembly == diagram || Array.Exists(t.Assembly.GetReferencedAssemblies(), a => a.Name == diagram.GetName().Name);
             }
         }
     }

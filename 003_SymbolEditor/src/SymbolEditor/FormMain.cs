@@ -560,8 +560,10 @@ namespace SymbolEditor
                     
                         paletteGroupBar.Refresh();
                         _activeDiagram.Model.Modified = false;
-                        NotificationForm dialog = new NotificationForm(Filename);
-                        dialog.ShowDialog();
+                        using (NotificationForm dialog = new NotificationForm(Filename))
+                        {
+                            dialog.ShowDialog();
+                        }
                     }
                 }
             }
@@ -647,7 +649,7 @@ namespace SymbolEditor
 
             palette.Name = Path.GetFileNameWithoutExtension(strSavePath);
 
-            using (var fs = new FileStream(strSavePath, FileMode.OpenOrCreate, FileAccess.Write))
+            using (var fs = new FileStream(strSavePath, FileMode.Create, FileAccess.Write))
             {
                 var formatter = new BinaryFormatter();
                 formatter.Serialize(fs, palette);
@@ -758,7 +760,11 @@ namespace SymbolEditor
                     }
                     catch (Exception ex)
                     {
-                        Logger.LogError(ex);
+                        Logger.LogAndDisplayError(ex);
+                    }
+                    finally
+                    {
+                        AppDomain.CurrentDomain.AssemblyResolve -= Syncfusion.DiagramBaseAssembly.AssemblyResolver;
                     }
                     
                 }

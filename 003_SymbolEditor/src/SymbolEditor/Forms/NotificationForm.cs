@@ -1,7 +1,7 @@
 /*
  * Shows a saved file's path as a link and lets the user open its folder or dismiss the window. The
- * constructor fills the label from the path, and both the link click and the OK button end in
- * CloseAndDisposeForm.
+ * constructor fills the label from the path (with no path the window closes as it is shown), and both
+ * the link click and the OK button end in CloseAndDisposeForm.
  */
 using SymbolEditor.Properties;
 using System;
@@ -28,7 +28,7 @@ namespace SymbolEditor.Forms
             }
             else
             {
-                CloseAndDisposeForm();
+                Load += delegate { Close(); };
             }
         }
 
