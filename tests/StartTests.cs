@@ -1,10 +1,13 @@
 extern alias S2;
 extern alias SE;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Ribbon;
 using Schematic2.Common.Classes;
@@ -108,6 +111,73 @@ public class StartTests
         {
             Environment.CurrentDirectory = cwd;
             form.Dispose();
+        }
+    }
+
+    static string TempXml(string xml)
+    {
+        string file = Path.Combine(Path.GetTempPath(), "lang-" + Guid.NewGuid() + ".xml");
+        File.WriteAllText(file, xml);
+        return file;
+    }
+
+    // Both programs build Lang and Napisy from Schematic2's copies.
+    [Fact]
+    public void TheLanguageFileTranslatesTextBoxesAndLeavesMenusWithoutASectionAsTheyAre()
+    {
+        string file = TempXml("<Settings><F><Box Text1=\"Pole\" /></F></Settings>");
+        var box = new KryptonTextBox { Name = "Box" };
+        var item = new KryptonContextMenuItem { Text = "Keep", Tag = "Key" };
+        var group = new KryptonContextMenuItems();
+        group.Items.Add(item);
+        var menu = new KryptonContextMenu();
+        menu.Items.Add(group);
+        try
+        {
+            var lang = new S2::Lang(file);
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(box);
+                lang.WczytajAutoDlaKontenera(form.Controls, false, "F");
+            }
+            Assert.Equal("Pole", box.Text);
+            lang.ReadKryptonContextMenu(menu);
+            Assert.Equal("Keep", item.Text);
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
+    [Fact]
+    public async Task TheSettingsReaderReadsEachEntryItHoldsAndRefusesABrokenFile()
+    {
+        string file = TempXml("<Settings><S><!-- note --><a k=\"2\" t=\"A\" v=\"1\" value=\"x\" /><b t=\"B\" /><c k=\"1\" t=\"C\" v=\"3\" /></S>"
+            + "<T><U><a v=\"1\" /><b /></U></T><K><a k=\"x\" /><b k=\"y\" /></K></Settings>");
+        string broken = TempXml("<Settings><S>");
+        string missing = Path.Combine(Path.GetTempPath(), "lang-" + Guid.NewGuid() + ".xml");
+        try
+        {
+            var napisy = new S2::Schematic.Napisy(file, false);
+            Assert.Equal(new[] { "a=x", "b=", "c=" }, napisy.ReadeSectionAndValues("S"));
+            Assert.Equal(new Dictionary<string, string> { { "a", "1" }, { "c", "3" } }, napisy.ReadAllSetcionElements("S", "v"));
+            // A node without the sort key is left out; an empty attribute list still sorts by the key.
+            var rows = napisy.ReadSectionValues("k", new List<string> { "t" }, "S", new List<string> { "a", "b", "c" }, "");
+            Assert.Equal(new[] { "c,C", "a,A" }, rows.Values.Select(r => string.Join(",", r)));
+            Assert.Equal(new object[] { (short)2 }, napisy.ReadSectionValues("k", new List<string>(), "S", new List<string> { "a" }, "").Keys);
+            Assert.Equal(new[] { "a", "b" }, napisy.GetSortedListFromSection("k", "K").Values);
+            Assert.Equal(new Dictionary<string, string> { { "a", "1" } }, napisy.ReadSubSectionNameAndValue("T", "U", "v"));
+            // A missing file may be made new; a broken one is refused at once.
+            Assert.Equal(0, new S2::Schematic.Napisy(missing, "Settings", false, true).GetSectionCount());
+            Task refused = Task.Run(() => Assert.ThrowsAny<Exception>(() => new S2::Schematic.Napisy(broken, false)));
+            Assert.Same(refused, await Task.WhenAny(refused, Task.Delay(10000)));
+            await refused;
+        }
+        finally
+        {
+            File.Delete(file);
+            File.Delete(broken);
         }
     }
 }

@@ -135,9 +135,9 @@ class Lang
 		KryptonRibbon jego;
 		foreach (Control twojakontrolka in kontener)
 		{
-			// The empty branch means skipped controls get no text and their children are not
-			// visited.
-			if (CzyPominacBoWczytaSieSama(twojakontrolka))
+			// The empty branch means skipped controls, and those named in skipControls, get no text
+			// and their children are not visited.
+			if (CzyPominacBoWczytaSieSama(twojakontrolka) || (skipControls != null && skipControls.Contains(twojakontrolka.Name)))
 			{
 
 			}
@@ -179,7 +179,7 @@ class Lang
 
 							// Page contents use the same section, so control names must be unique
 							// across the whole form, not just within one page.
-							WczytajAutoDlaKontenera(page.Controls, false, nazwaFormy);
+							WczytajAutoDlaKontenera(page.Controls, false, nazwaFormy, skipControls);
 						}
 					}
 					else
@@ -233,7 +233,8 @@ class Lang
 								//KryptonTextBox 
 								if (twojakontrolka is KryptonTextBox)
 								{
-									// A plain value sets Text and ends the work for this box.
+									// A plain value sets Text and ends the work for this box. A
+									// text box has a single text, so otherwise only Text1 is used.
 									locString = langfile.ReadString(nazwaFormy, twojakontrolka.Name, null);
 									if (locString != null)
 									{
@@ -242,9 +243,7 @@ class Lang
 									else
 									{
 										locString = langfile.ReadStringExactValue(nazwaFormy, twojakontrolka.Name, "Text1", null);
-										if (locString != null) ((KryptonHeader)twojakontrolka).Values.Heading = locString;
-										locString = langfile.ReadStringExactValue(nazwaFormy, twojakontrolka.Name, "Text2", null);
-										if (locString != null) ((KryptonHeader)twojakontrolka).Values.Description = locString;
+										if (locString != null) twojakontrolka.Text = locString;
 
 										// Button specs on the box are reached only when no plain
 										// value exists for it.
@@ -299,7 +298,7 @@ class Lang
 				KryptonContextMenuItem temp = element as KryptonContextMenuItem;
 				// The item's Text is set to whatever the lookup returns under the menu's section,
 				// using a null default.
-				if (temp.Tag != null) temp.Text = langfile.ReadStringExactValue(menu.Tag.ToString(), temp.Tag.ToString(), "value", null);
+				if (temp.Tag != null && menu.Tag != null) temp.Text = langfile.ReadStringExactValue(menu.Tag.ToString(), temp.Tag.ToString(), "value", null);
 				if (temp.Items.Count > 0)
 				{
 					ReadKryptonContextItems(menu, temp.Items);
@@ -312,7 +311,8 @@ class Lang
 	/// </summary>
 	private void ReadKryptonContextMenuItems(KryptonContextMenu menu, KryptonContextMenuItemCollection itemsCollection)
 	{
-		// Only logs the missing Tag; the walk continues afterwards.
+		// Only logs the missing Tag; the walk continues afterwards, and without a section the
+		// items keep their text.
 		if (menu.Tag == null)
 			Logger.LogInfo("menu.Tag == null; " + menu.ToString());
 		foreach (object element in itemsCollection)
@@ -325,7 +325,7 @@ class Lang
 			else if (element is KryptonContextMenuItem)
 			{
 				KryptonContextMenuItem temp = element as KryptonContextMenuItem;
-				if (temp.Tag != null) temp.Text = langfile.ReadStringExactValue(menu.Tag.ToString(), temp.Tag.ToString(), "value", null);
+				if (temp.Tag != null && menu.Tag != null) temp.Text = langfile.ReadStringExactValue(menu.Tag.ToString(), temp.Tag.ToString(), "value", null);
 				if (temp.Items.Count > 0)
 				{
 					ReadKryptonContextItems(menu, temp.Items);
@@ -417,7 +417,7 @@ class Lang
 		if (ribbon.QATButtons.Count > 0) //gdy są ikony na pasku narzędzi w lewym górnym rogu
 			foreach (KryptonRibbonQATButton element in ribbon.QATButtons) {
 				// QAT buttons are keyed by their Tag; only the tooltip title is set.
-				element.ToolTipTitle = langfile.ReadStringExactValue(sekcja, element.Tag.ToString(), "Tip");
+				if (element.Tag != null) element.ToolTipTitle = langfile.ReadStringExactValue(sekcja, element.Tag.ToString(), "Tip");
 			}
 		// These color strings use the caller's section, while RecentDocuments further down always
 		// reads from "Ribbon".
@@ -464,7 +464,7 @@ class Lang
 
 						for (int i = 0; i < mis.Items.Count; i++)
 						{
-							if (mis.Items[i] is KryptonContextMenuItem)
+							if (mis.Items[i] is KryptonContextMenuItem && mis.Items[i].Tag != null)
 							{
 								kontrolka = mis.Items[i].Tag.ToString();
 								orygText = langfile.ReadStringExactValue(sekcja, kontrolka, "Text1", null);

@@ -81,7 +81,7 @@ class Lang
         }
         foreach (Control kontrolka in kontener)
         {
-            if (CzyPominacBoWczytaSieSama(kontrolka))
+            if (CzyPominacBoWczytaSieSama(kontrolka) || (skipControls != null && skipControls.Contains(kontrolka.Name)))
                 continue;
                 
             if (kontrolka is KryptonRibbon)
@@ -118,7 +118,7 @@ class Lang
                             page.ToolTipBody = a;
                         }
 
-                        WczytajAutoDlaKontenera(page.Controls, false, nazwaFormy);
+                        WczytajAutoDlaKontenera(page.Controls, false, nazwaFormy, skipControls);
                     }
                 }
                 else
@@ -169,10 +169,7 @@ class Lang
                                 {
                                     a = langfile.ReadStringExactValue(nazwaFormy, kontrolka.Name, "Text1", null);
                                     if (a != null)
-                                        ((KryptonHeader)kontrolka).Values.Heading = a;
-                                    a = langfile.ReadStringExactValue(nazwaFormy, kontrolka.Name, "Text2", null);
-                                    if (a != null)
-                                        ((KryptonHeader)kontrolka).Values.Description = a;
+                                        kontrolka.Text = a;
 
                                     for (int i = 0; i < ((KryptonTextBox)kontrolka).ButtonSpecs.Count; i++)
                                     {
@@ -212,7 +209,7 @@ class Lang
 			else if (item is KryptonContextMenuItem)
 			{
 				KryptonContextMenuItem subitem = item as KryptonContextMenuItem;
-                if (subitem.Tag != null)
+                if (subitem.Tag != null && menu.Tag != null)
                 {
                     subitem.Text = langfile.ReadStringExactValue(menu.Tag.ToString(), subitem.Tag.ToString(), "value", null);
                 }
@@ -242,7 +239,7 @@ class Lang
             else if (collection is KryptonContextMenuItem)
             {
                 KryptonContextMenuItem subitem = collection as KryptonContextMenuItem;
-                if (subitem.Tag != null)
+                if (subitem.Tag != null && menu.Tag != null)
                 {
                     subitem.Text = langfile.ReadStringExactValue(menu.Tag.ToString(), subitem.Tag.ToString(), "value", null);
                 }
@@ -330,7 +327,8 @@ class Lang
             foreach (System.ComponentModel.Component component in ribbon.QATButtons)
             {
                 var button = (KryptonRibbonQATButton)component;
-                button.ToolTipTitle = langfile.ReadStringExactValue(sekcja, button.Tag.ToString(), "Tip");
+                if (button.Tag != null)
+                    button.ToolTipTitle = langfile.ReadStringExactValue(sekcja, button.Tag.ToString(), "Tip");
             }
         }
 
@@ -373,7 +371,7 @@ class Lang
                         KryptonContextMenuItems subitem2 = subitem.Items[0] as KryptonContextMenuItems;
                         for (int i = 0; i < subitem2.Items.Count; i++)
                         {
-                            if (subitem2.Items[i] is KryptonContextMenuItem)
+                            if (subitem2.Items[i] is KryptonContextMenuItem && subitem2.Items[i].Tag != null)
                             {
                                 a = subitem2.Items[i].Tag.ToString();
                                 string aa = langfile.ReadStringExactValue(sekcja, a, "Text1", null);

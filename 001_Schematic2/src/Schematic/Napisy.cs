@@ -54,14 +54,15 @@ namespace Schematic
         }
 
         /// <summary>
-        /// Loads the file, retrying until the load succeeds or a missing file has been handled. A
-        /// missing file raises FileNotFoundException, an IOException, and with canCreateNew set
-        /// this becomes an empty document with just the root element.
+        /// Loads the file; with canCreateNew a broken file is deleted and the load retried until it
+        /// succeeds or the missing file has been handled. A missing file raises
+        /// FileNotFoundException, an IOException, and with canCreateNew set this becomes an empty
+        /// document with just the root element.
         /// </summary>
         internal Napisy(string fileName, string rootSectionName, bool canCreateNew)
         {
             // The loop exists only so the general catch below can retry the load with continue; a
-            // successful load or a handled IOException reaches break.
+            // successful load or a handled failure reaches break.
             while (true)
             {
                 this.fileName = fileName;
@@ -76,7 +77,10 @@ namespace Schematic
                 doc = new XmlDocument();
                 try
                 {
-                    doc.Load(fileName);
+                    // Loaded through the settings above, so comments in the file are not part of
+                    // the tree and the readers meet only elements in a section.
+                    using (XmlReader r = XmlReader.Create(fileName, settings))
+                        doc.Load(r);
                 }
                 catch (IOException)
                 {
@@ -100,9 +104,15 @@ namespace Schematic
                     // deletes the file when canCreateNew is set. The next pass then hits
                     // FileNotFoundException, which is handled by the IOException branch and builds
                     // a new empty tree. Trace: broken file, then delete, then retry, then
-                    // IOException, then CreateSettingsDocument, then break.
+                    // IOException, then CreateSettingsDocument, then break. Without canCreateNew
+                    // the file stays and the failure is handled as a missing file is above.
                     if (canCreateNew)
                         File.Delete(fileName);
+                    else
+                        if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
+                            throw new Exception("File [" + fileName + "] not found or is damage");
+                        else
+                            break;
 
                     // Pumps pending window messages between attempts, so the UI thread keeps
                     // handling input while the load is retried.
@@ -114,8 +124,9 @@ namespace Schematic
         }
 
         /// <summary>
-        /// Variant that can read through an XmlReader when readOnly is set; every failure ends in
-        /// an exception, so a constructed instance always holds a fully loaded file.
+        /// Variant that can read through an XmlReader when readOnly is set; every failure other than
+        /// a missing file with canCreateNew ends in an exception, so a constructed instance holds a
+        /// fully loaded file or, in that one case, an empty root element.
         /// </summary>
         internal Napisy(string fileName, string rootSectionName, bool readOnly, bool canCreateNew)
         {
@@ -127,8 +138,7 @@ namespace Schematic
             settings.IgnoreComments = true;
 
             doc = new XmlDocument();
-            // Holds the reader only in readOnly mode, so that it can be closed after a successful
-            // load.
+            // Holds the reader only in readOnly mode, so that it can be closed after the load.
             XmlReader r = null;
             try
             {
@@ -147,21 +157,25 @@ namespace Schematic
             }
             catch (FileNotFoundException)
             {
-                // Even when canCreateNew builds the empty root element here, the exception below
-                // is still thrown, so the caller never gets this instance for a missing file.
+                // With canCreateNew a missing file becomes an empty root element; otherwise the
+                // exception below is thrown.
                 if (canCreateNew)
                 {
                     CreateSettingsDocument();
                 }
-                // This throw is not caught by the general handler below, because sibling catch
-                // clauses do not catch each other's exceptions; a missing file is therefore
-                // reported without being logged.
-                throw new Exception("File [" + fileName + "] not found or is damage");
+                else
+                    // This throw is not caught by the general handler below, because sibling catch
+                    // clauses do not catch each other's exceptions; a missing file is therefore
+                    // reported without being logged.
+                    throw new Exception("File [" + fileName + "] not found or is damage");
             }
             catch (Exception ex)
             {
                 // Every other load failure is logged twice, as a message and as the full
-                // exception, and then rethrown with the file name attached.
+                // exception, and then rethrown with the file name attached; the reader is closed
+                // first so that the file is not left open.
+                if (r != null)
+                    r.Close();
                 Logger.LogError("Problem z utworzeniem Napisów\n" + ex.Message);
                 Logger.LogError(ex);
                 throw new Exception("Can't laod [" + fileName + "] error:" + ex.Message);
@@ -831,8 +845,9 @@ namespace Schematic
         /// <summary>
         /// For each node name in nods, builds a row of that node's name followed by the values of
         /// the attributes listed in attributList, and keys the row by the node's sortKey attribute.
-        /// The section must exist, and every listed node that exists must carry a sortKey value
-        /// that fits Int16 and is unique; otherwise the conversion or the SortedList insert throws.
+        /// The section must exist; a listed node without a sortKey attribute is skipped, and every
+        /// other one must carry a sortKey value that fits Int16 and is unique; otherwise the
+        /// conversion or the SortedList insert throws.
         /// </summary>
         internal SortedList<object, List<string>> ReadSectionValues(string sortKey, List<string> attributList, string section, List<string> nods, string notThis)
         {
@@ -857,9 +872,13 @@ namespace Schematic
                 }
                 XmlAttributeCollection attributes = node.Attributes;
                 object key = null;
-                // key is set only inside the inner loop, so an empty attributList leaves it null.
+                // key is read whatever attributList holds, also when it is empty or lists sortKey.
                 foreach (XmlAttribute attr in attributes)
                 {
+                    if (attr.Name == sortKey)
+                    {
+                        key = attr.Value;
+                    }
                     // Row values follow the node's attribute order, not attributList's order. A
                     // name listed twice in attributList adds its value twice.
                     foreach (string attrName in attributList)
@@ -868,16 +887,12 @@ namespace Schematic
                         {
                             wiersz.Add(attr.Value);
                         }
-                        else if (attr.Name == sortKey)
-                        {
-                            key = attr.Value;
-                        }
                     }
 
                 }
                 // The exclusion compares text, so notThis must match the stored sortKey text
                 // exactly. Example: "05" is not excluded by "5".
-                if (key.ToString() == notThis)
+                if (key == null || key.ToString() == notThis)
                     continue;
                 // Keys are stored as boxed Int16, so rows sort numerically. Example: keys "10",
                 // "2" and "9" give the order 2, 9, 10.
@@ -916,15 +931,15 @@ namespace Schematic
                 }
                 try
                 {
-                    // The duplicate check converts the key with Convert.ToInt32. A non-numeric key
-                    // makes that call throw, and the empty catch drops the child. A repeated
-                    // numeric key keeps the first child. Example: A key "2", B key "1", C key "2"
-                    // gives {1:B, 2:A}.
-                    if (key != null && !lista.Keys.Contains(Convert.ToInt32(key)))
+                    // The duplicate check looks for the key as it is inserted below, so a repeated
+                    // key keeps the first child. Example: A key "2", B key "1", C key "2" gives
+                    // {1:B, 2:A}. Numeric and text keys cannot be compared, so a section mixing
+                    // them keeps only the children whose key is of the first child's kind.
+                    int val = 0;
+                    if (key != null && !lista.Keys.Contains(int.TryParse(key.ToString(), out val) ? (object)val : key))
                     {
-                        int val = 0;
-                        // After the check above, only keys that Int32 can parse reach this point.
-                        // They are inserted as boxed ints so that they sort numerically.
+                        // Keys that Int32 can parse are inserted as boxed ints so that they sort
+                        // numerically; any other key is inserted as its text.
                         if (int.TryParse(key.ToString(), out val))
                         { 
                             lista.Add(Convert.ToInt32(key), childNodeInSekcja.Name);
@@ -1042,9 +1057,8 @@ namespace Schematic
                 if (node.NodeType == XmlNodeType.Comment)
                     continue;
                 XmlAttributeCollection attributes = node.Attributes;
-                // Every non-comment child must carry valueName; a missing attribute makes the
-                // indexer return null and reading InnerText throws.
-                string attrValue = attributes[valueName].InnerText;
+                // A child without valueName gives null here and is left out like an empty value.
+                string attrValue = attributes[valueName]?.InnerText;
                 if (!string.IsNullOrEmpty(attrValue))
                 {
                     // Dictionary.Add throws on a repeated element name, so the children of the
@@ -1194,7 +1208,7 @@ namespace Schematic
         }
 
         /// <summary>
-        /// Maps each child's name to its "value" attribute. Children without that attribute are
+        /// Maps each child's name to its valueName attribute. Children without that attribute are
         /// left out.
         /// </summary>
         internal Dictionary<string, String> ReadAllSetcionElements(string sekcja, string valueName)
@@ -1213,7 +1227,7 @@ namespace Schematic
                     String attrValue = null;
                     foreach (XmlAttribute attr in attributes)
                     {
-                        if (attr.Name == "value")
+                        if (attr.Name == valueName)
                             attrValue = attr.Value;
                     }
                     // A repeated child name makes Add throw, and the catch then discards the whole
@@ -1638,8 +1652,8 @@ namespace Schematic
 
         /// <summary>
         /// Writes a "value" attribute on field name under a slash-separated section path, creating
-        /// missing path elements and the field as needed. Every error is swallowed, so a failed
-        /// write leaves the tree unchanged without telling the caller.
+        /// missing path elements and the field as needed. Every error is logged and swallowed, as
+        /// in Flush.
         /// </summary>
         internal void WriteString(string section, string name, string value)
         {
@@ -1683,8 +1697,9 @@ namespace Schematic
                 XmlAttribute win = ((XmlElement)remove).SetAttributeNode("value", "");
                 win.Value = value;
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                Logger.LogError(exc);
             }
         }
 

@@ -31,7 +31,10 @@ namespace SymbolEditor
                 doc.XmlResolver = null;
                 try
                 {
-                    doc.Load(fileName);
+                    using (XmlReader r = XmlReader.Create(fileName, settings))
+                    {
+                        doc.Load(r);
+                    }
                 }
                 catch (System.IO.IOException)
                 {
@@ -49,6 +52,14 @@ namespace SymbolEditor
                     if (canCreateNew)
                     {
                         File.Delete(fileName);
+                    }
+                    else if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
+                    {
+                        throw new Exception("File [" + fileName + "] not found or is damage");
+                    }
+                    else
+                    {
+                        break;
                     }
 
                     Application.DoEvents();
@@ -87,11 +98,18 @@ namespace SymbolEditor
                 {
                     CreateSettingsDocument();
                 }
-
-                throw new Exception("File [" + fileName + "] not found or is damage");
+                else
+                {
+                    throw new Exception("File [" + fileName + "] not found or is damage");
+                }
             }
             catch (Exception e)
             {
+                if (r != null)
+                {
+                    r.Close();
+                }
+
                 SymbolEditor.Logger.LogError("Problem z utworzeniem Napisów\n" + e.Message);
                 SymbolEditor.Logger.LogError(e);
 
@@ -699,20 +717,21 @@ namespace SymbolEditor
                     object keyValue = null;
                     foreach (XmlAttribute attribute in attributeCollection)
                     {
+                        if (attribute.Name == sortKey)
+                        {
+                            keyValue = attribute.Value;
+                        }
+
                         foreach (var attri in attributList)
                         {
                             if (attribute.Name == attri)
                             {
                                 innerlist.Add(attribute.Value);
                             }
-                            else if (attribute.Name == sortKey)
-                            {
-                                keyValue = attribute.Value;
-                            }
                         }
                     }
 
-                    if (keyValue.ToString() != notThis)
+                    if (keyValue != null && keyValue.ToString() != notThis)
                     {
                         listinfo.Add(Convert.ToInt16(keyValue), innerlist);
                     }
@@ -746,9 +765,9 @@ namespace SymbolEditor
 
                 try
                 {
-                    if ((keyValue != null) && !sortedSection.Keys.Contains(Convert.ToInt32(keyValue)))
+                    int rez = 0;
+                    if ((keyValue != null) && !sortedSection.Keys.Contains(int.TryParse(keyValue.ToString(), out rez) ? (object)rez : keyValue))
                     {
-                        int rez = 0;
                         if (int.TryParse(keyValue.ToString(), out rez))
                         {
                             sortedSection.Add(Convert.ToInt32(keyValue), node.Name);
@@ -853,7 +872,7 @@ namespace SymbolEditor
                 if (node.NodeType != XmlNodeType.Comment)
                 {
                     XmlAttributeCollection attributeCollection = node.Attributes;
-                    string val = attributeCollection[valueName].InnerText;
+                    string val = attributeCollection[valueName]?.InnerText;
                     if (string.IsNullOrEmpty(val) == false)
                     {
                         dic.Add(node.Name, val);
@@ -1012,7 +1031,7 @@ namespace SymbolEditor
                     string val = null;
                     foreach (XmlAttribute attribute in attributeCollection)
                     {
-                        if (attribute.Name == "value")
+                        if (attribute.Name == valueName)
                         {
                             val = attribute.Value;
                         }
@@ -1437,8 +1456,9 @@ namespace SymbolEditor
                 XmlAttribute xa = ((XmlElement)root).SetAttributeNode("value", "");
                 xa.Value = value;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                SymbolEditor.Logger.LogError(e);
             }
         }
 
