@@ -92,6 +92,11 @@ public class FileTests : IDisposable
         Call(form, "CloseProgram", form, closing);
         Assert.True(closing.Cancel);
         Assert.Contains(page, Navigator.Pages);
+        Diagram.Filename = Path.Combine(dir, "none", "a.edd");   // a folder that does not exist
+        object saved = null;
+        Modal.Run(() => saved = Call(form, "CloseNavigatorPage", page), Modal.Answer(DialogResult.Yes));
+        Assert.Equal(DialogResult.Cancel, saved);
+        Assert.Contains(page, Navigator.Pages);
         Answer("Nie");
         Assert.Equal(DialogResult.No, Call(form, "CloseNavigatorPage", page));
         Assert.DoesNotContain(page, Navigator.Pages);
@@ -107,12 +112,18 @@ public class FileTests : IDisposable
         Answer("Save", file);
         Call(form, "SaveFileAs");
         Node notice = Diagram.Model.Nodes.Cast<Node>().Single(n => n is TextNode && ((TextNode)n).Text.StartsWith("Demo"));
-        Assert.False(Diagram.Model.Modified);
+        Assert.True(Diagram.Model.Modified);   // a picture is no saved drawing
         SizeF page = Diagram.Model.LogicalSize;   // the notice, set in pixels, sits at the page centre
         Assert.Equal(page.Width / 2, notice.PinPoint.X, 0);
         Assert.Equal(page.Height / 2, notice.PinPoint.Y, 0);
         using (Bitmap b = new Bitmap(file))
             Assert.True(b.Width > 50 && b.Height > 50);
+
+        Field<SaveFileDialog>(form, "saveFileDialog").FilterIndex = 5;   // JPEG file
+        Answer("Save", Path.Combine(dir, "b"));
+        Call(form, "SaveFileAs");
+        using (Image b = Image.FromFile(Path.Combine(dir, "b.jpeg")))
+            Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg, b.RawFormat);
 
         file = Path.Combine(dir, "a.svg");
         Answer("Save", file);
@@ -125,6 +136,21 @@ public class FileTests : IDisposable
             Assert.DoesNotContain(Enumerable.Range(0, b.Height), y => dark(b.Width - 1, y) || dark(0, y));   // nothing cut off
             Assert.DoesNotContain(Enumerable.Range(0, b.Width), x => dark(x, b.Height - 1) || dark(x, 0));
         }
+    }
+
+    [Fact]
+    public void AKeyActsOnceInEachNewDrawing()
+    {
+        for (int i = 0; i < 2; i++)
+        {
+            Call(form, "onMainMenuNew_Click", null, EventArgs.Empty);
+            Node r = new Syncfusion.Windows.Forms.Diagram.Rectangle(10, 10, 30, 20);
+            Diagram.Model.AppendChild(r);
+            Diagram.Controller.SelectionList.Add(r);
+            Call(Navigator, "OnKeyDown", new KeyEventArgs(Keys.R));
+            Assert.Equal(45f, r.RotationAngle);
+        }
+        Assert.Equal(3, Navigator.Pages.Count);
     }
 
     [Fact]

@@ -44,7 +44,7 @@ namespace Schematic2
             // None is returned when there is no active diagram, and also when the user picks Yes
             // but cancels the file dialog, so the page stays open in both cases. OK means the page
             // was closed (either unmodified or saved), No means it was closed without saving, and
-            // Cancel means it was kept.
+            // Cancel means it was kept (also when saving it failed).
             System.Windows.Forms.DialogResult result = System.Windows.Forms.DialogResult.None;
 
             // The modified check and the save both use activeDiagram, not the diagram hosted on
@@ -67,11 +67,15 @@ namespace Schematic2
                             if (activeDiagram.HasFileName())
                             {
                                 Cursor = Cursors.WaitCursor;
-                                WriteDiagramToFile(activeDiagram);
-                                CloseDiagramPage(kryptonPage);
-                                result = DialogResult.OK;
                                 // WriteDiagramToFile reports its own errors and never throws, so
-                                // the cursor is always restored here.
+                                // the cursor is always restored here; a failed write keeps the
+                                // page open and answers Cancel.
+                                if (WriteDiagramToFile(activeDiagram))
+                                {
+                                    CloseDiagramPage(kryptonPage);
+                                    result = DialogResult.OK;
+                                }
+                                else result = DialogResult.Cancel;
                                 Cursor = Cursors.Default;
                             }
                             else
@@ -84,9 +88,12 @@ namespace Schematic2
                                 {
                                     Cursor = Cursors.WaitCursor;
                                     activeDiagram.Filename = file;
-                                    WriteDiagramToFile(activeDiagram);
-                                    CloseDiagramPage(kryptonPage);
-                                    result = DialogResult.OK;
+                                    if (WriteDiagramToFile(activeDiagram))
+                                    {
+                                        CloseDiagramPage(kryptonPage);
+                                        result = DialogResult.OK;
+                                    }
+                                    else result = DialogResult.Cancel;
                                     Cursor = Cursors.Default;
                                 }
                             }
@@ -139,9 +146,10 @@ namespace Schematic2
         /// <summary>
         /// Zapisuje rysunke na dysk.
         /// </summary>
-        private void WriteDiagramToFile(SchematicDiagram _activeDiagram)
+        private bool WriteDiagramToFile(SchematicDiagram _activeDiagram)
         {
             FileStream oStream;
+            bool written = false;
 
             try
             {
@@ -153,7 +161,7 @@ namespace Schematic2
             catch (Exception ex)
             {
                 oStream = null;
-                // Errors are shown to the user and swallowed, so callers cannot tell whether the
+                // Errors are shown to the user and swallowed; the result tells callers whether the
                 // write succeeded.
                 MessageBox.Show("Error opening " + _activeDiagram.Filename + " - " + ex.Message);
             }
@@ -165,6 +173,7 @@ namespace Schematic2
                     // Serialization errors are likewise only shown in a message box; the stream is
                     // released in finally either way.
                     _activeDiagram.SaveBinary(oStream);
+                    written = true;
                 }
                 catch (Exception ex)
                 {
@@ -176,6 +185,7 @@ namespace Schematic2
                     oStream.Close();
                 }
             }
+            return written;
         }
 
         /// <summary>
@@ -694,46 +704,46 @@ namespace Schematic2
                         case "png":
                             // The raster formats all render the view to one image and differ only
                             // in the ImageFormat passed to Save.
-                            Image image0 = this.activeDiagram.View.ExportDiagramAsImage(false);
-                            image0.Save(fileName, ImageFormat.Png);
+                            using (Image image0 = this.activeDiagram.View.ExportDiagramAsImage(false))
+                                image0.Save(fileName, ImageFormat.Png);
                             break;
 
                         case "jpg":
                         case "jpeg":
-                            Image image1 = this.activeDiagram.View.ExportDiagramAsImage(false);
-                            image1.Save(fileName, ImageFormat.Jpeg);
+                            using (Image image1 = this.activeDiagram.View.ExportDiagramAsImage(false))
+                                image1.Save(fileName, ImageFormat.Jpeg);
                             break;
 
                         case "tiff":
-                            Image image2 = this.activeDiagram.View.ExportDiagramAsImage(false);
-                            image2.Save(fileName, ImageFormat.Tiff);
+                            using (Image image2 = this.activeDiagram.View.ExportDiagramAsImage(false))
+                                image2.Save(fileName, ImageFormat.Tiff);
                             break;
 
 
 
                         case "gif":
-                            Image image3 = this.activeDiagram.View.ExportDiagramAsImage(false);
-                            image3.Save(fileName, ImageFormat.Gif);
+                            using (Image image3 = this.activeDiagram.View.ExportDiagramAsImage(false))
+                                image3.Save(fileName, ImageFormat.Gif);
                             break;
 
                         case "bmp":
-                            Image image4 = this.activeDiagram.View.ExportDiagramAsImage(false);
-                            image4.Save(fileName, ImageFormat.Bmp);
+                            using (Image image4 = this.activeDiagram.View.ExportDiagramAsImage(false))
+                                image4.Save(fileName, ImageFormat.Bmp);
                             break;
 
 						
 						default:
-							SaveFile(fileName);
-                            // Only the native save records the path as the diagram's file name;
-                            // exports leave it unchanged, so a later SaveFile still targets the
-                            // previous file.
-                            activeDiagram.Filename = fileName;
+                            // Only a native save that succeeded records the path as the diagram's
+                            // file name; exports leave it unchanged, so a later SaveFile still
+                            // targets the previous file.
+							if (SaveFile(fileName))
+								activeDiagram.Filename = fileName;
 							break;
 					}
-					// After every branch, exports included, undo history is cleared and the model
-					// is marked unmodified, so no save prompt appears on close.
+					// After every branch, exports included, undo history is cleared; only a
+					// successful native save (in SaveFile) marks the model unmodified, so an
+					// exported or unsaved drawing still asks to be saved on close.
 					this.activeDiagram.Model.HistoryManager.ClearHistory();
-					this.activeDiagram.Model.Modified = false;
 				}
 			}
 		}
@@ -769,9 +779,10 @@ namespace Schematic2
                 SaveFileAs();
         }
 
-        private void SaveFile(string FileName)
+        private bool SaveFile(string FileName)
         {
             FileStream oStream = null;
+            bool saved = false;
             // For "a.sch" the data goes to "a.sch.tmp" first, so the real file is overwritten only
             // after serialization has finished.
             string tempFileName = FileName + ".tmp";
@@ -788,11 +799,12 @@ namespace Schematic2
                 File.Copy(tempFileName, FileName, true);
                 this.activeDiagram.Model.Name = Path.GetFileNameWithoutExtension(FileName);
                 this.activeDiagram.Model.Modified = false;
+                saved = true;
             }
             catch (Exception ex)
             {
-                // Failures are logged and shown, not rethrown, so Modified stays true when any
-                // step before it fails.
+                // Failures are logged and shown, not rethrown, so Modified stays true and false is
+                // returned when any step before it fails.
                 Logger.LogAndDisplayError(ex);
             }
             finally
@@ -814,18 +826,30 @@ namespace Schematic2
             {
                 Logger.LogAndDisplayError(ex);
             }
+            return saved;
         }
 
         /// <summary>
         /// The passed-in stream value is ignored and replaced by a new one; the returned stream is
-        /// still open and the caller must close it.
+        /// still open and the caller must close it. When serialization throws, the stream is
+        /// closed before the exception leaves.
         /// </summary>
         private FileStream SaveTmpFile(string tempFileName, FileStream oStream)
         {
             oStream = new FileStream(tempFileName, FileMode.Create);
             if (oStream != null)
             {
-                this.activeDiagram.SaveBinary(oStream);
+                try
+                {
+                    this.activeDiagram.SaveBinary(oStream);
+                }
+                catch
+                {
+                    // The stream never reaches the caller, so it is closed here and the temporary
+                    // file can be deleted.
+                    oStream.Close();
+                    throw;
+                }
             }
             return oStream;
         }

@@ -2071,7 +2071,7 @@ namespace Schematic2 {
             // saveFileDialog
             // 
             this.saveFileDialog.Filter = "Schematic 2 |*.edd|EMF file|*.emf|GIF file|*.gif|PNG file|*.png|JPEG file|*.jpeg" +
-                ",*.jpg|TIFF file|*.tiff|SVG file|*.svg|All files|*.*";
+                ";*.jpg|TIFF file|*.tiff|SVG file|*.svg|All files|*.*";
             // 
             // openFileDialog
             // 
