@@ -49,6 +49,7 @@ public class PaletteTests : IDisposable
             Assert.Equal(new[] { "Bezpieczniki.edp", "Gniazda.edp", "Obwody.edp", "Swiatlo.edp", "Moje.edp" }, files.Take(4).OrderBy(f => f).Concat(files.Skip(4)));
             Assert.Equal(5, Bar.GroupBarItems.Count);
             Assert.Same(Bar.CurrentSymbolPalette, ((PaletteGroupView)Bar.GroupBarItems[Bar.SelectedItem].Client).Palette);
+            Assert.Equal(new[] { "Pominiete.edp" }, ignored.Cast<string>());   // loading leaves the list as it was
         }
         finally
         {

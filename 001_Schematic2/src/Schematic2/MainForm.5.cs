@@ -72,6 +72,9 @@ namespace Schematic2
             KryptonPage newPage = OpenNewPage(newDiagram);
             DiagramNavigator.Pages.Add(newPage);
             DiagramNavigator.SelectedPage = newPage;
+            // The navigator outlives its diagrams, so the handler is taken off before it is added,
+            // or each new diagram would add it once more.
+            DiagramNavigator.KeyDown -= new KeyEventHandler(onMainForm_KeyDown);
             DiagramNavigator.KeyDown += new KeyEventHandler(onMainForm_KeyDown);
 
             // Events are attached after the page is added, so the fit and redraw below already run
@@ -573,7 +576,8 @@ namespace Schematic2
         {
             // Each file that passes ShouldLoadPalette is loaded into the group bar and recorded in
             // loadedPalettes with its path. A file that fails to load is only logged, and the loop
-            // moves on to the next file.
+            // moves on to the next file. Other files are skipped; the ignored list is left as the
+            // options dialog wrote it.
             string[] files = Directory.GetFiles(path);
             foreach (string @file in files)
                 if (ShouldLoadPalette(@file))
@@ -594,7 +598,6 @@ namespace Schematic2
                         Logger.LogError(exception);
                     }
                 }
-                else Schematic2.Properties.Settings.Default.IgnoredPalettes.Add(Path.GetFileName(@file));
         }
 
         /// <summary>
