@@ -92,6 +92,10 @@ public class FileTests : IDisposable
         Call(form, "CloseProgram", form, closing);
         Assert.True(closing.Cancel);
         Assert.Contains(page, Navigator.Pages);
+        closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+        Modal.Run(() => Call(form, "CloseProgram", form, closing), Modal.Answer(DialogResult.Yes));   // Yes, then the file dialog closed
+        Assert.True(closing.Cancel);
+        Assert.Contains(page, Navigator.Pages);
         Diagram.Filename = Path.Combine(dir, "none", "a.edd");   // a folder that does not exist
         object saved = null;
         Modal.Run(() => saved = Call(form, "CloseNavigatorPage", page), Modal.Answer(DialogResult.Yes));

@@ -576,8 +576,8 @@ namespace Schematic2
         {
             // Each file that passes ShouldLoadPalette is loaded into the group bar and recorded in
             // loadedPalettes with its path. A file that fails to load is only logged, and the loop
-            // moves on to the next file. Other files are skipped; the ignored list is left as the
-            // options dialog wrote it.
+            // moves on to the next file. Every other file is added to the ignored list once, so the
+            // options dialog shows a palette over the limit unticked; a missing list is left alone.
             string[] files = Directory.GetFiles(path);
             foreach (string @file in files)
                 if (ShouldLoadPalette(@file))
@@ -598,6 +598,8 @@ namespace Schematic2
                         Logger.LogError(exception);
                     }
                 }
+                else if (Schematic2.Properties.Settings.Default.IgnoredPalettes != null && !Schematic2.Properties.Settings.Default.IgnoredPalettes.Contains(Path.GetFileName(@file)))
+                    Schematic2.Properties.Settings.Default.IgnoredPalettes.Add(Path.GetFileName(@file));
         }
 
         /// <summary>

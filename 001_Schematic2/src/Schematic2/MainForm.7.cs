@@ -547,7 +547,8 @@ namespace Schematic2
         /// <summary>
         /// The loop runs once for each page counted at the start, and each pass selects and closes
         /// the first page. The count check skips passes once no pages remain. A Cancel answer for
-        /// any page cancels the form closing and leaves the remaining pages open.
+        /// any page, or a save whose file dialog was cancelled (None), cancels the form closing and
+        /// leaves the remaining pages open.
         /// </summary>
         private void CloseProgram(object sender, FormClosingEventArgs e) 
         { 
@@ -559,7 +560,7 @@ namespace Schematic2
                     DiagramNavigator.SelectedPage = DiagramNavigator.Pages[0];
                 
                 var r= CloseNavigatorPage(DiagramNavigator.Pages[0]);
-                    if (r == DialogResult.Cancel) 
+                    if (r == DialogResult.Cancel || r == DialogResult.None) 
                     { 
                         e.Cancel = true; 
                         return; 
