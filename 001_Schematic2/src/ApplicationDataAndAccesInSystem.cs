@@ -166,13 +166,14 @@ class ApplicationDataAndAccesInSystem
 
     internal static bool CanUseThisDirectoryToSaveUserProjectFile(string userDirectory)
     {
-        // Null or empty paths are refused. The prefix test ignores letter case, as Windows paths do,
-        // so "C:\Program Files\Data" is rejected in any spelling.
+        // Null or empty paths are refused. The prefix test is a case-sensitive culture comparison,
+        // so for example "C:\Program Files\Data" is rejected but a differently cased spelling is
+        // not.
         if (string.IsNullOrEmpty(userDirectory)) return false;
         string userFolder = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-        if (userDirectory.StartsWith(userFolder, StringComparison.OrdinalIgnoreCase)) return false;
+        if (userDirectory.StartsWith(userFolder)) return false;
         userFolder = Environment.GetFolderPath(Environment.SpecialFolder.System);
-        if (userDirectory.StartsWith(userFolder, StringComparison.OrdinalIgnoreCase)) return false;
+        if (userDirectory.StartsWith(userFolder)) return false;
         return true;
     }
 

@@ -157,7 +157,7 @@ class ApplicationDataAndAccesInSystem
 		string prog_files = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
 
 		//Czy to to samo, co wejsciowy:
-		if (userDirectory.StartsWith(prog_files, StringComparison.OrdinalIgnoreCase))
+		if (userDirectory.StartsWith(prog_files))
 		{
 			return false;
 		}
@@ -165,7 +165,7 @@ class ApplicationDataAndAccesInSystem
 		#region Sprawdzam czy katalog jest katalogiem systemowym
 		//Sprawdzam, czy katalog to katalog systemowy?
 		prog_files = Environment.GetFolderPath(Environment.SpecialFolder.System);
-		if (userDirectory.StartsWith(prog_files, StringComparison.OrdinalIgnoreCase))
+		if (userDirectory.StartsWith(prog_files))
 		{
 			return false;
 		}
