@@ -40,16 +40,6 @@ public class FileTests : IDisposable
         t.Start();
     }
 
-    static System.Collections.Generic.IEnumerable<Control> All(Control c)
-    {
-        foreach (Control k in c.Controls)
-        {
-            yield return k;
-            foreach (Control g in All(k))
-                yield return g;
-        }
-    }
-
     [Fact]
     public void ASavedDrawingOpensAgainWithLabelsGroupsAndTheTitleBlock()
     {

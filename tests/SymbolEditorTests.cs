@@ -44,11 +44,6 @@ public class SymbolEditorTests : IDisposable
         } }.Concat(more).ToArray());
     }
 
-    private static IEnumerable<Control> All(Control c)
-    {
-        return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-    }
-
     private static Node Box(float size)
     {
         return new Syncfusion.Windows.Forms.Diagram.Rectangle(10, 10, size, size, MeasureUnits.MillimetersRendering);

@@ -28,6 +28,17 @@ static class TestSupport
         Call(target, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, last.X, last.Y, 0));
     }
 
+    /// <summary>Every control inside <paramref name="c"/>, at any depth.</summary>
+    public static System.Collections.Generic.IEnumerable<Control> All(Control c)
+    {
+        foreach (Control k in c.Controls)
+        {
+            yield return k;
+            foreach (Control g in All(k))
+                yield return g;
+        }
+    }
+
     public static void Pump()
     {
         for (int i = 0; i < 5; i++) Application.DoEvents();
