@@ -151,7 +151,7 @@ public class StartTests
     }
 
     [Fact]
-    public async Task TheSettingsReaderReadsEachEntryItHoldsAndRefusesABrokenFile()
+    public void TheSettingsReaderReadsEachEntryItHoldsAndRefusesABrokenFile()
     {
         string file = TempXml("<Settings><S><!-- note --><a k=\"2\" t=\"A\" v=\"1\" value=\"x\" /><b t=\"B\" /><c k=\"1\" t=\"C\" v=\"3\" /></S>"
             + "<T><U><a v=\"1\" /><b /></U></T><K><a k=\"x\" /><b k=\"y\" /></K></Settings>");
@@ -171,8 +171,7 @@ public class StartTests
             // A missing file may be made new; a broken one is refused at once.
             Assert.Equal(0, new S2::Schematic.Napisy(missing, "Settings", false, true).GetSectionCount());
             Task refused = Task.Run(() => Assert.ThrowsAny<Exception>(() => new S2::Schematic.Napisy(broken, false)));
-            Assert.Same(refused, await Task.WhenAny(refused, Task.Delay(10000)));
-            await refused;
+            Assert.True(refused.Wait(10000));   // no timer is left behind for Mono to abort at unload
         }
         finally
         {

@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds everything and runs all tests under Mono; prints "N passed, N failed" at the end.
 # Each test class runs in a Mono process of its own (Mono's Windows Forms on X11 now and then
-# crashes natively after many windows); a class whose process crashed is run once more.
+# crashes natively after many windows); a class whose process crashed or hung past 5 minutes is run once more.
 set -uo pipefail
 cd "$(dirname "$0")/.."
 if [ -z "${DISPLAY:-}" ]; then exec xvfb-run -a -s "-screen 0 1280x1024x24" bash "$0" "$@"; fi
@@ -18,9 +18,9 @@ if [ $# -gt 0 ]; then
 else
   for class in $(grep -ho "^public class [A-Za-z]*Tests" tests/*.cs | cut -d' ' -f3); do
     for try in 1 2; do
-      mono "$runner" bin/Tests.dll -noshadow -parallel none -class "$class" -xml "bin/TestResults-$class.xml" && break
+      timeout -k 10 300 mono "$runner" bin/Tests.dll -noshadow -parallel none -class "$class" -xml "bin/TestResults-$class.xml" && break
       [ -f "bin/TestResults-$class.xml" ] && break
-      echo "$class: Mono crashed, running the class once more"
+      echo "$class: Mono crashed or hung, running the class once more"
     done
     [ -f "bin/TestResults-$class.xml" ] || { echo "$class: no results"; missing=1; }
   done
