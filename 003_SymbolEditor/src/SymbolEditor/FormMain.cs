@@ -678,7 +678,7 @@ namespace SymbolEditor
                     if (paletteGroupBar.SelectedNode != null)
                     {
                         ChangeModel(paletteGroupBar.SelectedNode);
-                        selectednodeNo = paletteGroupBar.SelectedItem;
+                        selectednodeNo = paletteGroupBar.CurrentSymbolPalette.Nodes.IndexOf(paletteGroupBar.SelectedNode);
                         EnableControls();
                         _activeDiagram.Enabled = true;
                     }

@@ -310,14 +310,14 @@ namespace Schematic2.Wizard
         private void SetDefaultLibrariesText()
         {
             libraries.Items.Clear();
-            libraries.Items.Add(Program.Lang.ReadString(Name, Name, string.Empty));
+            libraries.Items.Add(Program.Lang.ReadString(Name, libraries.Name, string.Empty));
             libraries.SelectedIndex = 0;
         }
 
         private void SetDefaultElementsText()
         {
             elements.Items.Clear();
-            elements.Items.Add(Program.Lang.ReadString(Name, Name, string.Empty));
+            elements.Items.Add(Program.Lang.ReadString(Name, elements.Name, string.Empty));
             elements.SelectedIndex = 0;
         }
 
