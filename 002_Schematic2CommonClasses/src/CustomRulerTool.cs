@@ -47,11 +47,11 @@ namespace Schematic2.Common.Classes
         {
             if ((line != null) && (line.Tag != null))
             {
-                (((NodeTag)(line.Tag)).Value) = Math.Round(Syncfusion.Windows.Forms.Diagram.MeasureUnitsConverter.Convert(node.Size.Width, Syncfusion.Windows.Forms.Diagram.MeasureUnits.Pixel, Syncfusion.Windows.Forms.Diagram.MeasureUnits.Millimeter), 1) + " mm";
-                (((NodeTag)(line.Tag)).ValueIsVisible) = true;
+                ((NodeTag)line.Tag).Value = Math.Round(Syncfusion.Windows.Forms.Diagram.MeasureUnitsConverter.Convert(node.Size.Width, Syncfusion.Windows.Forms.Diagram.MeasureUnits.Pixel, Syncfusion.Windows.Forms.Diagram.MeasureUnits.Millimeter), 1) + " mm";
+                ((NodeTag)line.Tag).ValueIsVisible = true;
 
                 // Replaces any existing labels on the line with the measurement.
-                NodeLabel.AddLabelToNode(line, NodeLabel.CreateNodeLabel(line, ((NodeTag)(line.Tag)).Value));
+                NodeLabel.AddLabelToNode(line, NodeLabel.CreateNodeLabel(line, ((NodeTag)line.Tag).Value));
             }
         }
     }

@@ -33,8 +33,8 @@ namespace Schematic2.Common.Classes
 
             // Nodes without a tag get an empty NodeTag attached, so this also changes the node.
             if (node.Tag == null)
-                (node.Tag) = new NodeTag();
-            NodeTag tag = (NodeTag)(node.Tag);
+                node.Tag = new NodeTag();
+            NodeTag tag = (NodeTag)node.Tag;
             if (tag.SymbolIsVisible)
                 label = label + tag.Symbol;
             if (tag.SymbolIsVisible && tag.SymbolNo >= 0)
@@ -75,10 +75,10 @@ namespace Schematic2.Common.Classes
             }
             else if (node is Group)
             {
-                Group Group = (Group)node;
+                Group group = (Group)node;
 
-                Group.Labels.Clear();
-                Group.Labels.Add(label);
+                group.Labels.Clear();
+                group.Labels.Add(label);
             }
         }
     }

@@ -40,7 +40,7 @@ namespace Schematic2.Common.Classes
 	
 		public int SymbolNo
 		{
-			get{return (symbolNo);}
+			get{return symbolNo;}
 			set{symbolNo = value;}
 		}
 		
