@@ -61,7 +61,7 @@ static class Logger
     WriteError(e.Message);
     if (e.StackTrace != null)
     {
-      LogInfo(e.StackTrace.ToString());
+      LogInfo(e.StackTrace);
     }
   }
 
@@ -163,9 +163,9 @@ static class Logger
         log.Close();
         ApplicationDataAndAccesInSystem.SetFileAttributes(pathToErrorLog);
       }
-      catch (Exception ex2)
+      catch (Exception ex)
       {
-        MessageBox.Show(ex2.Message + "\r\n" + ex2.StackTrace);
+        MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace);
       }
     }
   }
@@ -192,9 +192,9 @@ static class Logger
         fs.Dispose();
         ApplicationDataAndAccesInSystem.SetFileAttributes(pathToErrorLog);
       }
-      catch (Exception ex2)
+      catch (Exception ex)
       {
-        MessageBox.Show(ex2.Message + "\r\n" + ex2.StackTrace);
+        MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace);
         if (fs != null)
           fs.Dispose();
       }

@@ -25,7 +25,7 @@ namespace SymbolEditor
         public FormMain()
         {
             InitializeComponent();
-            Program.Lang.ReadToolStrip(toolStrip, base.Name);
+            Program.Lang.ReadToolStrip(toolStrip, Name);
             Program.Lang.ReadKryptonContextMenu(ContextMenuEditor);
             _activeDiagram.View.Grid.MinPixelSpacing = 1;
             _activeDiagram.EventSink.NodeCollectionChanged += onNodeCollectionChanged;
@@ -79,8 +79,7 @@ namespace SymbolEditor
 
         private void onDiagram_NodeSelected(NodeSelectedEventArgs evtArgs)
         {
-            string name = evtArgs.Node.ToString();
-            toolStripLabelNodeSelected.Text = name;
+            toolStripLabelNodeSelected.Text = evtArgs.Node.ToString();
             toolStripLabelPorts.Text = "Count: " + evtArgs.Node.Ports.Count;
             toolStripStatusLabelSize.Text = evtArgs.Node.Size.Width + ";" + evtArgs.Node.Size.Height;
 
@@ -344,9 +343,7 @@ namespace SymbolEditor
                 symbolNumber = palette.Nodes.Count + 1;
             }
 
-            var defaultName = symbolNumber.ToString();
-
-            return defaultName;
+            return symbolNumber.ToString();
         }
 
         private string AskUserNewNodeName(string currentName)
@@ -379,7 +376,7 @@ namespace SymbolEditor
 
         #region ViewMenu methods
 
-        private void onComboBoxZoom_Click(object sender, EventArgs e)
+        private void onComboBoxZoom_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!string.IsNullOrEmpty(comboBoxZoom.Text))
             {
@@ -666,9 +663,7 @@ namespace SymbolEditor
 
             if (openPaletteDialog.ShowDialog(this) == DialogResult.OK)
             {
-                string filename = openPaletteDialog.FileName;
-
-                SymbolPalette palette = OpenPaletteFile(filename);
+                SymbolPalette palette = OpenPaletteFile(openPaletteDialog.FileName);
 
                 if (palette != null)
                 {
@@ -733,8 +728,7 @@ namespace SymbolEditor
         {
             SymbolPalette palette = null;
 
-            var evaluator = RegexOptions.IgnoreCase | RegexOptions.RightToLeft;
-            Match match = Regex.Match(strFileName, ".vss|.vsx|.vsd|.vdx", evaluator);
+            Match match = Regex.Match(strFileName, ".vss|.vsx|.vsd|.vdx", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
 
             if (match.Success)
             {
@@ -873,8 +867,7 @@ namespace SymbolEditor
 
         private void FormMain_KeyDown(object sender, KeyEventArgs e)
         {
-            Keys key = e.KeyCode;
-            switch (key)
+            switch (e.KeyCode)
             {
                 case Keys.Escape:
                     ButtonConnectionPort.Checked = false;
@@ -1091,7 +1084,7 @@ namespace SymbolEditor
             }
         }
 
-        private void onButtonLine_ButtonClick(object sender, EventArgs e)
+        private void onButtonLineStyleSolid_ButtonClick(object sender, EventArgs e)
         {
             if (_activeDiagram != null && _activeDiagram.Model != null && _activeDiagram.Enabled)
             {
@@ -1284,7 +1277,7 @@ namespace SymbolEditor
             this.ContextMenuEditor = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu();
             this.kryptonContextMenuItems1 = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItems();
             this.ContextMenuEditorRename = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
-            this.kryptonContextMenuItem1 = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this.ContextMenuEditorProperties = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
             this.statusStrip.SuspendLayout();
             this.toolStripContainer1.ContentPanel.SuspendLayout();
             this.toolStripContainer1.TopToolStripPanel.SuspendLayout();
@@ -1845,7 +1838,7 @@ namespace SymbolEditor
             "500%"});
             this.comboBoxZoom.Name = "comboBoxZoom";
             this.comboBoxZoom.Size = new System.Drawing.Size(75, 25);
-            this.comboBoxZoom.SelectedIndexChanged += new System.EventHandler(this.onComboBoxZoom_Click);
+            this.comboBoxZoom.SelectedIndexChanged += new System.EventHandler(this.onComboBoxZoom_SelectedIndexChanged);
             // 
             // toolStripSeparator3
             // 
@@ -1973,7 +1966,7 @@ namespace SymbolEditor
             this.ButtonLineStyleSolid.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.ButtonLineStyleSolid.Name = "ButtonLineStyleSolid";
             this.ButtonLineStyleSolid.Size = new System.Drawing.Size(48, 22);
-            this.ButtonLineStyleSolid.ButtonClick += new System.EventHandler(this.onButtonLine_ButtonClick);
+            this.ButtonLineStyleSolid.ButtonClick += new System.EventHandler(this.onButtonLineStyleSolid_ButtonClick);
             // 
             // ButtonLineStyleDash
             // 
@@ -2034,7 +2027,7 @@ namespace SymbolEditor
             // 
             this.kryptonContextMenuItems1.Items.AddRange(new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItemBase[] {
             this.ContextMenuEditorRename,
-            this.kryptonContextMenuItem1});
+            this.ContextMenuEditorProperties});
             // 
             // ContextMenuEditorRename
             // 
@@ -2042,11 +2035,11 @@ namespace SymbolEditor
             this.ContextMenuEditorRename.Text = "rename";
             this.ContextMenuEditorRename.Click += new System.EventHandler(this.onContextMenuEditorRename_Click);
             // 
-            // kryptonContextMenuItem1
+            // ContextMenuEditorProperties
             // 
-            this.kryptonContextMenuItem1.Tag = "OpenPropertiesForm";
-            this.kryptonContextMenuItem1.Text = "OpenPropertiesForm";
-            this.kryptonContextMenuItem1.Click += new System.EventHandler(this.onOpenPropertiesButton_Click);
+            this.ContextMenuEditorProperties.Tag = "OpenPropertiesForm";
+            this.ContextMenuEditorProperties.Text = "OpenPropertiesForm";
+            this.ContextMenuEditorProperties.Click += new System.EventHandler(this.onOpenPropertiesButton_Click);
             // 
             // FormMain
             // 
@@ -2156,7 +2149,7 @@ namespace SymbolEditor
         private ToolStripMenuItem ButtonLineStyleDashDot;
         private ToolStripMenuItem ButtonLineStyleDot;
         private KryptonContextMenuItem ContextMenuEditorRename;
-        private KryptonContextMenuItem kryptonContextMenuItem1;
+        private KryptonContextMenuItem ContextMenuEditorProperties;
         private ToolStripButton ButtonBringToFront;
         private ToolStripButton ButtonSendBack;
         private ToolStripButton ButtonSemiCircleTool;
