@@ -26,7 +26,7 @@ using System.Drawing.Printing;
 namespace Schematic2.Wizard
 {
     /// <summary>
-    /// Klasa rysuj¹ca planty kondygnacji.
+    /// Klasa rysująca planty kondygnacji.
     /// </summary>
     class DrawWizard
     {
@@ -37,7 +37,7 @@ namespace Schematic2.Wizard
         private Drawing dr = new Drawing();
 
         /// <summary>
-        /// Œcie¿ka do sk³adników.
+        /// Ścieżka do składników.
         /// </summary>
         private string palettesPath = Program.DefaultPalettesCatalog + System.IO.Path.DirectorySeparatorChar;
 
@@ -46,7 +46,7 @@ namespace Schematic2.Wizard
         #region Definitions
 
         /// <summary>
-        /// Nazwy sk³adników
+        /// Nazwy składników
         /// </summary>
         #region Element names
 
@@ -74,27 +74,25 @@ namespace Schematic2.Wizard
             walls.MeasurementUnit = Program.DefaultMeasurementUnit;
             nodes.Add(walls);
 
-            //Dodanie wypustów oœwietlenia.
+            //Dodanie wypustów oświetlenia.
             List<Node> lightOutlets = DrawLights(walls, activeDiagram);
             foreach (Node n in lightOutlets)
             {
-                Node node = n;
-                nodes.Add(node);
+                nodes.Add(n);
             }
 
-            //Dodanie gniazde s³aboprr¹dowych i dodatkowego osprzêtu.
+            //Dodanie gniazde słaboprrądowych i dodatkowego osprzętu.
             List<Node> others = DrawOtherElements(walls, activeDiagram);
             foreach (Node n in others)
             {
-                Node node = n;
-                nodes.Add(node);
+                nodes.Add(n);
             }
 
             return nodes;
         }
 
         /// <summary>
-        /// Wstawienie prostok¹ta.
+        /// Wstawienie prostokąta.
         /// </summary>
         /// <param name="diagram">Aktywny diagram.</param>
         private Syncfusion.Windows.Forms.Diagram.Rectangle DrawWalls(Syncfusion.Windows.Forms.Diagram.Controls.Diagram diagram)
@@ -146,16 +144,16 @@ namespace Schematic2.Wizard
         }
 
         /// <summary>
-        /// Dodanie oœwietlenia.
+        /// Dodanie oświetlenia.
         /// </summary>
-        /// <param name="walls">Œciany.</param>
+        /// <param name="walls">Ściany.</param>
         /// <param name="activeDiagram">Aktywny diagram.</param>
-        /// <returns>Wypusty oœwietlenia.</returns>
+        /// <returns>Wypusty oświetlenia.</returns>
         private List<Node> DrawLights(Node walls,Syncfusion.Windows.Forms.Diagram.Controls.Diagram activeDiagram)
         {
             List<Node> stdElements = new List<Node>();
 
-            SymbolPalette currentPalette = this.LoadPalette(Program.DefaultPalettesCatalog + System.IO.Path.DirectorySeparatorChar + "Gniazda.edp");
+            SymbolPalette currentPalette = this.LoadPalette(palettesPath + "Gniazda.edp");
             Node light = GetSymbolNode(currentPalette,lightOutletElementName);
             this.ScaleNode(light, 10);
 
@@ -168,13 +166,13 @@ namespace Schematic2.Wizard
         }
 
         /// <summary>
-        /// Dodanie pozosta³ego osprzêtu.
+        /// Dodanie pozostałego osprzętu.
         /// </summary>
         private List<Node> DrawOtherElements(Node walls, Syncfusion.Windows.Forms.Diagram.Controls.Diagram activeDiagram)
         {
             List<Node> stdElements = new List<Node>();
 
-            SymbolPalette currentPalette = this.LoadPalette(Program.DefaultPalettesCatalog + System.IO.Path.DirectorySeparatorChar + "Swiatlo.edp");
+            SymbolPalette currentPalette = this.LoadPalette(palettesPath + "Swiatlo.edp");
             Node switchOutlet = GetSymbolNode(currentPalette, switchElementName);
             this.ScaleNode(switchOutlet, 10);
 
@@ -204,32 +202,32 @@ namespace Schematic2.Wizard
 
         private Node DrawLights(Node walls, List<Node> stdElements, Node light, int wallNo)
         {
-            //iloœæ œcianek / iloœæ œcian
+            //ilość ścianek / ilość ścian
             int wallOutletCount = dr.LightOutletCount / 4;
             //reszta 
             int wallOutletCountRest = dr.LightOutletCount - (wallOutletCount * 4);
 
             float wallLength = getWallLength(walls, wallNo);
 
-            //odleg³oœci pocz¹tku œciany od rogu
-            PointF WallStartPosition = getWallStartPosition(walls, wallNo, (light.Size.Height / 2));
+            //odległości początku ściany od rogu
+            PointF WallStartPosition = getWallStartPosition(walls, wallNo, light.Size.Height / 2);
 
-            //przypisanie kopii kontrolki diagramu œwiat³a
+            //przypisanie kopii kontrolki diagramu światła
             light = (Node)light.Clone();
             light.PinPoint = WallStartPosition;
 
 
-            //obliczenir iloœci œwiate³ do narysowania na œcianie
+            //obliczenir ilości świateł do narysowania na ścianie
             int lightCount = wallOutletCountRest >= wallNo ? wallOutletCount + 1 : wallOutletCount;
 
-            //odleg³oœci ka¿dego œwiat³a od œciany na którym siê znajduje
-            //obliczenie pozycji ka¿dego œwiat³a
+            //odległości każdego światła od ściany na którym się znajduje
+            //obliczenie pozycji każdego światła
             for (int j = 1; j <= lightCount; j++)
             {
                 SizeF increment = getIncrement(wallNo, wallLength, lightCount);
 
                 light.PinPoint = getLightPinPoint(light, increment);
-                light.RotationAngle = (float)90 * (wallNo - 1);
+                light.RotationAngle = 90 * (wallNo - 1);
 
                 stdElements.Add(light);
 
@@ -283,18 +281,15 @@ namespace Schematic2.Wizard
 
         private PointF getLightPinPoint(Node light, SizeF increment)
         {
-            PointF lightPosition = new PointF(light.PinPoint.X + increment.Width, light.PinPoint.Y + increment.Height);
-            return lightPosition;
+            return new PointF(light.PinPoint.X + increment.Width, light.PinPoint.Y + increment.Height);
         }
 
         /// <summary>
-        /// Pocz¹tek wypustów oœwietleniowych.
+        /// Początek wypustów oświetleniowych.
         /// </summary>
         private PointF getOutletsPinPoint(Node walls)
         {
-            PointF startPoint = new PointF(ToPixel(walls.PinPoint.X), ToPixel(walls.PinPoint.Y));
-
-            return startPoint;
+            return new PointF(ToPixel(walls.PinPoint.X), ToPixel(walls.PinPoint.Y));
         }
 
         internal List<Node> Draw(Drawing drawing, Syncfusion.Windows.Forms.Diagram.Controls.Diagram activeDiagram)
@@ -367,7 +362,7 @@ namespace Schematic2.Wizard
 
             if (serviceSymbol != null)
             {
-                serviceSymbol = ((Node)serviceSymbol.Clone());
+                serviceSymbol = (Node)serviceSymbol.Clone();
                 // Sizes and places below are in pixels (ToPixel).
                 serviceSymbol.MeasurementUnit = MeasureUnits.Pixel;
             }
@@ -382,8 +377,7 @@ namespace Schematic2.Wizard
         {
             if (node!=null)
             {
-                SizeF modifier = new SizeF(ToPixel(size), ToPixel(size*(node.Size.Height/node.Size.Width)));
-                node.Size = modifier;
+                node.Size = new SizeF(ToPixel(size), ToPixel(size*(node.Size.Height/node.Size.Width)));
             }
         }
 
@@ -419,18 +413,18 @@ namespace Schematic2.Wizard
                 if (drawBorder)
                 {
                     Syncfusion.Windows.Forms.Diagram.Rectangle border = new Syncfusion.Windows.Forms.Diagram.Rectangle(
-                        (float)(basicGroup.BoundingRectangle.X) - 50,
-                        (float)(basicGroup.BoundingRectangle.Y)-50,
-                        (float)(basicGroup.BoundingRectangle.Width)+50,
-                        (float)(basicGroup.BoundingRectangle.Height)+50);
+                        basicGroup.BoundingRectangle.X - 50,
+                        basicGroup.BoundingRectangle.Y-50,
+                        basicGroup.BoundingRectangle.Width+50,
+                        basicGroup.BoundingRectangle.Height+50);
                     border.FillStyle.ColorAlphaFactor = 0;
 
                     borderGroup.AppendChild(border);
-                    basicGroup.PinPoint = new PointF((float)(border.Size.Width / 2), (float)(border.Size.Height / 2));
+                    basicGroup.PinPoint = new PointF(border.Size.Width / 2, border.Size.Height / 2);
                 }
             }
             borderGroup.AppendChild(basicGroup);
-            borderGroup.PinPoint = new PointF((float)(_activeDiagram.Width / 2), (float)(_activeDiagram.Height / 2));
+            borderGroup.PinPoint = new PointF(_activeDiagram.Width / 2, _activeDiagram.Height / 2);
             return borderGroup;
         }
 

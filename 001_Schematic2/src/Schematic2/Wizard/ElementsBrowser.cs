@@ -23,7 +23,7 @@ namespace Schematic2.Wizard
         private KryptonButton ButtonClose;
         #endregion
 
-        #region placeholder crap
+        #region Windows Form Designer generated code
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -146,7 +146,7 @@ namespace Schematic2.Wizard
             this.libraries.Name = "libraries";
             this.libraries.Size = new System.Drawing.Size(145, 22);
             this.libraries.TabIndex = 0;
-            this.libraries.DropDown += new System.EventHandler(this.libraries_MouseClick);
+            this.libraries.DropDown += new System.EventHandler(this.libraries_DropDown);
             // 
             // ElementsBrowser
             // 
@@ -216,7 +216,7 @@ namespace Schematic2.Wizard
             String[] elements = new String[sp.Nodes.Count];
 
             for (int i = 0; i < elements.Length; i++)
-                elements[i] = sp.Nodes[i].Name.ToString();
+                elements[i] = sp.Nodes[i].Name;
             return elements;
         }
 
@@ -266,9 +266,7 @@ namespace Schematic2.Wizard
             try
             {
 
-                SymbolPalette sp = new SymbolPalette();
-
-                sp = OpenPaletteFile(Program.DefaultPalettesCatalog + Path.DirectorySeparatorChar + libraries.Text);
+                SymbolPalette sp = OpenPaletteFile(Program.DefaultPalettesCatalog + Path.DirectorySeparatorChar + libraries.Text);
 
                 Node node = sp.Nodes[elements.Text];
 
@@ -293,7 +291,7 @@ namespace Schematic2.Wizard
         #endregion
 
         #region Procedury dla etykiet
-        private void libraries_MouseClick(object sender, System.EventArgs e)
+        private void libraries_DropDown(object sender, System.EventArgs e)
         {
             try
             {
