@@ -28,7 +28,7 @@ class ApplicationDataAndAccesInSystem
         string authorizedIdentity;
         foreach (AuthorizationRule rule in rules)
         {
-            authorizedIdentity = rule.IdentityReference.Value.ToString();
+            authorizedIdentity = rule.IdentityReference.Value;
             fSecurity.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule(authorizedIdentity, System.Security.AccessControl.FileSystemRights.FullControl, System.Security.AccessControl.AccessControlType.Allow));
         }
 
@@ -46,7 +46,7 @@ class ApplicationDataAndAccesInSystem
         string authorizedIdentity;
         foreach (AuthorizationRule rule in rules)
         {
-            authorizedIdentity = rule.IdentityReference.Value.ToString();
+            authorizedIdentity = rule.IdentityReference.Value;
             dSecurity.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule(authorizedIdentity, System.Security.AccessControl.FileSystemRights.FullControl, System.Security.AccessControl.AccessControlType.Allow));
         }
 
@@ -170,10 +170,10 @@ class ApplicationDataAndAccesInSystem
         // so for example "C:\Program Files\Data" is rejected but a differently cased spelling is
         // not.
         if (string.IsNullOrEmpty(userDirectory)) return false;
-        string userFolder = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-        if (userDirectory.StartsWith(userFolder)) return false;
-        userFolder = Environment.GetFolderPath(Environment.SpecialFolder.System);
-        if (userDirectory.StartsWith(userFolder)) return false;
+        string forbiddenFolder = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+        if (userDirectory.StartsWith(forbiddenFolder)) return false;
+        forbiddenFolder = Environment.GetFolderPath(Environment.SpecialFolder.System);
+        if (userDirectory.StartsWith(forbiddenFolder)) return false;
         return true;
     }
 

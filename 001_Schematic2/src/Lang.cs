@@ -132,7 +132,7 @@ class Lang
 		}
 		// A separate local is needed because LoadLangToRibbon takes the ribbon by ref, and a
 		// foreach iteration variable cannot be passed by ref.
-		KryptonRibbon jego;
+		KryptonRibbon ribbon;
 		foreach (Control twojakontrolka in kontener)
 		{
 			// The empty branch means skipped controls, and those named in skipControls, get no text
@@ -144,8 +144,8 @@ class Lang
 			else
 				if (twojakontrolka is KryptonRibbon)
 				{
-					jego = (KryptonRibbon)twojakontrolka;
-					LoadLangToRibbon(nazwaFormy, ref jego);
+					ribbon = (KryptonRibbon)twojakontrolka;
+					LoadLangToRibbon(nazwaFormy, ref ribbon);
 				}
 				else
 				{
@@ -348,16 +348,16 @@ class Lang
 			else
 			{
 				locString = langfile.ReadStringExactValue(nazwaFormy, kontrolka.Name, "Text", null);
-				string s2 = langfile.ReadStringExactValue(nazwaFormy, kontrolka.Name, "Text2", null);
+				string extraText = langfile.ReadStringExactValue(nazwaFormy, kontrolka.Name, "Text2", null);
 				if (kontrolka is KryptonButton)
 				{
 					if (locString != null) ((KryptonButton)kontrolka).Text = locString;
-					if (s2 != null) ((KryptonButton)kontrolka).Values.ExtraText = s2;
+					if (extraText != null) ((KryptonButton)kontrolka).Values.ExtraText = extraText;
 				}
 				else if (kontrolka is KryptonLabel)
 				{
 					if (locString != null) ((KryptonLabel)kontrolka).Text = locString;
-					if (s2 != null) ((KryptonLabel)kontrolka).Values.ExtraText = s2;
+					if (extraText != null) ((KryptonLabel)kontrolka).Values.ExtraText = extraText;
 				}
 			}
 			// Color-picker captions always come from the fixed "Ribbon" section rather than the
@@ -487,8 +487,7 @@ class Lang
 				{
 					kontrolka = temp.Tag.ToString();
 					// Headings take the "value" entry under their Tag key, with a null default.
-					string locText = langfile.ReadStringExactValue(sekcja, kontrolka, "value", null);
-					temp.Text = locText;
+					temp.Text = langfile.ReadStringExactValue(sekcja, kontrolka, "value", null);
 				}
 			}
 
@@ -522,33 +521,33 @@ class Lang
 					// Only Lines and Triple containers are examined; any other container keeps a
 					// count of 0 and is skipped.
 					int containerItemsCount = 0;
-					if (container is KryptonRibbonGroupLines) containerItemsCount = ((KryptonRibbonGroupLines)container as KryptonRibbonGroupLines).Items.Count;
-					if (container is KryptonRibbonGroupTriple) containerItemsCount = ((KryptonRibbonGroupTriple)container as KryptonRibbonGroupTriple).Items.Count;
+					if (container is KryptonRibbonGroupLines) containerItemsCount = ((KryptonRibbonGroupLines)container).Items.Count;
+					if (container is KryptonRibbonGroupTriple) containerItemsCount = ((KryptonRibbonGroupTriple)container).Items.Count;
 					for (int l = 0; l < containerItemsCount; l++)
 					{
 						object item = null;
 						if (container is KryptonRibbonGroupLines)
-							item = ((KryptonRibbonGroupLines)container as KryptonRibbonGroupLines).Items[l];
+							item = ((KryptonRibbonGroupLines)container).Items[l];
 						if (container is KryptonRibbonGroupTriple)
-							item = ((KryptonRibbonGroupTriple)container as KryptonRibbonGroupTriple).Items[l];
+							item = ((KryptonRibbonGroupTriple)container).Items[l];
 
 						if (item == null) continue;
 
 						if (item is KryptonRibbonGroupButton)
 						{
 
-							if (((KryptonRibbonGroupButton)item as KryptonRibbonGroupButton).Tag == null) continue;
-							kontrolka = ((KryptonRibbonGroupButton)item as KryptonRibbonGroupButton).Tag.ToString();
+							if (((KryptonRibbonGroupButton)item).Tag == null) continue;
+							kontrolka = ((KryptonRibbonGroupButton)item).Tag.ToString();
 							// Buttons whose Tag is null or renders as an empty string are left as
 							// they are.
 							if (string.IsNullOrEmpty(kontrolka)) continue;
-							((KryptonRibbonGroupButton)item as KryptonRibbonGroupButton).TextLine1 = langfile.ReadStringExactValue(sekcja, kontrolka, "Text1");
-							((KryptonRibbonGroupButton)item as KryptonRibbonGroupButton).TextLine2 = langfile.ReadStringExactValue(sekcja, kontrolka, "Text2", "");
-							((KryptonRibbonGroupButton)item as KryptonRibbonGroupButton).ToolTipBody = langfile.ReadStringExactValue(sekcja, kontrolka, "Tip", "");
+							((KryptonRibbonGroupButton)item).TextLine1 = langfile.ReadStringExactValue(sekcja, kontrolka, "Text1");
+							((KryptonRibbonGroupButton)item).TextLine2 = langfile.ReadStringExactValue(sekcja, kontrolka, "Text2", "");
+							((KryptonRibbonGroupButton)item).ToolTipBody = langfile.ReadStringExactValue(sekcja, kontrolka, "Tip", "");
 							// The tooltip title is copied from TextLine1 only when a non-empty tip
 							// was found, so items without a tip show no tooltip title.
-							if (!string.IsNullOrEmpty(((KryptonRibbonGroupButton)item as KryptonRibbonGroupButton).ToolTipBody))
-								((KryptonRibbonGroupButton)item as KryptonRibbonGroupButton).ToolTipTitle = ((KryptonRibbonGroupButton)item as KryptonRibbonGroupButton).TextLine1;
+							if (!string.IsNullOrEmpty(((KryptonRibbonGroupButton)item).ToolTipBody))
+								((KryptonRibbonGroupButton)item).ToolTipTitle = ((KryptonRibbonGroupButton)item).TextLine1;
 
 						}
 						else if (item is KryptonRibbonGroupLabel)
@@ -564,12 +563,12 @@ class Lang
 						}
 						else if (item is KryptonRibbonGroupNumericUpDown)
 						{
-							KryptonRibbonGroupNumericUpDown item2 = item as KryptonRibbonGroupNumericUpDown;
+							KryptonRibbonGroupNumericUpDown numericUpDown = item as KryptonRibbonGroupNumericUpDown;
 							// For numeric up/down items only their button specs are translated,
 							// each keyed by its own Tag with the "value" entry.
-							if (item2.ButtonSpecs.Count > 0)
+							if (numericUpDown.ButtonSpecs.Count > 0)
 							{
-								foreach (ButtonSpecAny spec in item2.ButtonSpecs)
+								foreach (ButtonSpecAny spec in numericUpDown.ButtonSpecs)
 								{
 									if (spec.Tag == null) continue;
 									kontrolka = spec.Tag.ToString();
@@ -651,8 +650,7 @@ class Lang
 	internal string WczytajJezyk()
 	{
 		// Reads the "Lang" key of the "Lang" section, giving "??" when it is absent.
-		string jezyk = langfile.ReadString("Lang", "Lang", "??");
-		return jezyk;
+		return langfile.ReadString("Lang", "Lang", "??");
 	}
 
 	internal void ReadToolStrip(ToolStrip tool, string sekcja)

@@ -424,10 +424,10 @@ namespace Schematic
                 return defaultValue;
             if (string.IsNullOrEmpty(nazwaOpcji))
                 return defaultValue;
-            XmlAttribute attributes = sekcja.Attributes[nazwaOpcji];
-            if (attributes != null)
+            XmlAttribute attribute = sekcja.Attributes[nazwaOpcji];
+            if (attribute != null)
             {
-                return attributes.Value;
+                return attribute.Value;
             }
             return defaultValue;
         }
@@ -915,7 +915,6 @@ namespace Schematic
             // existing section with no children.
             if (sekcja == null)
                 return null;
-            int childNodeCountInSekcja = sekcja.ChildNodes.Count;
             // Every child is expected to have an attribute collection; the loop reads it without
             // checking.
             foreach (XmlNode childNodeInSekcja in sekcja.ChildNodes)//pobierz node z sekcji
@@ -1013,7 +1012,6 @@ namespace Schematic
                 return lista;
             foreach (XmlNode node in sekcja.ChildNodes)
             {
-                XmlAttributeCollection attributes = node.Attributes;
                 lista.Add(node.Name);
             }
             return lista;
@@ -1031,7 +1029,6 @@ namespace Schematic
                 return lista;
             foreach (XmlNode node in sekcja.ChildNodes)
             {
-                XmlAttributeCollection attributes = node.Attributes;
                 lista.Add(node.Name);
             }
             return lista;
@@ -1430,13 +1427,13 @@ namespace Schematic
             foreach (XmlNode node in sekcja.ChildNodes)
             {
                 XmlAttributeCollection attributes = node.Attributes;
-                List<String> las = new List<string>();
+                List<String> values = new List<string>();
                 foreach (XmlAttribute attr in attributes)
                 {
                     // Values are copied raw, without escape conversion.
-                    las.Add(attr.Value);
+                    values.Add(attr.Value);
                 }
-                lista.Add(las);
+                lista.Add(values);
             }
             return lista;
         }
@@ -1634,8 +1631,7 @@ namespace Schematic
         {
             // Decimal arithmetic avoids the integer division 33/100 = 0, which would make every
             // column zero wide.
-            int szerokosc_procentowo = (int)((decimal)procentowo / (new decimal(100)) * szerokosc_max);
-            return szerokosc_procentowo;
+            return (int)((decimal)procentowo / new decimal(100) * szerokosc_max);
         }
 
         /// <summary>
@@ -1676,26 +1672,26 @@ namespace Schematic
                     }
                 }
 
-                XmlNode remove = null;
+                XmlNode field = null;
                 // If name is not a valid XPath, the lookup throws and an element is created
                 // directly. If CreateElement then also rejects the name, the outer catch ends the
                 // write.
                 try
                 {
-                    remove = tmp.SelectSingleNode(name);
+                    field = tmp.SelectSingleNode(name);
                 }
                 catch
                 {
-                    remove = tmp.AppendChild(doc.CreateElement(name));
+                    field = tmp.AppendChild(doc.CreateElement(name));
                 }
-                if (remove == null)
-                    remove = tmp.AppendChild(doc.CreateElement(name));
+                if (field == null)
+                    field = tmp.AppendChild(doc.CreateElement(name));
 
                 // SetAttributeNode adds the "value" attribute, or returns the existing one, and
                 // the next line overwrites its text, so repeated writes replace the value instead
                 // of duplicating it.
-                XmlAttribute win = ((XmlElement)remove).SetAttributeNode("value", "");
-                win.Value = value;
+                XmlAttribute attribute = ((XmlElement)field).SetAttributeNode("value", "");
+                attribute.Value = value;
             }
             catch (Exception exc)
             {
@@ -1723,22 +1719,22 @@ namespace Schematic
                 }
             }
 
-            XmlNode remove = null;
+            XmlNode field = null;
             try
             {
                 // Same fallback as in WriteString: a lookup that throws leads straight to creating
                 // the element.
-                remove = tmp.SelectSingleNode(name);
+                field = tmp.SelectSingleNode(name);
             }
             catch
             {
-                remove = tmp.AppendChild(doc.CreateElement(name));
+                field = tmp.AppendChild(doc.CreateElement(name));
             }
-            if (remove == null)
-                remove = tmp.AppendChild(doc.CreateElement(name));
+            if (field == null)
+                field = tmp.AppendChild(doc.CreateElement(name));
 
-            XmlAttribute win = ((XmlElement)remove).SetAttributeNode(valueName, "");
-            win.Value = value;
+            XmlAttribute attribute = ((XmlElement)field).SetAttributeNode(valueName, "");
+            attribute.Value = value;
         }
 
         /// <summary>
@@ -1785,13 +1781,13 @@ namespace Schematic
                 // the rest are numbered from 1.
                 if (licznik == 0)
                 {
-                    XmlAttribute win = ((XmlElement)node).SetAttributeNode("value", "");
-                    win.Value = element;
+                    XmlAttribute attribute = ((XmlElement)node).SetAttributeNode("value", "");
+                    attribute.Value = element;
                 }
                 else
                 {
-                    XmlAttribute win = ((XmlElement)node).SetAttributeNode("value" + licznik, "");
-                    win.Value = element;
+                    XmlAttribute attribute = ((XmlElement)node).SetAttributeNode("value" + licznik, "");
+                    attribute.Value = element;
                 }
                 licznik++;
             }
@@ -1825,8 +1821,8 @@ namespace Schematic
                 node.Attributes.RemoveAll();
             foreach (string element in lista)
             {
-                XmlAttribute win = ((XmlElement)node).SetAttributeNode("value" + licznik, "");
-                win.Value = element;
+                XmlAttribute attribute = ((XmlElement)node).SetAttributeNode("value" + licznik, "");
+                attribute.Value = element;
                 licznik++;
             }
         }
@@ -1854,7 +1850,7 @@ namespace Schematic
             section = section.Trim('/');
             string[] sekcja = section.Split('/');
 
-            if (sekcja[0].ToString() == null || sekcja[0].ToString() == "")
+            if (sekcja[0] == null || sekcja[0] == "")
                 return -2;
             // rootSection is an absolute path. If it matches nothing, root is null, the call
             // inside the try below throws, and the method logs and returns -1.
@@ -1864,22 +1860,22 @@ namespace Schematic
             {
                 // The child is looked up by absolute path, and the result is used to decide
                 // whether it must be created.
-                n = root.SelectSingleNode(rootSection + '/' + sekcja[0].ToString());
+                n = root.SelectSingleNode(rootSection + '/' + sekcja[0]);
             }
             catch (Exception er)
             {
-                Logger.LogError("CreateXMLSection failed: SelectSingleNode(" + '/' + rootName + '/' + sekcja[0].ToString() + "\n" + er.ToString());
+                Logger.LogError("CreateXMLSection failed: SelectSingleNode(" + '/' + rootName + '/' + sekcja[0] + "\n" + er.ToString());
                 return -1;
             }
 
             // An existing element is reused, so calling this again for the same path adds nothing.
             if (n == null)
-                n = root.AppendChild(doc.CreateElement(sekcja[0].ToString()));
+                n = root.AppendChild(doc.CreateElement(sekcja[0]));
             // The remaining segments are handled by a recursive call rooted at the segment just
             // ensured.
             if (sekcja.Length > 1)
             {
-                string rootSection2 = rootSection + '/' + sekcja[0].ToString();
+                string rootSection2 = rootSection + '/' + sekcja[0];
                 // Cuts off the first segment and its following slash. Example: "a/b/c" becomes
                 // "b/c".
                 string section2 = section.Substring(sekcja[0].Length + 1);
