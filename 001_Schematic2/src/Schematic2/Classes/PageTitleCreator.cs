@@ -192,21 +192,21 @@ namespace Schematic2.Classes
 
         private Rectangle DrawPageBorder()
         {
-            int margin;
+            int left;
             int width;
             int height;
 
-            Margins _margins = diagram.View.PageSettings.Margins;
+            Margins margins = diagram.View.PageSettings.Margins;
 
             // PageSettings.Margins are in hundredths of an inch; each is divided by 10 and used in
             // the program's measurement unit (Program.DefaultMeasurementUnit). Example: a logical
             // width of 210 with left and right margins of 100 gives a border at x 10 with width 190.
-            margin = _margins.Left / 10;
-            int top = _margins.Top / 10;
-            width = (int)diagram.Model.LogicalSize.Width - _margins.Left / 10 - _margins.Right / 10;
-            height = (int)diagram.Model.LogicalSize.Height - _margins.Top / 10 - _margins.Bottom / 10;
+            left = margins.Left / 10;
+            int top = margins.Top / 10;
+            width = (int)diagram.Model.LogicalSize.Width - margins.Left / 10 - margins.Right / 10;
+            height = (int)diagram.Model.LogicalSize.Height - margins.Top / 10 - margins.Bottom / 10;
 
-            Rectangle pageBorder = new Rectangle(margin, top, width, height, Program.DefaultMeasurementUnit);
+            Rectangle pageBorder = new Rectangle(left, top, width, height, Program.DefaultMeasurementUnit);
             pageBorder.FillStyle.Color = System.Drawing.Color.Transparent;
             pageBorder.EnableCentralPort = false;
             SetStyle(pageBorder);
@@ -234,11 +234,11 @@ namespace Schematic2.Classes
             return DrawTableRow(container, height, width, indention, 0, text);
         }
 
-        private TextNode DrawTableRow(Rectangle container, int height, int width, int indentionY, int intendionX, string text)
+        private TextNode DrawTableRow(Rectangle container, int height, int width, int indentionY, int indentionX, string text)
         {
             // Adding 0.5 before the cast rounds a positive origin to the nearest whole point, e.g.
             // 697.6 becomes 698, before the row offsets are added.
-            int x = (int)(container.BoundingRectangle.X + 0.5) + intendionX;
+            int x = (int)(container.BoundingRectangle.X + 0.5) + indentionX;
             int y = (int)(container.BoundingRectangle.Y + 0.5) + indentionY;
 
             // The Rectangle only supplies the bounds for the TextNode; only the TextNode is

@@ -81,8 +81,7 @@ namespace Schematic2.Forms {
             NodeTag tag = CreateTag();
             labelText = CreateLabelText(labelText, tag);
 
-            Syncfusion.Windows.Forms.Diagram.Label label = NodeLabel.CreateNodeLabel(_node, labelText);
-            NodeLabel.AddLabelToNode(_node, label);
+            NodeLabel.AddLabelToNode(_node, NodeLabel.CreateNodeLabel(_node, labelText));
 
             _node.EditStyle.AspectRatio = KeepProportions.Checked;
 
