@@ -34,7 +34,7 @@ public class DiagramTests
             Assert.Equal(GridStyle.Point, grid.GridStyle);
             ui.Click("onButtonGridStyleNoGrid_Click");
             Assert.False(grid.Visible);
-            ui.Click("kryptonContextMenuRadioButton2_Click");
+            ui.Click("onContextMenuGridStep2_5_Click");
             Assert.True(grid.Visible && grid.VerticalSpacing == 2.5f && grid.GridStyle == GridStyle.Line);
             Field<KryptonRibbonGroupNumericUpDown>(ui.Form, "NumericUpDownGridStep").Value = 4;
             ui.Click("onButtonSetGridStep_Click");

@@ -175,7 +175,7 @@ public class DialogTests : IDisposable
     public void PageMarginsHandsTheEditedMarginsToThePage()
     {
         Margins before = diagram.View.PageSettings.Margins;
-        Modal.Run(() => Call(form, "onButtonPageMargines_Click", null, EventArgs.Empty), f =>
+        Modal.Run(() => Call(form, "onButtonPageMargins_Click", null, EventArgs.Empty), f =>
         {
             Field<NumericUpDown>(f, "numLeft").Value = 20;
             Call(f, "ButtonOK_Click", null, EventArgs.Empty);

@@ -558,8 +558,7 @@ namespace Schematic2
                 DiagramNavigator.SelectedPage.ButtonSpecs[0].Visible = true;
                 UpdateToolsControl();
 
-                Schematic2.Classes.ClassActivePaletteSymbolSynchronizer symbolsynchronizer = new Schematic2.Classes.ClassActivePaletteSymbolSynchronizer(GroupPaletteHistory, paletteGroupBar, activeDiagram);
-                symbolsynchronizer.Sync();
+                new Schematic2.Classes.ClassActivePaletteSymbolSynchronizer(GroupPaletteHistory, paletteGroupBar, activeDiagram).Sync();
 
             }
         }
@@ -706,7 +705,7 @@ namespace Schematic2
                 activeDiagram.Model.BeginUpdate();
                 // Uses the fore colour of the fill rather than its main colour, inside the same
                 // update bracket.
-                ChangeCelectionFillForeColor(((KryptonColorButton) sender).SelectedColor);
+                ChangeSelectionFillForeColor(((KryptonColorButton) sender).SelectedColor);
                 activeDiagram.Model.EndUpdate();
                 activeDiagram.Update();
             }

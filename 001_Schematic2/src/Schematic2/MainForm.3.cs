@@ -387,16 +387,14 @@ namespace Schematic2
         {
             // Eight view widths left and five view heights up; an 800 by 600 view gives (-6400,
             // -3000).
-            PointF point = new PointF(-activeDiagram.View.Width * 8, (-activeDiagram.View.Height) * 5);
-            return point;
+            return new PointF(-activeDiagram.View.Width * 8, -activeDiagram.View.Height * 5);
         }
 
         private PointF GetDiagramOrigin()
         {
             // Math.Log10 is base 10 and Math.Log is natural; for an 800 by 600 view at
             // magnification 100 this gives about (-800 + 1, 600 + 4.61), that is (-799, 604.61).
-            PointF point = new PointF(-activeDiagram.View.Width + (float)Math.Log10(activeDiagram.View.Magnification / 10), activeDiagram.View.Height + (float)Math.Log(activeDiagram.View.Magnification));
-            return point;
+            return new PointF(-activeDiagram.View.Width + (float)Math.Log10(activeDiagram.View.Magnification / 10), activeDiagram.View.Height + (float)Math.Log(activeDiagram.View.Magnification));
         }
 
         private float SetZoomSliderValue(float zoomValue)
@@ -619,21 +617,21 @@ namespace Schematic2
 
 
         // Check if user can rotate, mirror, lock, copy, paste, change properties
-        private bool CanChangeElementProperties(SchematicDiagram _activeDiagram)
+        private bool CanChangeElementProperties(SchematicDiagram diagram)
         {
             // Starts false, so with layers present an empty selection returns false.
             bool canChange = false;
 
             // A model without layers allows every change.
-            if (_activeDiagram.Model.Layers.Count > 0)
+            if (diagram.Model.Layers.Count > 0)
             {
-                if (_activeDiagram != null && _activeDiagram.View.SelectionList.Count > 0)
+                if (diagram != null && diagram.View.SelectionList.Count > 0)
                 {
-                    foreach (Node node in _activeDiagram.View.SelectionList)
+                    foreach (Node node in diagram.View.SelectionList)
                     {
                         // One selected node outside layer 0 is enough. Three selected nodes with
                         // two of them in layer 0 still return true. The loop does not stop early.
-                        if (!node.Layers.Contains(_activeDiagram.Model.Layers[0]))
+                        if (!node.Layers.Contains(diagram.Model.Layers[0]))
                         {
                             canChange = true;
                         }

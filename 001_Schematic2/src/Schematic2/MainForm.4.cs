@@ -45,14 +45,14 @@ namespace Schematic2
                         // When the value is falling, it is cut down to a whole number: from 3, a
                         // value of 2.9 becomes 2.
                         scaletemp = (int)numScale.Value;
-                        numScale.Value = (Decimal)(int)numScale.Value;
+                        numScale.Value = (int)numScale.Value;
                     }
                     else
                     {
                         // When the value is rising, it moves up to the next whole number: from 2,
                         // a value of 2.5 gives 3, and a whole 3 stays 3.
                         scaletemp = (int)Math.Ceiling(numScale.Value);
-                        numScale.Value = (Decimal)scaletemp;
+                        numScale.Value = scaletemp;
                     }
                 }
             }

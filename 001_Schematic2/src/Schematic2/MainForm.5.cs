@@ -135,7 +135,7 @@ namespace Schematic2
             newDiagram.Model.EventSink.SizeChanging += new SizeChangingEventHandler(onNodeSizeChanging);
             newDiagram.Model.EventSink.PropertyChanged += new PropertyChangedEventHandler(onNodePropertyChanged);
             newDiagram.Model.EventSink.NodeCollectionChanged += new CollectionExEventHandler(onNodeCollectionChanged);
-            newDiagram.MouseClick += new MouseEventHandler(onDiagramNavigator_MouseClick);
+            newDiagram.MouseClick += new MouseEventHandler(onDiagram_MouseClick);
             newDiagram.DragDrop += new DragEventHandler(onDiagram_DragDrop);
             newDiagram.MouseWheelZoom += new MouseWheelZoomEventHandler(onMouseWheelZoom);
         }
@@ -149,16 +149,14 @@ namespace Schematic2
         /// </summary>
         private void ScaleNode(Object obj, int size)
         {
-            if ((obj != null) && (obj is Node))
+            if (obj != null && obj is Node)
             {
                 var node = (Node)obj;
-                SizeF size3;
                 if (node.Size.Width > node.Size.Height)
                 {
                     float height = node.Size.Height;
                     float width = node.Size.Width;
-                    size3 = new SizeF(ToPixel(size), ToPixel(size * (height / width)));
-                    node.Size = size3;
+                    node.Size = new SizeF(ToPixel(size), ToPixel(size * (height / width)));
                 }
                 else
                 {
@@ -166,8 +164,7 @@ namespace Schematic2
                     // is the node's width over its height, which is applied to the new width.
                     float width = node.Size.Height;
                     float height = node.Size.Width;
-                    size3 = new SizeF(ToPixel(size * (height / width)), ToPixel(size));
-                    node.Size = size3;
+                    node.Size = new SizeF(ToPixel(size * (height / width)), ToPixel(size));
                 }
             }
         }
@@ -178,7 +175,7 @@ namespace Schematic2
         /// </summary>
         private void ScaleNodeByX(Object nodeObj, float x)
         {
-            if ((nodeObj != null) &&
+            if (nodeObj != null &&
                 nodeObj is Node)
             {
                 if (x < 1)
@@ -188,7 +185,7 @@ namespace Schematic2
                     activeDiagram.View.Grid.HorizontalSpacing = 2.5f;
                 }
 
-                var node = (nodeObj as Node);
+                var node = nodeObj as Node;
                 node.Scale(x, x);
             }
         }
@@ -324,8 +321,8 @@ namespace Schematic2
         /// </summary>
         private bool NodeIsTableOrBorder(object obj)
         {
-            if ((obj != null) && obj is Node &&
-                (activeDiagram.Model.Layers.Count > 0))
+            if (obj != null && obj is Node &&
+                activeDiagram.Model.Layers.Count > 0)
             {
                 var node = (Node)obj;
 
@@ -367,12 +364,12 @@ namespace Schematic2
         private KryptonPage OpenNewPage(SchematicDiagram newDiagram)
         {
             var newPage = new KryptonPage();
-            ButtonSpecAny BtnSpecAny1 = new ButtonSpecAny();
-            BtnSpecAny1.Visible = false;
-            BtnSpecAny1.Type = PaletteButtonSpecStyle.Context;
-            BtnSpecAny1.Style = PaletteButtonStyle.NavigatorMini;
-            BtnSpecAny1.KryptonContextMenu = ContextMenuPage;
-            newPage.ButtonSpecs.Add(BtnSpecAny1);
+            ButtonSpecAny pageButtonSpec = new ButtonSpecAny();
+            pageButtonSpec.Visible = false;
+            pageButtonSpec.Type = PaletteButtonSpecStyle.Context;
+            pageButtonSpec.Style = PaletteButtonStyle.NavigatorMini;
+            pageButtonSpec.KryptonContextMenu = ContextMenuPage;
+            newPage.ButtonSpecs.Add(pageButtonSpec);
             newPage.Text = newDiagram.Model.Name;
             newPage.Controls.Add(newDiagram);
             return newPage;
@@ -424,8 +421,7 @@ namespace Schematic2
                     label = ((PathNode)evtArgs.NodeAffected).Labels[0];
                 if (label != null && label.Position == Syncfusion.Windows.Forms.Diagram.Position.Custom)
                 {
-                    Node groupNode = evtArgs.NodeAffected;
-                    RepositionNodeLabel(label, groupNode);
+                    RepositionNodeLabel(label, evtArgs.NodeAffected);
                 }
             }
         }
@@ -457,8 +453,7 @@ namespace Schematic2
                     label = ((PathNode)evtArgs.NodeAffected).Labels[0];
                 if (label != null && label.Position == Syncfusion.Windows.Forms.Diagram.Position.Custom)
                 {
-                    Node groupNode = ((Node)evtArgs.NodeAffected);
-                    RepositionNodeLabel(label, groupNode);
+                    RepositionNodeLabel(label, evtArgs.NodeAffected);
                 }
             }
         }
@@ -482,8 +477,7 @@ namespace Schematic2
                     label = ((PathNode)evtArgs.NodeAffected).Labels[0];
                 if (label != null && label.Position == Syncfusion.Windows.Forms.Diagram.Position.Custom)
                 {
-                    Node groupNode = ((Node)evtArgs.NodeAffected);
-                    RepositionNodeLabel(label, groupNode);
+                    RepositionNodeLabel(label, evtArgs.NodeAffected);
                 }
             }
         }
@@ -579,18 +573,18 @@ namespace Schematic2
             // moves on to the next file. Every other file is added to the ignored list once, so the
             // options dialog shows a palette over the limit unticked; a missing list is left alone.
             string[] files = Directory.GetFiles(path);
-            foreach (string @file in files)
-                if (ShouldLoadPalette(@file))
+            foreach (string file in files)
+                if (ShouldLoadPalette(file))
                 {
                     // The splash screen shows the name of each palette as it is being loaded.
-                    SplashForm.SetProgressLabel(Path.GetFileNameWithoutExtension(@file));
+                    SplashForm.SetProgressLabel(Path.GetFileNameWithoutExtension(file));
                     PaletteGroupView groupPalette = null;
                     try
                     {
-                        groupPalette = paletteGroupBar.LoadPalette(@file);
+                        groupPalette = paletteGroupBar.LoadPalette(file);
                         if (groupPalette != null)
                         {
-                            loadedPalettes.Add(groupPalette.Palette, @file);
+                            loadedPalettes.Add(groupPalette.Palette, file);
                         }
                     }
                     catch (Exception exception)
@@ -598,8 +592,8 @@ namespace Schematic2
                         Logger.LogError(exception);
                     }
                 }
-                else if (Schematic2.Properties.Settings.Default.IgnoredPalettes != null && !Schematic2.Properties.Settings.Default.IgnoredPalettes.Contains(Path.GetFileName(@file)))
-                    Schematic2.Properties.Settings.Default.IgnoredPalettes.Add(Path.GetFileName(@file));
+                else if (Schematic2.Properties.Settings.Default.IgnoredPalettes != null && !Schematic2.Properties.Settings.Default.IgnoredPalettes.Contains(Path.GetFileName(file)))
+                    Schematic2.Properties.Settings.Default.IgnoredPalettes.Add(Path.GetFileName(file));
         }
 
         /// <summary>
@@ -669,7 +663,7 @@ namespace Schematic2
             shouldLoad = file.EndsWith(".edp");
             if (Schematic2.Properties.Settings.Default.IgnoredPalettes != null)
             {
-                isIgnored = Schematic2.Properties.Settings.Default.IgnoredPalettes.Contains(Path.GetFileName(@file));
+                isIgnored = Schematic2.Properties.Settings.Default.IgnoredPalettes.Contains(Path.GetFileName(file));
             }
 
             maxPalettesReached = paletteGroupBar.GroupBarItems.Count > 14;
@@ -685,7 +679,7 @@ namespace Schematic2
         private void UpdateToolsControl()
         {
             // When a new model object is established link the tools components to the new Diagram
-            if (activeDiagram != null && (activeDiagram.Model) != null)
+            if (activeDiagram != null && activeDiagram.Model != null)
             {
                 overviewControl.Diagram = activeDiagram;
                 propertyEditor.Diagram = activeDiagram;

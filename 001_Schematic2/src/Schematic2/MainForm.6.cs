@@ -146,7 +146,7 @@ namespace Schematic2
         /// <summary>
         /// Zapisuje rysunke na dysk.
         /// </summary>
-        private bool WriteDiagramToFile(SchematicDiagram _activeDiagram)
+        private bool WriteDiagramToFile(SchematicDiagram diagram)
         {
             FileStream oStream;
             bool written = false;
@@ -156,14 +156,14 @@ namespace Schematic2
                 // FileMode.Create overwrites an existing file from its start, so a failure during
                 // serialization can leave the target truncated, unlike SaveFile which writes to a
                 // temporary file first.
-                oStream = new FileStream(_activeDiagram.Filename, FileMode.Create);
+                oStream = new FileStream(diagram.Filename, FileMode.Create);
             }
             catch (Exception ex)
             {
                 oStream = null;
                 // Errors are shown to the user and swallowed; the result tells callers whether the
                 // write succeeded.
-                MessageBox.Show("Error opening " + _activeDiagram.Filename + " - " + ex.Message);
+                MessageBox.Show("Error opening " + diagram.Filename + " - " + ex.Message);
             }
 
             if (oStream != null)
@@ -172,7 +172,7 @@ namespace Schematic2
                 {
                     // Serialization errors are likewise only shown in a message box; the stream is
                     // released in finally either way.
-                    _activeDiagram.SaveBinary(oStream);
+                    diagram.SaveBinary(oStream);
                     written = true;
                 }
                 catch (Exception ex)
@@ -191,11 +191,11 @@ namespace Schematic2
         /// <summary>
         /// Ask user for filename
         /// </summary>
-        private string AskUserForFilename(SchematicDiagram _activeDiagram)
+        private string AskUserForFilename(SchematicDiagram diagram)
         {
             // The dialog is pre-filled with the model's name so the user starts from the diagram's
             // current title.
-            this.saveFileDialog.FileName = _activeDiagram.Model.Name;
+            this.saveFileDialog.FileName = diagram.Model.Name;
 
             if (this.saveFileDialog.ShowDialog(this) == DialogResult.OK)
             {
@@ -213,13 +213,13 @@ namespace Schematic2
         /// <summary>
         /// Check whether a diagram has been modified since loaded or saved
         /// </summary>
-        private bool DiagramModified(Diagram _activeDiagram)
+        private bool DiagramModified(Diagram diagram)
         {
             // A null diagram counts as modified, so code that asks before discarding changes errs
             // on the side of prompting.
-            if (_activeDiagram != null)
+            if (diagram != null)
             {
-                return _activeDiagram.Model.Modified;
+                return diagram.Model.Modified;
             }
 
             return true;
@@ -239,7 +239,7 @@ namespace Schematic2
                 this.activeDiagram = (SchematicDiagram)this.DiagramNavigator.SelectedPage.Controls[0];
                 return true;
             }
-            else if ((this.DiagramNavigator.Pages.Count - 1) < 1)
+            else if (this.DiagramNavigator.Pages.Count - 1 < 1)
             {
                 // With no selected page, activeDiagram is cleared only when Pages.Count is at most
                 // 1 (Count - 1 < 1); for example with two pages and no selection the previous
@@ -464,7 +464,7 @@ namespace Schematic2
         /// <summary>
         /// color second componente
         /// </summary>
-        private void ChangeCelectionFillForeColor(Color color)
+        private void ChangeSelectionFillForeColor(Color color)
         {
             // The fore colour is the second colour of a fill such as a hatch, set alongside the
             // colour that ChangeSelectionFillColor sets.
@@ -532,12 +532,12 @@ namespace Schematic2
         /// so "Cross" becomes HatchStyle.Cross; Enum.Parse is case-sensitive here and throws
         /// ArgumentException for text that names no member.
         /// </summary>
-        private static void ChangeNodeForeFilling(object FillStyle, Node node)
+        private static void ChangeNodeForeFilling(object fillStyle, Node node)
         {
             if (node is FilledPath)
             {
                 ((FilledPath)node).FillStyle.Type = FillStyleType.HatchBrush;
-                ((FilledPath)node).FillStyle.HatchBrushStyle = (System.Drawing.Drawing2D.HatchStyle)Enum.Parse(typeof(System.Drawing.Drawing2D.HatchStyle), FillStyle.ToString());
+                ((FilledPath)node).FillStyle.HatchBrushStyle = (System.Drawing.Drawing2D.HatchStyle)Enum.Parse(typeof(System.Drawing.Drawing2D.HatchStyle), fillStyle.ToString());
             }
         }
 
@@ -658,11 +658,10 @@ namespace Schematic2
             if (this.saveFileDialog.ShowDialog(this) == DialogResult.OK)
             {
                 String fileName = this.saveFileDialog.FileName;
-                RegexOptions options = RegexOptions.IgnoreCase;
                 // The pattern matches the characters after the last dot, or the whole name when
                 // there is no dot, so it always succeeds: "plan.SVG" gives "SVG", which is
                 // lowercased to "svg", while "plan" or "plan." fall through to the native save.
-                Match m = Regex.Match(fileName, @"([^.]*)$", options);
+                Match m = Regex.Match(fileName, @"([^.]*)$", RegexOptions.IgnoreCase);
                 if (m.Success)
                 {
                     // The demo notice is inserted into the model before any branch runs, so it
@@ -704,31 +703,31 @@ namespace Schematic2
                         case "png":
                             // The raster formats all render the view to one image and differ only
                             // in the ImageFormat passed to Save.
-                            using (Image image0 = this.activeDiagram.View.ExportDiagramAsImage(false))
-                                image0.Save(fileName, ImageFormat.Png);
+                            using (Image image = this.activeDiagram.View.ExportDiagramAsImage(false))
+                                image.Save(fileName, ImageFormat.Png);
                             break;
 
                         case "jpg":
                         case "jpeg":
-                            using (Image image1 = this.activeDiagram.View.ExportDiagramAsImage(false))
-                                image1.Save(fileName, ImageFormat.Jpeg);
+                            using (Image image = this.activeDiagram.View.ExportDiagramAsImage(false))
+                                image.Save(fileName, ImageFormat.Jpeg);
                             break;
 
                         case "tiff":
-                            using (Image image2 = this.activeDiagram.View.ExportDiagramAsImage(false))
-                                image2.Save(fileName, ImageFormat.Tiff);
+                            using (Image image = this.activeDiagram.View.ExportDiagramAsImage(false))
+                                image.Save(fileName, ImageFormat.Tiff);
                             break;
 
 
 
                         case "gif":
-                            using (Image image3 = this.activeDiagram.View.ExportDiagramAsImage(false))
-                                image3.Save(fileName, ImageFormat.Gif);
+                            using (Image image = this.activeDiagram.View.ExportDiagramAsImage(false))
+                                image.Save(fileName, ImageFormat.Gif);
                             break;
 
                         case "bmp":
-                            using (Image image4 = this.activeDiagram.View.ExportDiagramAsImage(false))
-                                image4.Save(fileName, ImageFormat.Bmp);
+                            using (Image image = this.activeDiagram.View.ExportDiagramAsImage(false))
+                                image.Save(fileName, ImageFormat.Bmp);
                             break;
 
 						
@@ -865,8 +864,7 @@ namespace Schematic2
 
                 // The synchronizer ties the palette group bar and history to the newly active
                 // diagram and resets its active tool.
-                ClassActivePaletteSymbolSynchronizer _synchronizer = new ClassActivePaletteSymbolSynchronizer(GroupPaletteHistory, paletteGroupBar, activeDiagram);
-                _synchronizer.ResetActiveTool();
+                new ClassActivePaletteSymbolSynchronizer(GroupPaletteHistory, paletteGroupBar, activeDiagram).ResetActiveTool();
                 // Loading marks the model unmodified so that opening a file does not trigger a
                 // save prompt.
                 activeDiagram.Model.Modified = false;

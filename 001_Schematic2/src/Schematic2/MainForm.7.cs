@@ -62,8 +62,6 @@ namespace Schematic2
  
         private void SetGridStep(Decimal step) 
         { 
-            MeasureUnits selectedUnit = activeDiagram.View.Grid.MeasureUnit; 
- 
             activeDiagram.View.Grid.VerticalSpacing = (float)step; 
             activeDiagram.View.Grid.HorizontalSpacing = (float)step; 
         } 
@@ -106,21 +104,21 @@ namespace Schematic2
         { 
             if (sender is ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem) 
             { 
-                ButtonShapes.ImageLarge = ((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem)(sender)).Image; 
+                ButtonShapes.ImageLarge = ((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem)sender).Image; 
             } 
         } 
         private void ChangeLinesToolButton(object sender) 
         { 
             if (sender is ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem) 
             { 
-                ButtonLines.ImageLarge = ((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem)(sender)).Image; 
+                ButtonLines.ImageLarge = ((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem)sender).Image; 
             } 
         } 
         private void ChangeCurvesToolButton(object sender, EventHandler click_handler) 
         { 
             if (sender is ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem) 
             { 
-                ButtonCurves.ImageLarge = ((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem)(sender)).Image; 
+                ButtonCurves.ImageLarge = ((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem)sender).Image; 
             } 
         } 
         /// <summary>
@@ -131,8 +129,8 @@ namespace Schematic2
         { 
             if (sender is ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem) 
             { 
-                ButtonLineStyles.ImageLarge = ((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem)(sender)).Image; 
-                ButtonLineStyles.ImageSmall = ((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem)(sender)).Image; 
+                ButtonLineStyles.ImageLarge = ((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem)sender).Image; 
+                ButtonLineStyles.ImageSmall = ((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem)sender).Image; 
             } 
         } 
 
@@ -142,30 +140,28 @@ namespace Schematic2
         /// built before the active set is narrowed so the earlier set can be restored. Layer 0 is
         /// made visible afterwards because HidePageTitle may have hidden it.
         /// </summary>
-        private void ShowPageTitle(SchematicDiagram _activeDiagram) 
+        private void ShowPageTitle(SchematicDiagram diagram) 
         { 
-            _activeDiagram.BeginUpdate(); 
+            diagram.BeginUpdate(); 
  
-            LayerCollection activeLayers = new LayerCollection(_activeDiagram.Model.ActiveLayers); 
+            LayerCollection activeLayers = new LayerCollection(diagram.Model.ActiveLayers); 
  
-            SaveActiveLayers(_activeDiagram, activeLayers); 
-            System.Drawing.Printing.Margins pageMargins = _activeDiagram.View.PageSettings.Margins; 
-            var pageTitleCreator = new PageTitleCreator(_activeDiagram); 
-            pageTitleCreator.Draw(); 
-            RestoreActiveLayers(_activeDiagram, activeLayers); 
-            _activeDiagram.Model.Layers[0].Visible = true; 
-            _activeDiagram.EndUpdate(); 
-            _activeDiagram.Update(); 
+            ActivateOnlyFirstLayer(diagram, activeLayers); 
+            new PageTitleCreator(diagram).Draw(); 
+            RestoreActiveLayers(diagram, activeLayers); 
+            diagram.Model.Layers[0].Visible = true; 
+            diagram.EndUpdate(); 
+            diagram.Update(); 
         } 
-        private void RestoreActiveLayers(Diagram _activeDiagram, LayerCollection activeLayers) 
+        private void RestoreActiveLayers(Diagram diagram, LayerCollection activeLayers) 
         { 
-            _activeDiagram.Model.ActiveLayers.Clear(); 
-            _activeDiagram.Model.ActiveLayers.AddRange(activeLayers); 
+            diagram.Model.ActiveLayers.Clear(); 
+            diagram.Model.ActiveLayers.AddRange(activeLayers); 
         } 
-        private void SaveActiveLayers(Diagram _activeDiagram, LayerCollection activeLayers) 
+        private void ActivateOnlyFirstLayer(Diagram diagram, LayerCollection activeLayers) 
         { 
-            _activeDiagram.Model.ActiveLayers.Clear(); 
-            _activeDiagram.Model.ActiveLayers.Add(_activeDiagram.Model.Layers[0]); 
+            diagram.Model.ActiveLayers.Clear(); 
+            diagram.Model.ActiveLayers.Add(diagram.Model.Layers[0]); 
         } 
 
         /// <summary>
@@ -211,10 +207,10 @@ namespace Schematic2
         /// The hide step always works on activeDiagram, while the show step uses the argument, so
         /// both should refer to the same diagram.
         /// </summary>
-        private void RedrawPageTitle(SchematicDiagram _activeDiagram) 
+        private void RedrawPageTitle(SchematicDiagram diagram) 
         { 
             HidePageTitle(); 
-            ShowPageTitle(_activeDiagram); 
+            ShowPageTitle(diagram); 
         } 
  
         /// <summary>
@@ -414,7 +410,7 @@ namespace Schematic2
                 { 
                     Node child = ((Group) node).GetChild(i); 
                     if (child is Group) 
-                        LockNode((Group) child); 
+                        LockNode(child); 
                     else 
                     { 
                         child.EditStyle.AllowMove = lockNode; 
@@ -453,8 +449,7 @@ namespace Schematic2
                     string prompt = Program.Lang.ReadString("ContextMenuPage", "RenameDrawingPromt", ""); 
                     string caption = Program.Lang.ReadString("ContextMenuPage", "RenameDrawingcaption", ""); 
                        var page=DiagramNavigator.SelectedPage; 
-                    var text= activeDiagram.Model.Name; 
-                    string newValue = ComponentFactory.Krypton.Toolkit.KryptonInputBox.Show(prompt, caption, text); 
+                    string newValue = ComponentFactory.Krypton.Toolkit.KryptonInputBox.Show(prompt, caption, activeDiagram.Model.Name); 
  
                     if (!string.IsNullOrEmpty(newValue)) 
                     { 

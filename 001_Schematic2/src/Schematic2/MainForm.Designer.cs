@@ -1586,21 +1586,21 @@ namespace Schematic2 {
             this.kryptonContextMenuRadioButton1.ExtraText = "";
             this.kryptonContextMenuRadioButton1.Tag = "5 mm";
             this.kryptonContextMenuRadioButton1.Text = "5 mm";
-            this.kryptonContextMenuRadioButton1.Click += new System.EventHandler(this.kryptonContextMenuRadioButton1_Click);
+            this.kryptonContextMenuRadioButton1.Click += new System.EventHandler(this.onContextMenuGridStep5_Click);
             // 
             // kryptonContextMenuRadioButton2
             // 
             this.kryptonContextMenuRadioButton2.ExtraText = "";
             this.kryptonContextMenuRadioButton2.Tag = "2.5 mm";
             this.kryptonContextMenuRadioButton2.Text = "2.5 mm";
-            this.kryptonContextMenuRadioButton2.Click += new System.EventHandler(this.kryptonContextMenuRadioButton2_Click);
+            this.kryptonContextMenuRadioButton2.Click += new System.EventHandler(this.onContextMenuGridStep2_5_Click);
             // 
             // kryptonContextMenuRadioButton3
             // 
             this.kryptonContextMenuRadioButton3.ExtraText = "";
             this.kryptonContextMenuRadioButton3.Tag = "1 mm";
             this.kryptonContextMenuRadioButton3.Text = "1 mm";
-            this.kryptonContextMenuRadioButton3.Click += new System.EventHandler(this.kryptonContextMenuRadioButton3_Click);
+            this.kryptonContextMenuRadioButton3.Click += new System.EventHandler(this.onContextMenuGridStep1_Click);
             // 
             // ButtonGridStyleDots
             // 
@@ -1739,8 +1739,8 @@ namespace Schematic2 {
             this.ButtonPageMargins.KeyTip = "K";
             this.ButtonPageMargins.Tag = "ButtonPageMargins";
             this.ButtonPageMargins.TextLine1 = "ButtonPageMargins";
-            this.ButtonPageMargins.Click += new System.EventHandler(this.onButtonPageMargines_Click);
-            this.ButtonPageMargins.DropDown += new System.EventHandler<ComponentFactory.Krypton.Toolkit.ContextMenuArgs>(this.onButtonPageMargines_Click);
+            this.ButtonPageMargins.Click += new System.EventHandler(this.onButtonPageMargins_Click);
+            this.ButtonPageMargins.DropDown += new System.EventHandler<ComponentFactory.Krypton.Toolkit.ContextMenuArgs>(this.onButtonPageMargins_Click);
             // 
             // ButtonShowRulers
             // 

@@ -35,7 +35,7 @@ namespace Schematic2
             if (activeDiagram != null)
             {
                 activeDiagram.Model.BeginUpdate();
-                ChangeCelectionFillForeColor(((KryptonColorButton)sender).SelectedColor);
+                ChangeSelectionFillForeColor(((KryptonColorButton)sender).SelectedColor);
                 activeDiagram.Model.EndUpdate();
                 activeDiagram.Update();
             }
@@ -259,10 +259,10 @@ namespace Schematic2
         }
 
         /// <summary>
-        /// Forwards navigator clicks with their mouse arguments. Errors are both logged and shown
+        /// Forwards diagram clicks with their mouse arguments. Errors are both logged and shown
         /// to the user.
         /// </summary>
-        private void onDiagramNavigator_MouseClick(object sender, MouseEventArgs e)
+        private void onDiagram_MouseClick(object sender, MouseEventArgs e)
         {
             if (activeDiagram != null)
             {
@@ -339,7 +339,7 @@ namespace Schematic2
         /// Spacing preset of 5 in both directions with a line grid shown. It checks Lines and clears
         /// the Dots and No Grid checks.
         /// </summary>
-        private void kryptonContextMenuRadioButton1_Click(object sender, EventArgs e)
+        private void onContextMenuGridStep5_Click(object sender, EventArgs e)
         {
             ButtonGridStyleLines.Checked = true;
             ButtonGridStyleDots.Checked = false;
@@ -356,7 +356,7 @@ namespace Schematic2
         /// <summary>
         /// Same preset pattern with a spacing of 2.5 in both directions.
         /// </summary>
-        private void kryptonContextMenuRadioButton2_Click(object sender, EventArgs e)
+        private void onContextMenuGridStep2_5_Click(object sender, EventArgs e)
         {
             ButtonGridStyleLines.Checked = true;
             ButtonGridStyleDots.Checked = false;
@@ -373,7 +373,7 @@ namespace Schematic2
         /// <summary>
         /// Same preset pattern with a spacing of 1 in both directions.
         /// </summary>
-        private void kryptonContextMenuRadioButton3_Click(object sender, EventArgs e)
+        private void onContextMenuGridStep1_Click(object sender, EventArgs e)
         
         {
             ButtonGridStyleLines.Checked = true;
@@ -422,7 +422,7 @@ namespace Schematic2
         /// The ribbon margins button repeats the context-menu path exactly, with the same placement
         /// and the same OK-only write-back.
         /// </summary>
-        private void onButtonPageMargines_Click(object sender, EventArgs e)
+        private void onButtonPageMargins_Click(object sender, EventArgs e)
         {
             if (activeDiagram != null)
             {
@@ -456,11 +456,11 @@ namespace Schematic2
             switch (e.KeyCode)
             {
                 // Pressing Shift on its own snaps the selected shapes' rotation to the next
-                // 45-degree step (see RoteteNodeAbout), except while a label is being edited.
+                // 45-degree step (see RotateNodeAbout), except while a label is being edited.
                 case Keys.ShiftKey:
                     if (activeDiagram != null && !activeDiagram.Controller.TextEditor.IsEditing && CanChangeElementProperties(activeDiagram))
                     {
-                        RoteteNodeAbout();
+                        RotateNodeAbout();
                     }
                     break;
                 // Escape returns to the select tool by calling the button handler, which receives
@@ -577,7 +577,7 @@ namespace Schematic2
         /// -135. Angles from 0 up to just below 180 rise to the next step: 0 becomes 45, 30 becomes
         /// 45, 45 becomes 90, and 170 becomes 180.
         /// </summary>
-        private void RoteteNodeAbout()
+        private void RotateNodeAbout()
         {
             if (activeDiagram.Controller.SelectionList.Count>0)
             {
